@@ -1,0 +1,9 @@
+namespace Brivalin.Common
+{
+    public interface IReflectionPlugin
+    {
+        string TestName { set; get; }
+        void Load();
+        void UnLoad();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brivalin.Common
+{
+    /// <summary>
+    /// Reports load progress as an integer.
+    /// </summary>
+    public delegate void LoadProcessDel(int i);
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Galvefen.Model.DataManager.StaticData;
+
+namespace Brivalin.Common.PG.BaseData
+{
+    public interface IDealstategy
+    {
+        List<Dealstrategy> GetDealstrategy(); 
+    }
+}

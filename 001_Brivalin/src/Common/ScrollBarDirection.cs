@@ -1,0 +1,13 @@
+namespace Brivalin.Common
+{
+    /// <summary>
+    /// Native scroll bar selector values.
+    /// </summary>
+    public enum ScrollBarDirection
+    {
+        SB_HORZ = 0,
+        SB_VERT = 1,
+        SB_CTL = 2,
+        SB_BOTH = 3
+    }
+}

@@ -1,0 +1,9 @@
+namespace Brivalin.Common.UI.Utils
+{
+    public enum OrganizationEnum
+    {
+        User,
+        Group,
+        Location
+    }
+}

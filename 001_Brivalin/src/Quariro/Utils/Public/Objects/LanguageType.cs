@@ -1,0 +1,10 @@
+namespace Brivalin.Quariro.Utils.Public.Objects
+{
+    public enum LanguageType
+    { 
+        EN,
+        CN,
+        UNKnown
+    }
+
+}

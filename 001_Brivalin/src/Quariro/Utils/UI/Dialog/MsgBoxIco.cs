@@ -1,0 +1,11 @@
+namespace Brivalin.Quariro.Utils.UI.Dialog
+{
+    public enum MsgBoxIco
+    {
+        None,
+        Information,
+        Warning,
+        Error,
+        Question
+    }
+}

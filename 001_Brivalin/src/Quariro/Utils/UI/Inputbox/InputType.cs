@@ -1,0 +1,17 @@
+namespace Brivalin.Quariro.Utils.UI.Inputbox
+{
+    /// <summary>
+    /// 输入类型
+    /// </summary>
+    public enum InputType
+    {
+        /// <summary>
+        /// The Sign variants accept negative values.
+        /// </summary>
+        Default,
+        FloatInput,
+        AmountInput,
+        FloatInputSign,
+        AmountInputSign
+    }
+}

@@ -1,0 +1,13 @@
+using DevExpress.XtraEditors.DXErrorProvider;
+
+namespace Brivalin.Quariro.Utils.UI.Ticket
+{
+    public enum ReportType
+    {
+        /// <summary>
+        /// BCOM is pinned to zero, so it is the default value of an uninitialised ReportType field.
+        /// </summary>
+        BCOM = 0,
+        UOB
+    }
+}
