@@ -1,0 +1,8 @@
+namespace Brivalin.MQ.MessageTranslater
+{
+    // 002 AlertHandler imports this namespace without using a type of it; a namespace reaches another
+    // assembly only through a type in it.
+    internal static class NamespaceMarker
+    {
+    }
+}
