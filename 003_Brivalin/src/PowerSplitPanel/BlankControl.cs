@@ -83,6 +83,15 @@ namespace Brivalin.PowerSplitPanel
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                tabs.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void Rebuild()
         {
             int selected = tabs.SelectedIndex;
