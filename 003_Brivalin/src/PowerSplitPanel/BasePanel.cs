@@ -37,7 +37,7 @@ namespace Brivalin.PowerSplitPanel
         protected BlankControl IControls;
         protected SplitPanel prevSplitPanel;
         private readonly Panel titleBar = new Panel { Dock = DockStyle.Top, Height = 20, BackColor = SystemColors.ActiveCaption };
-        private readonly Label titleLabel = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft };
+        private readonly Label titleLabel = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, ForeColor = SystemColors.ActiveCaptionText };
         private readonly Label maxLabel = new Label { Text = "+" };
         private readonly Label closeLabel = new Label { Text = "x" };
         private TitleObject title = new TitleObject("");
