@@ -1,0 +1,116 @@
+// Stand-in for the smaller Galvefen.Model namespaces: users and groups, server status, calendar, blender
+// config, choice lists, margin, order status, positions and the YuKon rate tables.
+namespace Galvefen.Model
+{
+    public class GALVEFENGroup
+    {
+        public string Shortname { get; set; }
+        public string Name { get; set; }
+        public string Location { get; set; }
+    }
+
+    public class GALVEFENUser
+    {
+        public string Shortname { get; set; }
+        public string Name { get; set; }
+        public string AtsgroupShortname { get; set; }
+    }
+
+    public class Currency
+    {
+    }
+}
+
+namespace Galvefen.Model.Acs
+{
+    public class ServerStatus
+    {
+    }
+}
+
+namespace Galvefen.Model.Admin
+{
+    public class BatchCalendarReq
+    {
+    }
+
+    public class BatchCalendarResult
+    {
+    }
+}
+
+namespace Galvefen.Model.Blender
+{
+    public class OtptDataCfgTbl
+    {
+        public string ExrtTxnTpcd { get; set; }
+        public string OfrGrpgId { get; set; }
+        public string CcypairEngshtnm { get; set; }
+        public string TrmCd { get; set; }
+        public string InrDataIdf { get; set; }
+    }
+}
+
+namespace Galvefen.Model.Common
+{
+    public class Adbchoicesvalues
+    {
+        public string Internalvalue { get; set; }
+        public string Itemdisplayname { get; set; }
+    }
+}
+
+namespace Galvefen.Model.MarginSvr
+{
+    public class YgCaBalanceInfo
+    {
+    }
+
+    public class YgLimitInfo
+    {
+    }
+}
+
+namespace Galvefen.Model.Order
+{
+    public class YmSystemStatus
+    {
+    }
+}
+
+namespace Galvefen.Model.PO
+{
+    public class YmPosition
+    {
+        public string SymbolId { get; set; }
+        public string Market { get; set; }
+        public string FolderShortname { get; set; }
+        public int LongPosition { get; set; }
+        public decimal LongHoldPrice { get; set; }
+        public int ShortPosition { get; set; }
+        public decimal ShortHoldPrice { get; set; }
+    }
+}
+
+namespace Galvefen.Model.Quote
+{
+    public class YmSymbolRt
+    {
+        public decimal ContractSize { get; set; }
+    }
+}
+
+namespace Galvefen.Model.YuKon
+{
+    public class FxoDeltaParam
+    {
+    }
+
+    public class Depositquotes
+    {
+    }
+
+    public class Floatingrates
+    {
+    }
+}
