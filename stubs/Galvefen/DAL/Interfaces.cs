@@ -1,6 +1,6 @@
 // Stand-in for Galvefen.DAL.Interface.*: the contracts of the trading server's data services. Every call answers
 // with a GalvefenMsg whose Header.Code is "0000" on success; Select returns the rows that meet the Condition.
-// Subscriptions are by topic; pushed data arrives on OnDALData.
+// Subscriptions are by topic; pushed data (a GalvefenMsg<object> whose Body is the row or message) arrives on OnDALData.
 using System.Collections.Generic;
 using Galvefen.Foundation.Condition;
 using Galvefen.Foundation.Message;
@@ -17,6 +17,7 @@ namespace Galvefen.DAL.Interface.ALGO
 {
     public interface IALGODALServer
     {
+        event OnDataDel OnDALData;
         GalvefenMsg<PResult> Open(NewOrderSingle order);
         GalvefenMsg<PResult> Replace(NewOrderSingle order);
         GalvefenMsg<PResult> Cancel(NewOrderSingle order);
@@ -28,6 +29,7 @@ namespace Galvefen.DAL.Interface.APS
 {
     public interface IAPSDALServer
     {
+        event OnDataDel OnDALData;
         GalvefenMsg<PResult> RFQ(List<MarketDataRequest> requests);
         void SubScribeAPS(string[] topics);
     }
@@ -88,6 +90,7 @@ namespace Galvefen.DAL.Interface.Pricing
 {
     public interface IPricingDALServer
     {
+        event OnDataDel OnDALData;
         GalvefenMsg<List<OfrRate>> GetOfrRates(RParas paras);
         void SubScribePricing(string[] rics);
         void UnSubScribePricing(string[] rics);
@@ -95,6 +98,7 @@ namespace Galvefen.DAL.Interface.Pricing
 
     public interface IRateExternalDALServer
     {
+        event OnDataDel OnDALData;
         GalvefenMsg<List<ExtOfrPrice>> GetOfrRates(RParas paras);
         GalvefenMsg<List<ExtOfrPrice>> GetExDatePrice(ExDatePriceParas paras);
         void SubScribePricing(string[] rics);
