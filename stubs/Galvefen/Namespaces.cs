@@ -15,3 +15,5 @@ namespace Galvefen.Model.RN.MO.Fetch { internal static class NamespaceMarker { }
 namespace Galvefen.Model.RN.MO.Message.TwoPS { internal static class NamespaceMarker { } }
 namespace Galvefen.Model.RN.Wimp { internal static class NamespaceMarker { } }
 namespace Galvefen.Model.RN.ZM.Fix.Messages { internal static class NamespaceMarker { } }
+// CEDA, the maker's messaging API, is imported (with no type used) by the YG reference-data caches.
+namespace CEDA { internal static class NamespaceMarker { } }

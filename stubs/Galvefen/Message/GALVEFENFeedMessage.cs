@@ -49,11 +49,6 @@ namespace Galvefen.Message
             }
         }
 
-        public string ToAniString()
-        {
-            return string.Join(AniSeparator.ToString(), header.Concat(body).Where(f => f.Children == null).Select(f => f.Name + "=" + f.Value));
-        }
-
         public string ToXML()
         {
             StringBuilder sb = new StringBuilder();
