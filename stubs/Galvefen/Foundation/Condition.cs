@@ -72,7 +72,8 @@ namespace Galvefen.Foundation.Condition
             }
         }
 
-        // Numbers compare as numbers, everything else as invariant text; null sorts first.
+        // When either side is a number both compare as numbers, otherwise as invariant text (so codes
+        // such as "01" and "1" differ); null sorts first.
         internal static int Compare(object a, object b)
         {
             if (a == null || b == null)
@@ -82,7 +83,8 @@ namespace Galvefen.Foundation.Condition
             string sa = Convert.ToString(a, CultureInfo.InvariantCulture);
             string sb = Convert.ToString(b, CultureInfo.InvariantCulture);
             decimal da, db;
-            if (decimal.TryParse(sa, NumberStyles.Number, CultureInfo.InvariantCulture, out da)
+            if (!(a is string && b is string)
+                && decimal.TryParse(sa, NumberStyles.Number, CultureInfo.InvariantCulture, out da)
                 && decimal.TryParse(sb, NumberStyles.Number, CultureInfo.InvariantCulture, out db))
             {
                 return da.CompareTo(db);
