@@ -28,7 +28,7 @@ using DevExpress.XtraGrid.Views.Base;
 using Galvefen.Model.RN;
 using Galvefen.Model.RN.MO.Message;
 using Galvefen.Model.RN.MO;
-using Galvefen.Model.RN.MO.MessageDictionary.FieldsEnum;
+using static Galvefen.Model.RN.MO.MessageDictionary.FieldsEnum;
 using Galvefen.Foundation.Utils;
 using Galvefen.Foundation.Message;
 using Brivalin.RN.Common.Properties;

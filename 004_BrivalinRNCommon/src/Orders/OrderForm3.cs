@@ -16,6 +16,7 @@ using Brivalin.Quariro.Utils.UI.Dialog;
 using Brivalin.Common;
 using Galvefen.Foundation.Message;
 using Galvefen.Model.RN.MO.Message;
+using MessageDictionary = Galvefen.Model.RN.MO.MessageDictionary;
 using Brivalin.Quariro.Utils.Public.Objects;
 using Brivalin.RN.Common.MrtData;
 using Galvefen.Model.RN;

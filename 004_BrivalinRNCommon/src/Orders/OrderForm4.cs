@@ -18,6 +18,7 @@ using Galvefen.Foundation.Utils;
 using Brivalin.UI.Loading;
 using Galvefen.Model.RN;
 using Galvefen.Model.RN.MO.Message;
+using MessageDictionary = Galvefen.Model.RN.MO.MessageDictionary;
 using Galvefen.Foundation.Message;
 using Brivalin.Common.Calender;
 using Brivalin.Quariro.Utils.Extend;

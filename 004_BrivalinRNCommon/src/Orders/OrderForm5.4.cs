@@ -7,6 +7,7 @@ using Brivalin.RN.Common.Orders.Model;
 using Galvefen.Foundation.Utils;
 using Galvefen.Model.RN.MO.Fetch;
 using Galvefen.Model.RN.MO.Message;
+using MessageDictionary = Galvefen.Model.RN.MO.MessageDictionary;
 using DevExpress.Data.Mask;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
