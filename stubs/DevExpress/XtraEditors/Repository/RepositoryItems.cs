@@ -1,0 +1,257 @@
+// Stand-in for DevExpress.XtraEditors.Repository: the settings objects behind each editor's Properties
+// (and grid/bar in-place editors). Changes that alter behaviour are signalled to the owning editor.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Mask;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public enum ExportMode { Default, Value, DisplayText }
+
+    public partial class RepositoryItem : Component, ISupportInitialize
+    {
+        private bool readOnly;
+        private int initCount;
+        internal event EventHandler PropertiesChanged;
+        public event KeyEventHandler KeyDown;
+        public event EventHandler Leave;
+        public event EventHandler EditValueChanged;
+        public string Name { get; set; }
+        public bool AutoHeight { get; set; } = true;
+        public BorderStyles BorderStyle { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+        public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+        public ExportMode ExportMode { get; set; }
+        public ContextMenu ContextMenu { get; set; }
+        public ContextMenuStrip ContextMenuStrip { get; set; }
+
+        public bool ReadOnly
+        {
+            get { return readOnly; }
+            set { readOnly = value; OnPropertiesChanged(); }
+        }
+
+        public void BeginInit()
+        {
+            initCount++;
+        }
+
+        public void EndInit()
+        {
+            if (initCount > 0 && --initCount == 0)
+            {
+                OnPropertiesChanged();
+            }
+        }
+
+        protected internal void OnPropertiesChanged()
+        {
+            if (initCount == 0 && PropertiesChanged != null)
+            {
+                PropertiesChanged(this, EventArgs.Empty);
+            }
+        }
+
+        protected internal void RaiseKeyDown(object sender, KeyEventArgs e)
+        {
+            if (KeyDown != null)
+            {
+                KeyDown(sender, e);
+            }
+        }
+
+        protected internal void RaiseLeave(object sender, EventArgs e)
+        {
+            if (Leave != null)
+            {
+                Leave(sender, e);
+            }
+        }
+
+        protected internal void RaiseEditValueChanged(object sender, EventArgs e)
+        {
+            if (EditValueChanged != null)
+            {
+                EditValueChanged(sender, e);
+            }
+        }
+    }
+
+    public partial class RepositoryItemTextEdit : RepositoryItem
+    {
+        private int maxLength;
+        public event CustomDisplayTextEventHandler CustomDisplayText;
+        public MaskProperties Mask { get; } = new MaskProperties();
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+        public FormatInfo EditFormat { get; } = new FormatInfo();
+        public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
+        public bool ValidateOnEnterKey { get; set; }
+        public string NullText { get; set; } = "";
+
+        public int MaxLength
+        {
+            get { return maxLength; }
+            set { maxLength = value; OnPropertiesChanged(); }
+        }
+
+        // The text shown while the editor is not being edited: DisplayFormat, then CustomDisplayText.
+        public virtual string GetDisplayText(object editValue)
+        {
+            string text = editValue == null ? NullText : DisplayFormat.Format(editValue);
+            if (CustomDisplayText != null)
+            {
+                CustomDisplayTextEventArgs e = new CustomDisplayTextEventArgs(editValue, text);
+                CustomDisplayText(this, e);
+                text = e.DisplayText;
+            }
+            return text;
+        }
+
+        internal bool HasCustomDisplayText
+        {
+            get { return CustomDisplayText != null || (DisplayFormat.FormatType != FormatType.None && !string.IsNullOrEmpty(DisplayFormat.FormatString)); }
+        }
+    }
+
+    public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit
+    {
+        private TextEditStyles textEditStyle;
+        public event ButtonPressedEventHandler ButtonClick;
+        public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
+        public BorderStyles ButtonsStyle { get; set; }
+
+        public RepositoryItemButtonEdit()
+        {
+            Buttons.CollectionChanged += (s, e) => OnPropertiesChanged();
+        }
+
+        public TextEditStyles TextEditStyle
+        {
+            get { return textEditStyle; }
+            set { textEditStyle = value; OnPropertiesChanged(); }
+        }
+
+        protected internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e)
+        {
+            if (ButtonClick != null)
+            {
+                ButtonClick(sender, e);
+            }
+        }
+    }
+
+    public partial class RepositoryItemComboBox : RepositoryItemButtonEdit
+    {
+        public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+
+        public RepositoryItemComboBox()
+        {
+            Items.CollectionChanged += (s, e) => OnPropertiesChanged();
+        }
+    }
+
+    public partial class RepositoryItemCheckedComboBoxEdit : RepositoryItemButtonEdit
+    {
+        public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
+        public char SeparatorChar { get; set; } = ',';
+
+        public RepositoryItemCheckedComboBoxEdit()
+        {
+            Items.CollectionChanged += (s, e) => OnPropertiesChanged();
+        }
+    }
+
+    public partial class RepositoryItemSpinEdit : RepositoryItemButtonEdit
+    {
+        public decimal MinValue { get; set; }
+        public decimal MaxValue { get; set; }
+        public decimal Increment { get; set; } = 1m;
+        public bool IsFloatValue { get; set; } = true;
+    }
+
+    public partial class RepositoryItemTimeEdit : RepositoryItemButtonEdit
+    {
+    }
+
+    public partial class RepositoryItemDateEdit : RepositoryItemButtonEdit
+    {
+        public DateTime MinValue { get; set; } = DateTime.MinValue;
+        public DateTime MaxValue { get; set; } = DateTime.MinValue;
+        public RepositoryItemTimeEdit VistaTimeProperties { get; } = new RepositoryItemTimeEdit();
+    }
+
+    public partial class RepositoryItemMemoEdit : RepositoryItemTextEdit
+    {
+        private ScrollBars scrollBars = ScrollBars.Vertical;
+
+        public ScrollBars ScrollBars
+        {
+            get { return scrollBars; }
+            set { scrollBars = value; OnPropertiesChanged(); }
+        }
+    }
+
+    public partial class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit
+    {
+    }
+
+    public partial class RepositoryItemCheckEdit : RepositoryItem
+    {
+        private string caption = "Check";
+        private CheckStyles checkStyle;
+        private int radioGroupIndex = -1;
+
+        public string Caption
+        {
+            get { return caption; }
+            set { caption = value; OnPropertiesChanged(); }
+        }
+
+        public CheckStyles CheckStyle
+        {
+            get { return checkStyle; }
+            set { checkStyle = value; OnPropertiesChanged(); }
+        }
+
+        public int RadioGroupIndex
+        {
+            get { return radioGroupIndex; }
+            set { radioGroupIndex = value; OnPropertiesChanged(); }
+        }
+    }
+
+    public partial class RepositoryItemRadioGroup : RepositoryItem
+    {
+    }
+}
+
+namespace DevExpress.XtraEditors.Mask
+{
+    public partial class MaskProperties
+    {
+        public MaskType MaskType { get; set; }
+        public string EditMask { get; set; } = "";
+        public bool IgnoreMaskBlank { get; set; } = true;
+        public bool SaveLiteral { get; set; } = true;
+        public bool ShowPlaceHolders { get; set; } = true;
+        public bool UseMaskAsDisplayFormat { get; set; }
+
+        // Whether text is acceptable under a RegEx mask; other mask kinds accept any text here.
+        public bool Accepts(string text)
+        {
+            if ((MaskType != MaskType.RegEx && MaskType != MaskType.Regular) || string.IsNullOrEmpty(EditMask) || string.IsNullOrEmpty(text))
+            {
+                return true;
+            }
+            return System.Text.RegularExpressions.Regex.IsMatch(text, "^(?:" + EditMask + ")$");
+        }
+    }
+}
