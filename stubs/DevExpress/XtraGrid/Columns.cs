@@ -15,11 +15,11 @@ namespace DevExpress.XtraGrid.Columns
     public class OptionsColumn
     {
         public bool AllowEdit { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
-        public bool AllowMerge { get; set; } = true;
+        public DefaultBoolean AllowSort { get; set; }
+        public DefaultBoolean AllowMerge { get; set; }
         public bool AllowMove { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
+        public DefaultBoolean AllowGroup { get; set; }
         public bool AllowShowHide { get; set; } = true;
         public bool AllowSize { get; set; } = true;
         public bool ShowInCustomizationForm { get; set; } = true;

@@ -462,7 +462,7 @@ namespace DevExpress.XtraGrid
         {
             GridColumn c = ColumnAt(e.ColumnIndex);
             GridView gv = GridView;
-            if (c == null || gv == null || e.Button != MouseButtons.Left || !gv.OptionsCustomization.AllowSort || !c.OptionsColumn.AllowSort)
+            if (c == null || gv == null || e.Button != MouseButtons.Left || !gv.OptionsCustomization.AllowSort || c.OptionsColumn.AllowSort == DefaultBoolean.False)
             {
                 return;
             }
