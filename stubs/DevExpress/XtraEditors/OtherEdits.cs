@@ -1,0 +1,276 @@
+// Stand-in for DevExpress.XtraEditors.SpinEdit, DateEdit, TimeEdit, MemoEdit and HyperLinkEdit: text
+// editors whose EditValue is a decimal (arrow keys step it), a date (picked from a calendar drop-down),
+// a time, multi-line text, or a link that raises OpenLink when clicked.
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Mask;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public partial class SpinEdit : ButtonEdit
+    {
+        public SpinEdit()
+        {
+            EditValue = 0m;
+        }
+
+        public override string EditorTypeName
+        {
+            get { return "SpinEdit"; }
+        }
+
+        public new RepositoryItemSpinEdit Properties
+        {
+            get { return (RepositoryItemSpinEdit)base.Properties; }
+        }
+
+        public decimal Value
+        {
+            get { return EditValue == null ? 0m : Convert.ToDecimal(EditValue); }
+            set { EditValue = Clamp(value); }
+        }
+
+        private decimal Clamp(decimal v)
+        {
+            if (Properties.MinValue == 0m && Properties.MaxValue == 0m)
+            {
+                return v;
+            }
+            return Math.Max(Properties.MinValue, Math.Min(Properties.MaxValue, v));
+        }
+
+        protected override bool TryParseEditorText(string text, out object value)
+        {
+            decimal d;
+            value = EditValue;
+            if (text.Trim() == "" || text.Trim() == "-")
+            {
+                return true;
+            }
+            if (!decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out d))
+            {
+                return false;
+            }
+            value = Clamp(d);
+            return true;
+        }
+
+        protected override void OnEditorKeyDown(KeyEventArgs e)
+        {
+            if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && !Properties.ReadOnly)
+            {
+                Value += e.KeyCode == Keys.Up ? Properties.Increment : -Properties.Increment;
+                e.Handled = true;
+                return;
+            }
+            base.OnEditorKeyDown(e);
+        }
+
+        protected override bool IsOwnButton(EditorButton button)
+        {
+            return true;
+        }
+    }
+
+    public partial class DateEdit : ButtonEdit
+    {
+        public override string EditorTypeName
+        {
+            get { return "DateEdit"; }
+        }
+
+        public new RepositoryItemDateEdit Properties
+        {
+            get { return (RepositoryItemDateEdit)base.Properties; }
+        }
+
+        public DateTime DateTime
+        {
+            get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; }
+            set { EditValue = value; }
+        }
+
+        protected override string EditText
+        {
+            get { return EditValue is DateTime ? ((DateTime)EditValue).ToString(DateFormat(Properties.Mask, "d")) : base.EditText; }
+        }
+
+        internal static string DateFormat(MaskProperties mask, string standard)
+        {
+            bool dateMask = mask.MaskType == MaskType.DateTime || mask.MaskType == MaskType.DateTimeAdvancingCaret;
+            return dateMask && !string.IsNullOrEmpty(mask.EditMask) ? mask.EditMask : standard;
+        }
+
+        // Text that is not (yet) a date leaves the value as it is.
+        internal static object ParseDate(string text, string format, object current)
+        {
+            DateTime d;
+            if (text.Trim() == "")
+            {
+                return null;
+            }
+            if (DateTime.TryParseExact(text, format, CultureInfo.CurrentCulture, DateTimeStyles.None, out d) || DateTime.TryParse(text, out d))
+            {
+                return d;
+            }
+            return current;
+        }
+
+        protected override bool TryParseEditorText(string text, out object value)
+        {
+            value = ParseDate(text, DateFormat(Properties.Mask, "d"), EditValue);
+            return !(value is DateTime) || Properties.MinValue == DateTime.MinValue || (DateTime)value >= Properties.MinValue;
+        }
+
+        protected override void OnButtonClick(ButtonPressedEventArgs e)
+        {
+            base.OnButtonClick(e);
+            if (e.Button.Kind != ButtonPredefines.Combo && e.Button.Kind != ButtonPredefines.DropDown)
+            {
+                return;
+            }
+            MonthCalendar calendar = new MonthCalendar { MaxSelectionCount = 1 };
+            if (EditValue is DateTime)
+            {
+                calendar.SetDate((DateTime)EditValue);
+            }
+            if (Properties.MinValue != DateTime.MinValue)
+            {
+                calendar.MinDate = Properties.MinValue;
+            }
+            calendar.DateSelected += (s, a) =>
+            {
+                EditValue = a.Start.Date;
+                ((ToolStripDropDown)calendar.Parent).Close();
+            };
+            ShowPopup(calendar);
+        }
+    }
+
+    public partial class TimeEdit : ButtonEdit
+    {
+        public override string EditorTypeName
+        {
+            get { return "TimeEdit"; }
+        }
+
+        public new RepositoryItemTimeEdit Properties
+        {
+            get { return (RepositoryItemTimeEdit)base.Properties; }
+        }
+
+        public DateTime Time
+        {
+            get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; }
+            set { EditValue = value; }
+        }
+
+        protected override string EditText
+        {
+            get { return EditValue is DateTime ? ((DateTime)EditValue).ToString(DateEdit.DateFormat(Properties.Mask, "HH:mm:ss")) : base.EditText; }
+        }
+
+        protected override bool TryParseEditorText(string text, out object value)
+        {
+            value = DateEdit.ParseDate(text, DateEdit.DateFormat(Properties.Mask, "HH:mm:ss"), EditValue);
+            return true;
+        }
+
+        protected override bool IsOwnButton(EditorButton button)
+        {
+            return true;
+        }
+    }
+
+    public partial class MemoEdit : TextEdit
+    {
+        public override string EditorTypeName
+        {
+            get { return "MemoEdit"; }
+        }
+
+        public new RepositoryItemMemoEdit Properties
+        {
+            get { return (RepositoryItemMemoEdit)base.Properties; }
+        }
+
+        protected override Control CreateEditor()
+        {
+            return new TextBox { Multiline = true, AcceptsReturn = true, WordWrap = true, ScrollBars = ScrollBars.Vertical };
+        }
+
+        private TextBox Box
+        {
+            get { return (TextBox)Editor; }
+        }
+
+        public string[] Lines
+        {
+            get { return Box.Lines; }
+            set { Text = string.Join(Environment.NewLine, value); }
+        }
+
+        public void ScrollToCaret()
+        {
+            Box.ScrollToCaret();
+        }
+
+        protected override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            TextBox box = Editor as TextBox;
+            if (box != null)
+            {
+                box.ScrollBars = Properties.ScrollBars;
+            }
+        }
+    }
+
+    public partial class HyperLinkEdit : ButtonEdit
+    {
+        public event OpenLinkEventHandler OpenLink;
+
+        public HyperLinkEdit()
+        {
+            Editor.Cursor = Cursors.Hand;
+            Editor.ForeColor = Color.Blue;
+            Editor.Font = new Font(Editor.Font, FontStyle.Underline);
+            Editor.Click += (s, e) => PerformOpenLink();
+        }
+
+        public override string EditorTypeName
+        {
+            get { return "HyperLinkEdit"; }
+        }
+
+        public new RepositoryItemHyperLinkEdit Properties
+        {
+            get { return (RepositoryItemHyperLinkEdit)base.Properties; }
+        }
+
+        // Raises OpenLink; unless a handler took care of it, the link is started.
+        public void PerformOpenLink()
+        {
+            OpenLinkEventArgs e = new OpenLinkEventArgs(EditValue);
+            if (OpenLink != null)
+            {
+                OpenLink(this, e);
+            }
+            if (!e.Handled && e.EditValue != null && e.EditValue.ToString() != "")
+            {
+                try
+                {
+                    Process.Start(e.EditValue.ToString());
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+    }
+}
