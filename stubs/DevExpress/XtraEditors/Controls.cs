@@ -1,0 +1,201 @@
+// Stand-in for DevExpress.XtraEditors XtraForm, XtraUserControl, LabelControl, SimpleButton,
+// GroupControl, SplitContainerControl, ListBoxControl, VScrollBar and XtraMessageBox: the WinForms
+// controls they extend, plus the DevExpress options the code sets (appearance, skin, images, split).
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.Utils.Svg;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors
+{
+    public partial class FormIconOptions
+    {
+        public bool ShowIcon { get; set; } = true;
+        public Image Image { get; set; }
+        public SvgImage SvgImage { get; set; }
+    }
+
+    public partial class XtraForm : Form
+    {
+        public XtraForm()
+        {
+            IconOptions = new FormIconOptions();
+        }
+
+        public FormIconOptions IconOptions { get; private set; }
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        protected override void OnLoad(EventArgs e)
+        {
+            ShowIcon = ShowIcon && IconOptions.ShowIcon;
+            base.OnLoad(e);
+        }
+    }
+
+    public partial class XtraUserControl : UserControl
+    {
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        public XtraUserControl()
+        {
+            Appearance.Changed += (s, e) => { if (Appearance.Options.UseBackColor) BackColor = Appearance.BackColor; };
+        }
+    }
+
+    // Copies an appearance's colours, font and alignment onto a WinForms control.
+    internal static class AppearanceApplier
+    {
+        public static void Apply(AppearanceObject a, Control c)
+        {
+            if (a.Options.UseFont && a.Font != null)
+            {
+                c.Font = a.Font;
+            }
+            if (a.Options.UseForeColor)
+            {
+                c.ForeColor = a.ForeColor;
+            }
+            if (a.Options.UseBackColor)
+            {
+                c.BackColor = a.BackColor;
+            }
+        }
+
+        public static ContentAlignment Align(TextOptions t, ContentAlignment current)
+        {
+            int col = t.HAlignment == HorzAlignment.Far ? 2 : t.HAlignment == HorzAlignment.Center ? 1 : t.HAlignment == HorzAlignment.Near ? 0 : -1;
+            int row = t.VAlignment == VertAlignment.Bottom ? 2 : t.VAlignment == VertAlignment.Center ? 1 : t.VAlignment == VertAlignment.Top ? 0 : -1;
+            int bits = (int)current;
+            int curRow = bits >= 0x100 ? 2 : bits >= 0x10 ? 1 : 0;
+            int curCol = (bits & 0x444) != 0 ? 2 : (bits & 0x222) != 0 ? 1 : 0;
+            return (ContentAlignment)(1 << ((row < 0 ? curRow : row) * 4 + (col < 0 ? curCol : col)));
+        }
+    }
+
+    public partial class LabelControl : Label
+    {
+        private LabelAutoSizeMode autoSizeMode = LabelAutoSizeMode.Default;
+
+        public LabelControl()
+        {
+            AutoSize = true;
+            Appearance.Changed += (s, e) => AppearanceApplier.Apply(Appearance, this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public bool AllowHtmlString { get; set; }
+
+        public LabelAutoSizeMode AutoSizeMode
+        {
+            get { return autoSizeMode; }
+            set { autoSizeMode = value; AutoSize = value != LabelAutoSizeMode.None; }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (Appearance.Options.UseTextOptions)
+            {
+                TextAlign = AppearanceApplier.Align(Appearance.TextOptions, TextAlign);
+            }
+            base.OnPaint(e);
+        }
+    }
+
+    public partial class SimpleButtonImageOptions
+    {
+        public object ImageList { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public Image Image { get; set; }
+        public SvgImage SvgImage { get; set; }
+        public ImageLocation Location { get; set; }
+    }
+
+    public partial class SimpleButton : Button
+    {
+        public SimpleButton()
+        {
+            Appearance.Changed += (s, e) => AppearanceApplier.Apply(Appearance, this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
+        public BorderStyles ButtonStyle { get; set; }
+        public new BorderStyles BorderStyle { get; set; }
+        public ImageLocation ImageLocation { get; set; }
+
+        // The glyph chosen through ImageOptions, taken when the button is first shown.
+        protected override void OnCreateControl()
+        {
+            ImageList list = ImageOptions.ImageList as ImageList;
+            ImageCollection images = ImageOptions.ImageList as ImageCollection;
+            if (ImageOptions.Image != null)
+            {
+                Image = ImageOptions.Image;
+            }
+            else if (list != null && ImageOptions.ImageIndex >= 0)
+            {
+                ImageList = list;
+                ImageIndex = ImageOptions.ImageIndex;
+            }
+            else if (images != null && ImageOptions.ImageIndex >= 0)
+            {
+                Image = images.Images.GetImage(ImageOptions.ImageIndex);
+            }
+            base.OnCreateControl();
+        }
+    }
+
+    public partial class GroupControl : GroupBox
+    {
+        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+    }
+
+    public partial class SplitContainerControl : SplitContainer, ISupportInitialize
+    {
+        private bool horizontal = true;
+
+        // Horizontal (the default) puts the panels side by side; false stacks them.
+        public bool Horizontal
+        {
+            get { return horizontal; }
+            set { horizontal = value; Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
+        }
+
+        public int SplitterPosition
+        {
+            get { return SplitterDistance; }
+            set { SplitterDistance = value; }
+        }
+
+        public new AutoSizeMode AutoSizeMode { get; set; }
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
+    }
+
+    public partial class ListBoxControl : ListBox
+    {
+    }
+
+    public partial class VScrollBar : System.Windows.Forms.VScrollBar
+    {
+    }
+
+    public static partial class XtraMessageBox
+    {
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return MessageBox.Show(text, caption, buttons, icon);
+        }
+    }
+}
