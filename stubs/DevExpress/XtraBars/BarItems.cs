@@ -306,10 +306,3 @@ namespace DevExpress.XtraBars
         }
     }
 }
-
-namespace DevExpress.XtraBars.Docking
-{
-    internal static class NamespaceMarker
-    {
-    }
-}

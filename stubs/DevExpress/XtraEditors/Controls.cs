@@ -24,9 +24,11 @@ namespace DevExpress.XtraEditors
         public XtraForm()
         {
             IconOptions = new FormIconOptions();
+            Appearance.Changed += (s, e) => AppearanceApplier.Apply(Appearance, this);
         }
 
         public FormIconOptions IconOptions { get; private set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
         protected override void OnLoad(EventArgs e)
@@ -110,9 +112,6 @@ namespace DevExpress.XtraEditors
     {
         public object ImageList { get; set; }
         public int ImageIndex { get; set; } = -1;
-        public Image Image { get; set; }
-        public SvgImage SvgImage { get; set; }
-        public ImageLocation Location { get; set; }
     }
 
     public partial class SimpleButton : Button
@@ -128,25 +127,38 @@ namespace DevExpress.XtraEditors
         public new BorderStyles BorderStyle { get; set; }
         public ImageLocation ImageLocation { get; set; }
 
-        // The glyph chosen through ImageOptions, taken when the button is first shown.
+        public new object ImageList
+        {
+            get { return ImageOptions.ImageList; }
+            set { ImageOptions.ImageList = value; ApplyImage(); }
+        }
+
+        public new int ImageIndex
+        {
+            get { return ImageOptions.ImageIndex; }
+            set { ImageOptions.ImageIndex = value; ApplyImage(); }
+        }
+
         protected override void OnCreateControl()
+        {
+            ApplyImage();
+            base.OnCreateControl();
+        }
+
+        // Shows the glyph chosen through ImageOptions (an ImageList or an ImageCollection).
+        private void ApplyImage()
         {
             ImageList list = ImageOptions.ImageList as ImageList;
             ImageCollection images = ImageOptions.ImageList as ImageCollection;
-            if (ImageOptions.Image != null)
+            if (list != null && ImageOptions.ImageIndex >= 0)
             {
-                Image = ImageOptions.Image;
-            }
-            else if (list != null && ImageOptions.ImageIndex >= 0)
-            {
-                ImageList = list;
-                ImageIndex = ImageOptions.ImageIndex;
+                base.ImageList = list;
+                base.ImageIndex = ImageOptions.ImageIndex;
             }
             else if (images != null && ImageOptions.ImageIndex >= 0)
             {
                 Image = images.Images.GetImage(ImageOptions.ImageIndex);
             }
-            base.OnCreateControl();
         }
     }
 

@@ -53,12 +53,6 @@ namespace DevExpress.XtraTab
             set { SelectedIndex = value; }
         }
 
-        public TabHeaderLocation HeaderLocation
-        {
-            get { return (TabHeaderLocation)Enum.Parse(typeof(TabHeaderLocation), Alignment.ToString()); }
-            set { Alignment = (TabAlignment)Enum.Parse(typeof(TabAlignment), value.ToString()); }
-        }
-
         protected override void OnSelecting(TabControlCancelEventArgs e)
         {
             XtraTabPage page = e.TabPage as XtraTabPage;

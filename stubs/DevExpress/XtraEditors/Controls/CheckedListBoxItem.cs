@@ -1,5 +1,7 @@
 // Stand-in for DevExpress.XtraEditors.Controls.CheckedListBoxItem(Collection): the items of a
 // CheckedComboBoxEdit, each with its value, description and check state.
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
@@ -37,6 +39,11 @@ namespace DevExpress.XtraEditors.Controls
         {
             CheckedListBoxItem item = value as CheckedListBoxItem;
             Add(item ?? new CheckedListBoxItem(value));
+        }
+
+        public void AddRange(IEnumerable<object> values)
+        {
+            AddRange(values.Select(v => v as CheckedListBoxItem ?? new CheckedListBoxItem(v)));
         }
     }
 }

@@ -65,7 +65,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         public event EventHandler CollectionChanged;
 
-        public void AddRange(T[] items)
+        public void AddRange(IEnumerable<T> items)
         {
             foreach (T i in items)
             {
