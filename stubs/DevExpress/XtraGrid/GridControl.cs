@@ -414,6 +414,10 @@ namespace DevExpress.XtraGrid
                 return;
             }
             DataGridViewCell cell = grid.CurrentCell;
+            if (cell == null && grid.Rows.Count > 0)
+            {
+                return;
+            }
             if (cell != null)
             {
                 view.SetFocusedColumn(ColumnAt(cell.ColumnIndex));

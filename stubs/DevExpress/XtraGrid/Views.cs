@@ -9,6 +9,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Text;
+using System.Xml;
 using System.Xml.Linq;
 using DevExpress.Data;
 using DevExpress.Utils;
@@ -444,7 +446,10 @@ namespace DevExpress.XtraGrid.Views.Base
                     new XAttribute("SortIndex", c.SortIndex)));
             }
             SaveExtraLayout(root);
-            new XDocument(root).Save(stream);
+            using (XmlWriter w = XmlWriter.Create(stream, new XmlWriterSettings { Encoding = new UTF8Encoding(false), Indent = true, CloseOutput = false }))
+            {
+                root.Save(w);
+            }
         }
 
         public virtual void RestoreLayoutFromStream(Stream stream)

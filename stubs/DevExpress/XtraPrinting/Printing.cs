@@ -133,7 +133,7 @@ namespace DevExpress.XtraPrinting
                 for (int c = 0; c < n; c++)
                 {
                     int len = Math.Max(table.Headers[c].Length, table.Rows.Select(r => c < r.Length && r[c] != null ? r[c].Length : 0).DefaultIfEmpty(0).Max());
-                    widths[c] = Math.Min(160, len * size * 0.55 + 8);
+                    widths[c] = Math.Min(160, len * size * 0.6 + 10);
                 }
                 int perPage = (int)((pageH - 2 * margin) / lineH) - 2;
                 int start = 0;
@@ -169,7 +169,7 @@ namespace DevExpress.XtraPrinting
         {
             for (int c = 0; c < widths.Length && c < values.Length; c++)
             {
-                Line(sb, x, y, values[c] ?? "", (int)(widths[c] / (8 * 0.55)));
+                Line(sb, x, y, values[c] ?? "", (int)((widths[c] - 10) / (8 * 0.6)));
                 x += widths[c];
             }
         }
