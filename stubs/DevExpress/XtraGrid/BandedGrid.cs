@@ -273,9 +273,14 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             return b == null ? null : b.OwnerBand;
         }
 
+        internal override bool ShowHeaders
+        {
+            get { return base.ShowHeaders || Bands.Count > 0; }
+        }
+
         internal override string GetHeaderText(GridColumn column)
         {
-            string text = column.GetCaption();
+            string text = OptionsView.ShowColumnHeaders ? column.GetCaption() : "";
             for (GridBand b = Band(column); b != null; b = b.ParentBand)
             {
                 text = b.Caption + (text.Length > 0 ? " " + text : "");

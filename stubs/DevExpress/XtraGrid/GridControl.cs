@@ -289,7 +289,7 @@ namespace DevExpress.XtraGrid
             {
                 grid.RowHeadersWidth = gv.IndicatorWidth;
             }
-            grid.ColumnHeadersVisible = gv.OptionsView.ShowColumnHeaders;
+            grid.ColumnHeadersVisible = gv.ShowHeaders;
             grid.AutoSizeColumnsMode = gv.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             bool h = gv.OptionsView.ShowHorzLines, v = gv.OptionsView.ShowVertLines;
             grid.CellBorderStyle = h && v ? DataGridViewCellBorderStyle.Single : h ? DataGridViewCellBorderStyle.SingleHorizontal

@@ -648,6 +648,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event EventHandler Click;
         public event MouseEventHandler MouseDown;
 
+        // The header row shows column captions (and, in banded views, band captions).
+        internal virtual bool ShowHeaders
+        {
+            get { return OptionsView.ShowColumnHeaders; }
+        }
+
         public int[] GetSelectedRows()
         {
             if (IsShown)
