@@ -56,7 +56,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public string Name { get; set; } = "";
         public string FieldName { get; set; } = "";
-        public object Tag { get; set; }
         public FixedStyle Fixed { get; set; }
         public int MinWidth { get; set; } = 20;
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
@@ -131,7 +130,7 @@ namespace DevExpress.XtraGrid.Columns
             sortOrder = order;
         }
 
-        public int SortIndex
+        internal int SortIndex
         {
             get { return View == null ? -1 : View.SortInfo.IndexOf(this); }
         }
@@ -142,7 +141,7 @@ namespace DevExpress.XtraGrid.Columns
             get { return View == null ? typeof(object) : View.GetFieldType(FieldName); }
         }
 
-        public string GetCaption()
+        internal string GetCaption()
         {
             return string.IsNullOrEmpty(caption) ? FieldName : caption;
         }
@@ -190,7 +189,7 @@ namespace DevExpress.XtraGrid.Columns
             get { return ColumnByFieldName(fieldName); }
         }
 
-        public GridColumn ColumnByFieldName(string fieldName)
+        internal GridColumn ColumnByFieldName(string fieldName)
         {
             foreach (GridColumn c in this)
             {
@@ -202,7 +201,7 @@ namespace DevExpress.XtraGrid.Columns
             return null;
         }
 
-        public GridColumn ColumnByName(string name)
+        internal GridColumn ColumnByName(string name)
         {
             foreach (GridColumn c in this)
             {

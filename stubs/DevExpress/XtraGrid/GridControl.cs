@@ -36,7 +36,6 @@ namespace DevExpress.XtraGrid
     public class GridLevelNode
     {
         public string RelationName { get; set; } = "";
-        public BaseView LevelTemplate { get; set; }
         public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
     }
 
@@ -101,7 +100,6 @@ namespace DevExpress.XtraGrid
         public GridRepositoryItemCollection RepositoryItems { get; } = new GridRepositoryItemCollection();
         public GridEmbeddedNavigator EmbeddedNavigator { get; } = new GridEmbeddedNavigator();
         public bool FormsUseDefaultLookAndFeel { get; set; } = true;
-        public string DataMember { get; set; } = "";
 
         public BaseView MainView
         {
@@ -124,11 +122,6 @@ namespace DevExpress.XtraGrid
         {
             get { return mainView; }
             set { MainView = value; }
-        }
-
-        public BaseView DefaultView
-        {
-            get { return mainView; }
         }
 
         private GridView GridView
@@ -382,11 +375,8 @@ namespace DevExpress.XtraGrid
             if (hi.Type == DataGridViewHitTestType.Cell || hi.Type == DataGridViewHitTestType.RowHeader)
             {
                 info.InRow = true;
-                info.InRowCell = hi.Type == DataGridViewHitTestType.Cell;
-                info.InRowIndicator = !info.InRowCell;
                 info.RowHandle = hi.RowIndex;
             }
-            info.InColumnPanel = hi.Type == DataGridViewHitTestType.ColumnHeader;
             return info;
         }
 

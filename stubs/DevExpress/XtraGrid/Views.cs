@@ -28,32 +28,26 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+        public FocusedRowChangedEventArgs(int focusedRowHandle)
         {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
             FocusedRowHandle = focusedRowHandle;
         }
 
-        public int PrevFocusedRowHandle { get; private set; }
         public int FocusedRowHandle { get; private set; }
     }
 
     public class RowCellCustomDrawEventArgs : EventArgs
     {
-        public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, object cellValue, AppearanceObject appearance)
+        public RowCellCustomDrawEventArgs(GridColumn column, object cellValue, AppearanceObject appearance)
         {
-            RowHandle = rowHandle;
             Column = column;
             CellValue = cellValue;
             Appearance = appearance;
         }
 
-        public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
         public object CellValue { get; private set; }
-        public string DisplayText { get; set; }
         public AppearanceObject Appearance { get; private set; }
-        public bool Handled { get; set; }
     }
 
     public class BaseView : Component, ISupportInitialize
@@ -63,7 +57,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public string Name { get; set; } = "";
         public BorderStyles BorderStyle { get; set; }
-        public object Tag { get; set; }
 
         public GridControl GridControl
         {
@@ -125,11 +118,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void LayoutChanged()
         {
         }
-
-        public void RefreshData()
-        {
-            DataChanged();
-        }
     }
 
     public class ColumnView : BaseView
@@ -162,12 +150,12 @@ namespace DevExpress.XtraGrid.Views.Base
             return new GridColumn { FieldName = fieldName, Name = "col" + fieldName };
         }
 
-        public int RowCount
+        internal int RowCount
         {
             get { return order.Length; }
         }
 
-        public object DataSource
+        internal object DataSource
         {
             get { return GridControl == null ? null : GridControl.DataSource; }
         }
@@ -203,7 +191,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             if (prev != handle && FocusedRowChanged != null)
             {
-                FocusedRowChanged(this, new FocusedRowChangedEventArgs(prev, handle));
+                FocusedRowChanged(this, new FocusedRowChangedEventArgs(handle));
             }
         }
 
@@ -212,7 +200,7 @@ namespace DevExpress.XtraGrid.Views.Base
             focusedColumn = column;
         }
 
-        public bool IsValidRowHandle(int rowHandle)
+        internal bool IsValidRowHandle(int rowHandle)
         {
             return rowHandle >= 0 && rowHandle < RowCount;
         }
@@ -233,11 +221,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return IsValidRowHandle(rowHandle) ? list[order[rowHandle]] : null;
         }
 
-        public object GetFocusedRow()
-        {
-            return GetRow(FocusedRowHandle);
-        }
-
         public object GetRowCellValue(int rowHandle, string fieldName)
         {
             PropertyDescriptor p = props == null || string.IsNullOrEmpty(fieldName) ? null : props.Find(fieldName, false);
@@ -250,13 +233,13 @@ namespace DevExpress.XtraGrid.Views.Base
             return column == null ? null : GetRowCellValue(rowHandle, column.FieldName);
         }
 
-        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+        internal string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
             object v = GetRowCellValue(rowHandle, column);
             return v == null || v is DBNull ? "" : column.DisplayFormat.Format(v);
         }
 
-        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+        internal void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
             PropertyDescriptor p = props == null ? null : props.Find(column.FieldName, false);
             object row = GetRow(rowHandle);
@@ -284,7 +267,7 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return Columns.VisibleColumns; }
         }
 
-        public void PopulateColumns()
+        private void PopulateColumns()
         {
             if (props == null)
             {
@@ -417,11 +400,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return t;
         }
 
-        public void ExportToXlsx(string filePath)
-        {
-            ExportToXlsx(filePath, new XlsxExportOptions());
-        }
-
         public void ExportToXlsx(string filePath, XlsxExportOptions options)
         {
             TableExporter.WriteXlsx(filePath, options, new[] { GetExportTable() });
@@ -517,7 +495,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public int RowHandle { get; private set; }
-        public bool Handled { get; set; }
     }
 
     public class RowCellClickEventArgs : RowClickEventArgs
@@ -561,7 +538,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int RowHandle { get; private set; }
         public IndicatorObjectInfoArgs Info { get; private set; }
-        public bool Handled { get; set; }
     }
 
     public class GridOptionsView
@@ -612,22 +588,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject VertLine { get; } = new AppearanceObject();
         public AppearanceObject GroupPanel { get; } = new AppearanceObject();
-        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
-        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
-        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
     }
 
     public class GridView : ColumnView
     {
-        public GridView()
-        {
-        }
-
-        public GridView(GridControl ownerGrid)
-        {
-            GridControl = ownerGrid;
-        }
-
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
@@ -666,11 +630,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridHitInfo CalcHitInfo(Point pt)
         {
             return IsShown ? GridControl.HitTest(pt) : new GridHitInfo();
-        }
-
-        public GridHitInfo CalcHitInfo(int x, int y)
-        {
-            return CalcHitInfo(new Point(x, y));
         }
 
         internal void OnRowClick(MouseEventArgs e, int rowHandle, GridColumn column)
@@ -722,7 +681,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             if (CustomDrawCell != null)
             {
-                CustomDrawCell(this, new RowCellCustomDrawEventArgs(rowHandle, column, GetRowCellValue(rowHandle, column), a));
+                CustomDrawCell(this, new RowCellCustomDrawEventArgs(column, GetRowCellValue(rowHandle, column), a));
             }
             return a;
         }
@@ -769,13 +728,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public int RowHandle { get; internal set; } = ColumnView.InvalidRowHandle;
         public GridColumn Column { get; internal set; }
         public bool InRow { get; internal set; }
-        public bool InRowCell { get; internal set; }
-        public bool InColumnPanel { get; internal set; }
-        public bool InRowIndicator { get; internal set; }
-        public bool IsValid
-        {
-            get { return InRow || InColumnPanel; }
-        }
     }
 }
 

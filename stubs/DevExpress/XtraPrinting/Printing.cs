@@ -19,11 +19,8 @@ namespace DevExpress.XtraPrinting
     {
     }
 
-    public class PrintingSystem : IDisposable
+    public class PrintingSystem
     {
-        public void Dispose()
-        {
-        }
     }
 
     public class XlsxExportOptions
@@ -231,14 +228,6 @@ namespace DevExpress.XtraPrintingLinks
 
     public class PrintableComponentLink
     {
-        public PrintableComponentLink()
-        {
-        }
-
-        public PrintableComponentLink(PrintingSystem ps)
-        {
-        }
-
         public IPrintable Component { get; set; }
     }
 
@@ -247,10 +236,8 @@ namespace DevExpress.XtraPrintingLinks
     {
         public CompositeLink(PrintingSystem ps)
         {
-            PrintingSystem = ps;
         }
 
-        public PrintingSystem PrintingSystem { get; private set; }
         public Collection<PrintableComponentLink> Links { get; } = new Collection<PrintableComponentLink>();
 
         public void CreatePageForEachLink()
@@ -265,11 +252,6 @@ namespace DevExpress.XtraPrintingLinks
         public void ExportToXlsx(string filePath, XlsxExportOptions options)
         {
             TableExporter.WriteXlsx(filePath, options, Tables());
-        }
-
-        public void ExportToPdf(string filePath)
-        {
-            TableExporter.WritePdf(filePath, Tables());
         }
     }
 }

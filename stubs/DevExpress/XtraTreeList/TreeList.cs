@@ -41,7 +41,6 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsView
     {
         public bool ShowColumns { get; set; } = true;
-        public bool ShowIndicator { get; set; } = true;
     }
 
     public class TreeList : Control, ISupportInitialize, IPrintable
@@ -63,13 +62,6 @@ namespace DevExpress.XtraTreeList
             tree.MouseUp += (s, e) => OnMouseUp(e);
             tree.MouseClick += (s, e) => OnMouseClick(e);
             tree.KeyDown += (s, e) => OnKeyDown(e);
-            tree.AfterSelect += (s, e) =>
-            {
-                if (FocusedNodeChanged != null)
-                {
-                    FocusedNodeChanged(this, EventArgs.Empty);
-                }
-            };
         }
 
         public TreeListColumnCollection Columns { get; private set; }
@@ -80,7 +72,6 @@ namespace DevExpress.XtraTreeList
         public object SelectImageList { get; set; }
 
         public event GetStateImageEventHandler GetStateImage;
-        public event EventHandler FocusedNodeChanged;
 
         internal TreeView TreeView
         {
@@ -224,11 +215,6 @@ namespace DevExpress.XtraTreeList
             tree.ExpandAll();
         }
 
-        public void CollapseAll()
-        {
-            tree.CollapseAll();
-        }
-
         public TreeListHitInfo CalcHitInfo(Point pt)
         {
             TreeListHitInfo hi = new TreeListHitInfo();
@@ -276,11 +262,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        public void ExportToXlsx(string filePath)
-        {
-            ExportToXlsx(filePath, new XlsxExportOptions());
-        }
-
         public void ExportToXlsx(string filePath, XlsxExportOptions options)
         {
             TableExporter.WriteXlsx(filePath, options, new[] { GetExportTable() });
@@ -298,8 +279,6 @@ namespace DevExpress.XtraTreeList.Columns
     public class TreeListOptionsColumn
     {
         public bool AllowEdit { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
-        public bool ReadOnly { get; set; }
     }
 
     public class TreeListColumn
@@ -313,11 +292,6 @@ namespace DevExpress.XtraTreeList.Columns
         public int Width { get; set; } = 75;
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
         public TreeList TreeList { get; internal set; }
-
-        public int AbsoluteIndex
-        {
-            get { return TreeList == null ? -1 : TreeList.Columns.IndexOf(this); }
-        }
 
         public bool Visible
         {
@@ -344,7 +318,7 @@ namespace DevExpress.XtraTreeList.Columns
             }
         }
 
-        public string GetCaption()
+        internal string GetCaption()
         {
             return string.IsNullOrEmpty(Caption) ? FieldName : Caption;
         }
@@ -370,13 +344,6 @@ namespace DevExpress.XtraTreeList.Columns
             {
                 Add(c);
             }
-        }
-
-        public TreeListColumn AddField(string fieldName)
-        {
-            TreeListColumn c = new TreeListColumn { FieldName = fieldName, Caption = fieldName };
-            Add(c);
-            return c;
         }
 
         internal IEnumerable<TreeListColumn> VisibleColumns
@@ -423,27 +390,6 @@ namespace DevExpress.XtraTreeList.Nodes
             get { return Nodes.Count > 0; }
         }
 
-        public int Level
-        {
-            get { return ParentNode == null ? 0 : ParentNode.Level + 1; }
-        }
-
-        public bool Expanded
-        {
-            get { return TreeNode.IsExpanded; }
-            set
-            {
-                if (value)
-                {
-                    TreeNode.Expand();
-                }
-                else
-                {
-                    TreeNode.Collapse();
-                }
-            }
-        }
-
         // A hidden node leaves the tree control but keeps its place among its siblings.
         public bool Visible
         {
@@ -484,11 +430,6 @@ namespace DevExpress.XtraTreeList.Nodes
             PropertyDescriptor p = props == null || string.IsNullOrEmpty(fieldName) ? null : props.Find(fieldName, true);
             return p == null ? null : p.GetValue(Row);
         }
-
-        public string GetDisplayText(TreeListColumn column)
-        {
-            return Convert.ToString(GetValue(column));
-        }
     }
 
     public class TreeListNodes : IEnumerable<TreeListNode>
@@ -511,11 +452,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode this[int index]
         {
             get { return nodes[index]; }
-        }
-
-        public TreeListNode FirstNode
-        {
-            get { return nodes.FirstOrDefault(); }
         }
 
         internal void AddNode(TreeListNode node)
