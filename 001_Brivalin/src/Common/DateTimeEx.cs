@@ -1,0 +1,14 @@
+// The server's clock as the client sees it: local time plus the offset taken at login.
+using System;
+using Brivalin.Quariro.Utils.Constants;
+
+namespace Brivalin.Common
+{
+    public static class DateTimeEx
+    {
+        public static DateTime ServerTime
+        {
+            get { return new DateTime(DateTime.Now.Ticks + LocalParams.ADD_ServerTimeTicks); }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+// The client's language, taken from the "Language" entry of the LocalEnv system environment.
+using System;
+using Brivalin.Common;
+using Brivalin.Quariro.Utils.Public.Objects;
+
+namespace Brivalin.Quariro.Utils.Public
+{
+    public static class EnvDef
+    {
+        public static LanguageType CurrentLanguageType
+        {
+            get
+            {
+                string language = LocalEnv.SystemEnv.GetEnvironment(Constant.LANGUAGEKEY);
+                if (string.Equals(language, Constant.LANGUAGECN, StringComparison.OrdinalIgnoreCase))
+                {
+                    return LanguageType.CN;
+                }
+                if (string.Equals(language, Constant.LANGUAGEEN, StringComparison.OrdinalIgnoreCase))
+                {
+                    return LanguageType.EN;
+                }
+                return LanguageType.UNKnown;
+            }
+        }
+    }
+}
