@@ -1,4 +1,5 @@
 using Brivalin.Quariro.Utils.Public;
+using Objects = Brivalin.Quariro.Utils.Public.Objects;
 using Galvefen.Model.Order;
 using Galvefen.Model.Quote;
 using System;
@@ -30,9 +31,9 @@ namespace Brivalin.UI.CRateControl
                 // language switch shows up on the next repaint without reloading the entity.
                 switch (EnvDef.CurrentLanguageType)
                 {
-                    case Objects.LanguageType.Chinese:
+                    case Objects.LanguageType.CN:
                         return SymbolCn;
-                    case Objects.LanguageType.English:
+                    case Objects.LanguageType.EN:
                         return SymbolEn;
                 }
                 // Any language other than Chinese or English falls back to the Chinese name.

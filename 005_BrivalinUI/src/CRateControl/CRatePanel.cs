@@ -6,13 +6,11 @@ namespace Brivalin.UI.CRateControl
     using System.Drawing;
     using System.Windows.Forms;
     using DevExpress.XtraEditors;
-    using Core;
     using DevExpress.Utils.Menu;
     using DevExpress.XtraBars;
     using Common.Enum;
     using Common.API;
     using Common.EModel;
-    using Public.Consts;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using DevExpress.XtraGrid.Menu;
     using Galvefen.Model.MO.MessageDictionary;
@@ -22,7 +20,6 @@ namespace Brivalin.UI.CRateControl
     using Frame.Settings;
     using Galvefen.Model.Order;
     using Galvefen.Model.PO;
-    using DataMemory;
     using Brivalin.Common;
     using Brivalin.Common.DataMemory;
     using DevExpress.ClipboardSource.SpreadsheetML;
@@ -274,14 +271,14 @@ namespace Brivalin.UI.CRateControl
         /// <summary>
         /// The base implementation only logs the click; an override supplies the action.
         /// </summary>
-        protected virtual void OnLimitRateClick(Galvefen.Model.MO.MessageDictionary.FieldsEnum.Side side,decimal bid, decimal bidBps, decimal ask, decimal askBps, string volume)
+        protected virtual void OnLimitRateClick(Side side,decimal bid, decimal bidBps, decimal ask, decimal askBps, string volume)
         {
             LogHelper.Info($"side:{side},bid:{bid},bidBps:{bidBps},ask:{ask},askBps:{askBps},volume:{volume}" );
 
             
         }
 
-        private void CRate1_LimitRateClickEvent(FieldsEnum.Side side,decimal bid, decimal bidBps, decimal ask, decimal askBps, string volume)
+        private void CRate1_LimitRateClickEvent(Side side,decimal bid, decimal bidBps, decimal ask, decimal askBps, string volume)
         {
             OnLimitRateClick(side, bid, bidBps, ask, askBps, volume);
         }
@@ -317,7 +314,7 @@ namespace Brivalin.UI.CRateControl
 
         }
 
-        private void CRate1_CRateEvent(FieldsEnum.Side side, decimal price)
+        private void CRate1_CRateEvent(Side side, decimal price)
         {
         }
 
@@ -343,12 +340,12 @@ namespace Brivalin.UI.CRateControl
         /// <summary>
         /// Same as the limit click: the base only logs.
         /// </summary>
-        protected virtual void OnRateClick(Galvefen.Model.MO.MessageDictionary.FieldsEnum.Side side, decimal bid, decimal ask, string volume)
+        protected virtual void OnRateClick(Side side, decimal bid, decimal ask, string volume)
         {
             LogHelper.Info($"side:{side},bid:{bid},ask:{ask},volume:{volume}");
         }
 
-        private void cRate1_RateClickEvent(FieldsEnum.Side side, decimal bid, decimal ask, string volume)
+        private void cRate1_RateClickEvent(Side side, decimal bid, decimal ask, string volume)
         {
             OnRateClick(side, bid, ask, volume);
         }
@@ -418,7 +415,7 @@ namespace Brivalin.UI.CRateControl
         {
             if (this.InvokeRequired)
             {
-                Utils.Simple d = bindPostion;
+                Galvefen.Foundation.Utils.Simple d = bindPostion;
                 this.Invoke(d);
 
             }
@@ -517,7 +514,7 @@ namespace Brivalin.UI.CRateControl
         {
             if (this.InvokeRequired)
             {
-                Utils.Simple d = refreshPosition;
+                Galvefen.Foundation.Utils.Simple d = refreshPosition;
                 this.Invoke(d);
 
             }
@@ -825,7 +822,7 @@ namespace Brivalin.UI.CRateControl
         {
             if (this.InvokeRequired)
             {
-                Utils.Simple d = getDataMemery;
+                Galvefen.Foundation.Utils.Simple d = getDataMemery;
                 this.Invoke(d);
 
             }
@@ -857,7 +854,7 @@ namespace Brivalin.UI.CRateControl
         {
             if (this.InvokeRequired)
             {
-                Utils.Simple d = setDataMemery;
+                Galvefen.Foundation.Utils.Simple d = setDataMemery;
                 this.Invoke(d);
 
             }

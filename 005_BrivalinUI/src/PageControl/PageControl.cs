@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Brivalin.Plugin.Imp;
-using Brivalin.Plugin.Model;
 
 namespace Brivalin.UI.PageControl
 {

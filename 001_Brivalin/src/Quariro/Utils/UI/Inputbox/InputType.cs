@@ -12,6 +12,7 @@ namespace Brivalin.Quariro.Utils.UI.Inputbox
         FloatInput,
         AmountInput,
         FloatInputSign,
-        AmountInputSign
+        AmountInputSign,
+        Decimal = FloatInput, INTEGER = AmountInput, Integer = AmountInput, Money = AmountInput
     }
 }
