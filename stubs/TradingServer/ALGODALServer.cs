@@ -177,9 +177,10 @@ namespace TradingServer
             o.Venue.AvgPx = execution.ExecPrice;
             o.Venue.ExecOrdId = execution.ExecId;
             string text = "Filled " + request.OrderQty + " at " + execution.ExecPrice;
+            // The strategy report first: a FILLED report of any type ends the order at the client.
+            Finish(o, FieldsEnum.OrdStatus.FILLED, text);
             Publish(o, "v", request.ClOrdID, o.Venue.VenueOrdId, FieldsEnum.OrdStatus.FILLED, request.OrderQty, "0", text);
             Publish(o, "e", request.ClOrdID, execution.ExecId, FieldsEnum.OrdStatus.FILLED, request.OrderQty, "0", text);
-            Finish(o, FieldsEnum.OrdStatus.FILLED, text);
         }
 
         // The order's final status: on its venue order row and in the strategy report.

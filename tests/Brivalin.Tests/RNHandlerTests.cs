@@ -111,8 +111,8 @@ namespace Brivalin.Tests
         public void OpenedOrderIsFilledThroughTheExecutionReports()
         {
             RNHandler rn = Wire(new ALGODALServer(), new APSDALServer());
-            List<ExecutionReport> strategyReports = new List<ExecutionReport>();
-            rn.OnStrategyOrder += r => { lock (strategyReports) strategyReports.Add(r); };
+            List<ExecutionReport> executions = new List<ExecutionReport>();
+            rn.OnExecOrder += r => { lock (executions) executions.Add(r); };
             rn.Start();
             try
             {
@@ -122,8 +122,7 @@ namespace Brivalin.Tests
                 ExecutionReport filled = order.WaitFor("s", FieldsEnum.OrdStatus.FILLED);
                 Assert.NotNull(filled);
                 Assert.Equal("1000000", filled.CumQty);
-                Assert.NotNull(order.WaitFor("e", FieldsEnum.OrdStatus.FILLED));
-                Assert.NotNull(Wait.For(() => { lock (strategyReports) return strategyReports.FirstOrDefault(r => r.ClOrdID == order.ClOrdID); }));
+                Assert.NotNull(Wait.For(() => { lock (executions) return executions.FirstOrDefault(r => r.ClOrdID == order.ClOrdID); }));
             }
             finally
             {
