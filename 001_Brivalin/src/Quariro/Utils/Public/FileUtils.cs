@@ -58,7 +58,7 @@ namespace Brivalin.Quariro.Utils.Public
         {
             // Marshals to the UI thread because a message box and process launch must not run from
             // a worker thread.
-            CallCtrlWithThreadSafety.ExecuteInUIThread(new Action<string>(OpenFile1), fileName);
+            CallCtrlWithThreadSafety.ExecuteInUIThread(new Action<string>(OpenFile1), new[] { fileName });
         }
 
         private static void OpenFile1(string fileName)

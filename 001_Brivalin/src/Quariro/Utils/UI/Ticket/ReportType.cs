@@ -7,7 +7,7 @@ namespace Brivalin.Quariro.Utils.UI.Ticket
         /// <summary>
         /// BCOM is pinned to zero, so it is the default value of an uninitialised ReportType field.
         /// </summary>
-        BCOM = 0,
-        UOB
+        OBSAVIA = 0,
+        MIDENO
     }
 }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using DevExpress.XtraEditors;
 using System.Timers;
-using Brivalin.Common.LocalEnv;
+using static Brivalin.Common.LocalEnv;
 
 namespace Galvefen.Quariro.Utils.Plublic.FormUtils
 {
@@ -168,7 +168,7 @@ namespace Galvefen.Quariro.Utils.Plublic.FormUtils
         #region override
 
         //重写窗体函数,实现自绘非客户区
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
           
        

@@ -1,0 +1,14 @@
+// What a modifier is looked up by: user, instrument (offer group), currency pair and price component.
+namespace Brivalin.Common.Modifier
+{
+    public class ModifierParams
+    {
+        public string UserName { get; set; }
+
+        public string Instrument { get; set; }
+
+        public string CcyPair { get; set; }
+
+        public ModifierType ModifierType { get; set; }
+    }
+}

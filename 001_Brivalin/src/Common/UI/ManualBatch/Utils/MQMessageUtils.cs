@@ -1,0 +1,37 @@
+// Reads a batch message off MQ: field 3 of the record is a feed message (ANI form) with CODE,
+// SERVICEFLOWID, SERVICENAME and MESSAGE; messages of another batch than ServerName give null.
+using com.adaptiveMQ2.message;
+using Brivalin.Common.UI.ManualBatch.Model;
+using Galvefen.Message;
+
+namespace Brivalin.Common.UI.ManualBatch.Utils
+{
+    public class MQMessageUtils
+    {
+        public string ServerName { get; set; }
+
+        public CMTM GetMessage(Message msg)
+        {
+            MessageRecord record = msg == null ? null : msg.MessageBody as MessageRecord;
+            string text = record == null ? null : record.getString((short)3);
+            if (string.IsNullOrEmpty(text))
+            {
+                return null;
+            }
+            GALVEFENFeedMessage feed = new GALVEFENFeedMessage();
+            feed.FromAniString(text);
+            string code = feed.GetField("CODE").GetFieldValue();
+            string server = feed.GetField("SERVICENAME").GetFieldValue();
+            if (code == null || (!string.IsNullOrEmpty(ServerName) && server != null && server != ServerName))
+            {
+                return null;
+            }
+            return new CMTM
+            {
+                Code = code,
+                ServiceFlowID = feed.GetField("SERVICEFLOWID").GetFieldValue(),
+                Message = feed.GetField("MESSAGE").GetFieldValue()
+            };
+        }
+    }
+}
