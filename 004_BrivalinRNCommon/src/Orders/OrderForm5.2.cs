@@ -11,7 +11,6 @@ using Brivalin.Common.UI;
 using Brivalin.RN.Common.Orders.UI;
 using Brivalin.RN.Common;
 using Brivalin.Quariro.Utils.UI.Inputbox;
-using Brivalin.Foundation;
 using Brivalin.RN.Common.MrtData;
 
 using Brivalin.Frame;

@@ -8,8 +8,6 @@ using Brivalin.RN.Common.Handler;
 using Brivalin.RN.Common.MrtData;
 using Brivalin.RN.Common.Orders.Model;
 using Brivalin.RN.Common.Orders.UI;
-using Brivalin.RN.Common.Requency;
-using Brivalin.RN.Common.Requency.Model;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;

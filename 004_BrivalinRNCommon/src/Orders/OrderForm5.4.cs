@@ -1,4 +1,3 @@
-using Brivalin.Foundation.Utils.RN;
 using Brivalin.Frame.Utils;
 using Brivalin.Quariro.Utils.UI.Dialog;
 using Brivalin.RN.Common;
@@ -27,9 +26,7 @@ using Galvefen.Foundation.Utils.MessageBase.MO.Message;
 using Galvefen.Model.RN;
 using Galvefen.Model.RN.MO;
 using Brivalin.RN.Common.Orders;
-using Brivalin.RN.Common.Orders.Parser;
 using Galvefen.Model.RN.Wimp;
-using Brivalin.Foundation.Utils;
 
 namespace Brivalin.RN.Common.Orders
 {

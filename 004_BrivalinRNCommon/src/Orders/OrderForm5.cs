@@ -32,7 +32,6 @@ using System.Diagnostics;
 using Brivalin.Common.Calender;
 using System.ComponentModel.Design;
 using Brivalin.Common;
-using Brivalin.RN.Common.Exceptions;
 using Brivalin.Common.DataMemory;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using Brivalin.Frame.Core.View;

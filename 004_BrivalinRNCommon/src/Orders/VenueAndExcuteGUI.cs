@@ -1,6 +1,4 @@
-using Brivalin.RN.Common.CTYPES;
 using Brivalin.RN.Common.Orders.Data;
-using Brivalin.RN.Common.Session;
 using Brivalin.UI;
 using Galvefen.Foundation.Condition;
 using Galvefen.Foundation.Utils;
