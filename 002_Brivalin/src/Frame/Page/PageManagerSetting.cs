@@ -1,5 +1,4 @@
 using Brivalin.Common;
-using Brivalin.Frame.Common;
 using System;
 using System.Collections;
 using System.Collections.Generic;

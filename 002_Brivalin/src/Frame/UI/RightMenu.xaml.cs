@@ -16,7 +16,7 @@ namespace Brivalin.Frame.UI
 	using Brivalin.Frame.Login;
 	using DevExpress.XtraTab;
 	using Brivalin.Common.EventHub;
-	using Brivalin.Common.LocalEnv;
+	using static Brivalin.Common.LocalEnv;
 	using Brivalin.Quariro.Utils.Constants;
 
     public partial class RightMenu : UserControl, ILoginItem

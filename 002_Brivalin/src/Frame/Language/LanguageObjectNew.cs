@@ -1,0 +1,10 @@
+using Brivalin.Util;
+
+namespace Brivalin.Frame.Language
+{
+    // English and Chinese names of pages, modules and groups: the plugin layer's TitleObject
+    // (ViewName, ViewNameCN, DisplayName by UI culture), serialised as <ViewName>/<ViewNameCN>.
+    public class LanguageObjectNew : TitleObject
+    {
+    }
+}

@@ -1,0 +1,33 @@
+using System.Windows;
+using Brivalin.Frame.Language;
+
+namespace Brivalin.Frame.UI
+{
+    // Window of a popped-out page: it carries the page's content host until the page goes back to its tab.
+    public class SubWindow : Window
+    {
+        public SubWindow()
+        {
+            Width = 800;
+            Height = 600;
+            ShowInTaskbar = true;
+        }
+
+        public void SetContent(object content)
+        {
+            Content = content;
+        }
+
+        public void SetHeader(LanguageObjectNew header)
+        {
+            Title = header == null ? "" : header.DisplayName;
+        }
+
+        public object RemoveContent()
+        {
+            object content = Content;
+            Content = null;
+            return content;
+        }
+    }
+}
