@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Brivalin.Common;
 using Brivalin.Common.Core;
+using Brivalin.Common.PG.BaseData;
 using Brivalin.Common.YG.BaseData;
 using Brivalin.Quariro.Utils.Constants;
 using TradingServer;
@@ -9,7 +10,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C2: ReflectionManager loading the YG base-data caches from the trading server stand-in.
+    // C2: ReflectionManager loading the YG and PG base-data caches from the trading server stand-in.
     [Collection("LocalEnv")]
     public class ReflectionManagerTests
     {
@@ -24,14 +25,23 @@ namespace Brivalin.Tests
             IHrAtsuserSymbolDALServer = new HrAtsuserSymbolDALServer()
         };
 
+        private readonly CurrencyImpl pgCurrencies = new CurrencyImpl { ICurrencyDALServer = new CurrencyDALServer() };
+        private readonly DealPurposeImpl purposes = new DealPurposeImpl { IDealpurposeDALServer = new DealpurposeDALServer() };
+        private readonly DealstategyImpl strategies = new DealstategyImpl { IDealstrategyDALServer = new DealstrategyDALServer() };
+
         private void Load(string user, string groupType)
         {
             LocalParams.LOCATION_PARAM = "SH";
             LocalEnv.UserInfo.UserName = user;
             LocalEnv.UserInfo.GALVEFENGroupType = groupType;
+            LocalEnv.UserInfo.GroupName = "FXDESK";
             ReflectionManager manager = new ReflectionManager
             {
-                ReflectionPlugins = new List<IReflectionPlugin> { new ReflectionPlugin { BaseDatas = new List<IBaseData> { currencies, terms, groups, symbols } } }
+                ReflectionPlugins = new List<IReflectionPlugin>
+                {
+                    new ReflectionPlugin { BaseDatas = new List<IBaseData> { currencies, terms, groups, symbols } },
+                    new ReflectionPlugin { BaseDatas = new List<IBaseData> { pgCurrencies, purposes, strategies } }
+                }
             };
             manager.Start();
         }
@@ -46,6 +56,10 @@ namespace Brivalin.Tests
             Assert.Equal(2, groups.getAllGALVEFENGroup().Count);
             Assert.Equal(5, symbols.selectAllSymbol().Count(s => s.Permission));
             Assert.Equal(new[] { "EUR/USD", "USD/JPY" }, symbols.selectAllSymbolOfPerssion().Select(s => s.Symbol).OrderBy(s => s).ToArray());
+            Assert.Equal(6, pgCurrencies.GetAllCurrency().Count);
+            Assert.Equal(3, purposes.GetDealpurposes().Count);
+            // the group's current strategies, not the deleted one
+            Assert.Equal(2, strategies.GetDealstrategy().Count);
         }
 
         [Fact]
