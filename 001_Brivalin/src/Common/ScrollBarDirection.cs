@@ -3,7 +3,7 @@ namespace Brivalin.Common
     /// <summary>
     /// Native scroll bar selector values.
     /// </summary>
-    public enum ScrollBarDirection
+    public enum SBD
     {
         SB_HORZ = 0,
         SB_VERT = 1,

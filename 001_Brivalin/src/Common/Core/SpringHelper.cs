@@ -77,19 +77,27 @@ namespace Brivalin.Common.Core
                     // registered before its properties are set, so singletons may refer to each other
                     singletons[id] = obj;
                 }
-                foreach (XmlNode node in def.ChildNodes)
+                try
                 {
-                    XmlElement p = node as XmlElement;
-                    if (p == null || p.LocalName != "property")
+                    foreach (XmlNode node in def.ChildNodes)
                     {
-                        continue;
+                        XmlElement p = node as XmlElement;
+                        if (p == null || p.LocalName != "property")
+                        {
+                            continue;
+                        }
+                        PropertyInfo prop = type.GetProperty(p.GetAttribute("name"));
+                        if (prop == null)
+                        {
+                            throw new ArgumentException(type.FullName + " has no property " + p.GetAttribute("name"));
+                        }
+                        prop.SetValue(obj, Value(p, prop.PropertyType), null);
                     }
-                    PropertyInfo prop = type.GetProperty(p.GetAttribute("name"));
-                    if (prop == null)
-                    {
-                        throw new ArgumentException(type.FullName + " has no property " + p.GetAttribute("name"));
-                    }
-                    prop.SetValue(obj, Value(p, prop.PropertyType), null);
+                }
+                catch
+                {
+                    singletons.Remove(id);
+                    throw;
                 }
                 return obj;
             }

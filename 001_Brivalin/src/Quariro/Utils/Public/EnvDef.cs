@@ -11,12 +11,12 @@ namespace Brivalin.Quariro.Utils.Public
         {
             get
             {
-                string language = LocalEnv.SystemEnv.GetEnvironment(Constant.LANGUAGEKEY);
-                if (string.Equals(language, Constant.LANGUAGECN, StringComparison.OrdinalIgnoreCase))
+                string language = LocalEnv.SystemEnv.GetEnvironment(Common.Constant.LANGUAGEKEY);
+                if (string.Equals(language, Common.Constant.LANGUAGECN, StringComparison.OrdinalIgnoreCase))
                 {
                     return LanguageType.CN;
                 }
-                if (string.Equals(language, Constant.LANGUAGEEN, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(language, Common.Constant.LANGUAGEEN, StringComparison.OrdinalIgnoreCase))
                 {
                     return LanguageType.EN;
                 }

@@ -1,0 +1,17 @@
+// Deep copies of model objects, through a JSON round trip of their public members.
+using Newtonsoft.Json;
+
+namespace Brivalin.Common.Core
+{
+    public static class ObjectCopier
+    {
+        public static T Clone<T>(T source)
+        {
+            if (source == null)
+            {
+                return default(T);
+            }
+            return JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(source));
+        }
+    }
+}

@@ -1,0 +1,15 @@
+// The value-date box of the order tickets: a date editor whose text reads yyyy/MM/dd.
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Mask;
+
+namespace Brivalin.Quariro.Utils.UI.Inputbox
+{
+    public class MdtInputDateEx : DateEdit
+    {
+        public MdtInputDateEx()
+        {
+            Properties.Mask.MaskType = MaskType.DateTime;
+            Properties.Mask.EditMask = "yyyy/MM/dd";
+        }
+    }
+}
