@@ -82,9 +82,15 @@ namespace TradingServer
 
     public class ServicebatchDALServer : RowServer<Servicebatch>, IServicebatchDALServer
     {
+        // Writes the control row over the rows that meet the condition, or adds it when there is none yet
+        // (CMTMForm reads the row back right after writing it).
         public GalvefenMsg<Servicebatch> Update(Servicebatch row, Condition condition)
         {
-            return ServerData.Reply(row, ServerData.Update(row, condition) > 0 ? ServerData.Ok : ServerData.Refused);
+            if (ServerData.Update(row, condition) == 0)
+            {
+                ServerData.Insert(row);
+            }
+            return ServerData.Reply(row);
         }
     }
 
