@@ -22,12 +22,25 @@ namespace Brivalin.Tests
             CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(options,
                 "namespace Brivalin.Plugin.Quariro.Rp.Report.Ticket.Fwd { public class FwdReport : Brivalin.Quariro.Utils.UI.Ticket.BaseReport { } }" +
                 "namespace Brivalin.Plugin.Quariro.Rp.Report.Ticket.Spot { public class SpotReport : Brivalin.Quariro.Utils.UI.Ticket.BaseReport { } }");
-            Assert.False(built.Errors.HasErrors);
-
-            Assert.Equal("FwdReport", TicketReportFactory.CreateReport(ReportType.MIDENO, DealType.FWD).GetType().Name);
-            Assert.Equal("SpotReport", TicketReportFactory.CreateReport(ReportType.MIDENO, DealType.SPOT).GetType().Name);
-            Assert.Null(TicketReportFactory.CreateReport(ReportType.MIDENO, DealType.SWAP));
-            Assert.Null(TicketReportFactory.CreateReport((ReportType)7, DealType.FWD));
+            try
+            {
+                Assert.False(built.Errors.HasErrors);
+                Assert.Equal("FwdReport", TicketReportFactory.CreateReport(ReportType.MIDENO, DealType.FWD).GetType().Name);
+                Assert.Equal("SpotReport", TicketReportFactory.CreateReport(ReportType.MIDENO, DealType.SPOT).GetType().Name);
+                Assert.Null(TicketReportFactory.CreateReport(ReportType.MIDENO, DealType.SWAP));
+                Assert.Null(TicketReportFactory.CreateReport((ReportType)7, DealType.FWD));
+            }
+            finally
+            {
+                try
+                {
+                    File.Delete(path);
+                }
+                catch (Exception)
+                {
+                    // still loaded (Windows): it goes with the next build's output
+                }
+            }
         }
 
         // Without its plug-in file a report type fails loudly rather than giving null.
