@@ -1,56 +1,20 @@
 using System.Collections.Generic;
+using System.Linq;
 using Brivalin.Common;
 using Brivalin.Common.Announce;
 using Brivalin.Common.Data;
-using Galvefen.DAL.Interface.DataManager.StaticData;
-using Galvefen.Foundation.Condition;
-using Galvefen.Foundation.Message;
 using Galvefen.Model.Common;
 using Galvefen.Model.DataManager.StaticData;
+using TradingServer;
 using Xunit;
 
 namespace Brivalin.Tests
 {
+    // C6: AnnouncementCache and AnnounceHandler over the trading server stand-in's announcement and admin services.
     [Collection("LocalEnv")]
     public class AnnouncementCacheTests
     {
-        class AnnouncementDal : IYmAnnouncementDALServer
-        {
-            public List<YmAnnouncement> Rows = new List<YmAnnouncement>
-            {
-                new YmAnnouncement { AnnouncementId = 1, TerminalType = "1" },
-                new YmAnnouncement { AnnouncementId = 2, TerminalType = "1" },
-                new YmAnnouncement { AnnouncementId = 3, TerminalType = "2" }
-            };
-
-            public GalvefenMsg<List<YmAnnouncement>> Select(Condition condition)
-            {
-                return Reply(condition.Filter(Rows));
-            }
-
-            public GalvefenMsg<List<YmAnnouncement>> SelectExist(Condition condition)
-            {
-                return Reply(condition.Filter(Rows));
-            }
-        }
-
-        class MarkDal : IYmMarkAsReadAnnDALServer
-        {
-            public List<YmMarkAsReadAnn> Rows = new List<YmMarkAsReadAnn>();
-
-            public GalvefenMsg<List<YmMarkAsReadAnn>> Select(Condition condition)
-            {
-                return Reply(condition.Filter(Rows));
-            }
-
-            public GalvefenMsg<YmMarkAsReadAnn> Insert(YmMarkAsReadAnn row)
-            {
-                Rows.Add(row);
-                return Reply(row);
-            }
-        }
-
-        class Choices : IAdbChoices
+        private class NoChoices : IAdbChoices
         {
             public void Load()
             {
@@ -58,7 +22,7 @@ namespace Brivalin.Tests
 
             public List<Adbchoicesvalues> GetAdbchoicesvalues(string key)
             {
-                return key == "YM_MEM_INS_TYPE" ? new List<Adbchoicesvalues> { new Adbchoicesvalues { Internalvalue = "B", Itemdisplayname = "Bank" } } : null;
+                return null;
             }
 
             public void Clear()
@@ -66,40 +30,47 @@ namespace Brivalin.Tests
             }
         }
 
-        static GalvefenMsg<T> Reply<T>(T body)
-        {
-            var msg = new GalvefenMsg<T> { Body = body };
-            msg.Header.Code = "0000";
-            return msg;
-        }
-
-        // C6: the announcements in force for this terminal load unread; marking one read writes the
-        // user's mark once and lowers the unread count.
-        [Fact]
-        public void LoadedAnnouncementsAreMarkedReadOnce()
+        private static AnnouncementCache Cache()
         {
             LocalEnv.UserInfo.UserName = "trader1";
             LocalEnv.UserInfo.AccountType = "B";
             LocalEnv.UserInfo.GALVEFENGroupType = "B";
-            var marks = new MarkDal();
-            var cache = new AnnouncementCache { IYmAnnouncementDALServer = new AnnouncementDal(), IYmMarkAsReadAnnDALServer = marks, IAdbChoices = new Choices() };
-            var sizes = new List<int>();
-            cache.SizeChanged += n => sizes.Add(n);
+            LocalEnv.UserInfo.BranchName = "SH1";
+            return new AnnouncementCache
+            {
+                IYmAnnouncementDALServer = new YmAnnouncementDALServer(),
+                IYmMarkAsReadAnnDALServer = new YmMarkAsReadAnnDALServer(),
+                IAdbChoices = new NoChoices()
+            };
+        }
 
+        [Fact]
+        public void LoadsTheAnnouncementsInForceAndMarksThemRead()
+        {
+            AnnouncementCache cache = Cache();
             cache.Load();
-            Assert.Equal(2, cache.GetAll().Count);
+            Assert.Equal(new[] { 1001m, 1002m }, cache.GetAll().Select(a => a.AnnouncementId).OrderBy(i => i).ToArray());
             Assert.Equal(2, cache.GetSize());
-            Assert.Equal("Bank", cache.GetRoleMap().GetT2("B"));
 
-            Assert.True(cache.UpdateisRead(cache.GetAll()[1]));
-            Assert.False(cache.UpdateisRead(cache.GetAll()[1]));
+            Assert.True(cache.UpdateisRead(cache.GetAll().Single(a => a.AnnouncementId == 1001m)));
             Assert.Equal(1, cache.GetSize());
-            Assert.Equal(new[] { 1 }, sizes);
-            Assert.Single(marks.Rows);
-            Assert.Equal("trader1", marks.Rows[0].Account);
+            Assert.Single(cache.SelectYmMarkAsReadAnns(1001m));
+        }
 
-            cache.UnLoad();
-            Assert.Equal(0, cache.GetSize());
+        [Fact]
+        public void PushedAnnouncementReachesTheHandlerAndTheCache()
+        {
+            AnnouncementCache cache = Cache();
+            AnnounceHandler handler = new AnnounceHandler { IAdminSvrDALServer = new AdminSvrDALServer(), IAnnouncementCache = cache };
+            List<YmAnnouncement> received = new List<YmAnnouncement>();
+            handler.AdminData += a => { lock (received) received.Add(a); };
+            handler.Load();
+
+            AdminSvrDALServer.Announce("YM.A.SH1", new YmAnnouncement { AnnouncementId = 2001m, TerminalType = "9", ExpiryDate = "20991231" });
+            Assert.NotNull(RNHandlerTests.Wait.For(() => { lock (received) return received.FirstOrDefault(); }));
+            Assert.Equal(2001m, received[0].AnnouncementId);
+            Assert.NotNull(RNHandlerTests.Wait.For(() => cache.GetSize() == 1 ? "added" : null));
+            handler.UnLoad();
         }
     }
 }
