@@ -16,7 +16,6 @@ namespace Brivalin.Frame.UI
 	using Brivalin.Frame.Login;
 	using DevExpress.XtraTab;
 	using Brivalin.Common.EventHub;
-	using static Brivalin.Common.LocalEnv;
 	using Brivalin.Quariro.Utils.Constants;
 
     public partial class RightMenu : UserControl, ILoginItem
@@ -277,11 +276,11 @@ namespace Brivalin.Frame.UI
             StreamReader sr = new StreamReader("./control/AppWorkspaces.xml");
             // Each file is read whole into the environment under its key before
             // LoginHandler.Initialize runs. Initialize therefore finds both entries present.
-            SystemEnv.PutEnvironment(Constant.APPWORKSPACESKEY, sr.ReadToEnd());
+            LocalEnv.SystemEnv.PutEnvironment(Constant.APPWORKSPACESKEY, sr.ReadToEnd());
             sr.Close();
 
             sr = new StreamReader("./control/AppModules.xml");
-            SystemEnv.PutEnvironment(Constant.APPMODULESKEY, sr.ReadToEnd());
+            LocalEnv.SystemEnv.PutEnvironment(Constant.APPMODULESKEY, sr.ReadToEnd());
             sr.Close();
 
             LanguageHandler.Instance.SetLanguage(LanguageEnum.中文);
@@ -326,7 +325,7 @@ namespace Brivalin.Frame.UI
             this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, (Action)delegate
             {
 				optionMenuItem.Visibility = Visibility.Visible;
-				roleInfo.Header = UserInfo.RoleName;
+				roleInfo.Header = LocalEnv.UserInfo.RoleName;
 				// The clock is local time plus a server offset in ticks. For example, an offset of
 				// 600,000,000 ticks shifts the shown time by one minute. The format uses en-US so
 				// month names stay English whatever the UI language.
