@@ -21,7 +21,6 @@ using Galvefen.Model.RN.MO.Message;
 using MessageDictionary = Galvefen.Model.RN.MO.MessageDictionary;
 using Galvefen.Foundation.Message;
 using Brivalin.Common.Calender;
-using Brivalin.Quariro.Utils.Extend;
 using Brivalin.Quariro.Utils.Public.Objects;
 using Galvefen.Model.RN.MO;
 

@@ -22,7 +22,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraGrid.Columns;
 using Brivalin.Common;
-using Brivalin.Common.UI.Kline;
 using Brivalin.Common.UI.Price;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.BandedGrid;

@@ -1,9 +1,7 @@
 using Brivalin.Common;
 using Brivalin.Common.Calender;
 using Brivalin.Common.UI.Price;
-using Brivalin.Common.UI.Price.Model;
 using Brivalin.Quariro.Utils.UI.Dialog;
-using Brivalin.Quariro.Utils.UI.Frame;
 using Brivalin.RN.Common.Handler;
 using Brivalin.RN.Common.MrtData;
 using Brivalin.RN.Common.Orders.Model;

@@ -34,7 +34,6 @@ using System.ComponentModel.Design;
 using Brivalin.Common;
 using Brivalin.Common.DataMemory;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using Brivalin.Frame.Core.View;
 using Exception = System.Exception;
 using Galvefen.Model.RN.MO.Message.TwoPS;
 using Brivalin.Common.UI;

@@ -17,7 +17,6 @@ namespace Brivalin.UI.CRateControl
     using Galvefen.Model.MO.Message;
     using Galvefen.Foundation.Utils;
     using DevExpress.XtraGrid.Views.Grid.EditForm;
-    using Frame.Settings;
     using Galvefen.Model.Order;
     using Galvefen.Model.PO;
     using Brivalin.Common;
