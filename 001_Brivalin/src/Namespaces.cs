@@ -7,8 +7,3 @@ namespace Brivalin.Quariro.Utils.Helper { }
 // 005 CRatePanel imports these (relative to Brivalin).
 namespace Brivalin.Common.API { internal static class NamespaceMarker { } }
 namespace Brivalin.Common.EModel { internal static class NamespaceMarker { } }
-// 004 order tickets import these.
-namespace Brivalin.Common.UI.Kline { internal static class NamespaceMarker { } }
-namespace Brivalin.Common.UI.Price.Model { internal static class NamespaceMarker { } }
-namespace Brivalin.Quariro.Utils.Extend { internal static class NamespaceMarker { } }
-namespace Brivalin.Quariro.Utils.UI.Frame { internal static class NamespaceMarker { } }
