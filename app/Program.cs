@@ -1,0 +1,61 @@
+// The start of Brivalin.exe, in the order the code implies (see the README): environment, objects, login,
+// configs, main window, headless main form, modules and pages, base data, message queue, alerts.
+using System;
+using System.IO;
+using System.Threading;
+using Brivalin.Common;
+using Brivalin.Common.Core;
+using Brivalin.Frame;
+using Brivalin.Frame.Handler;
+using Brivalin.Frame.Login;
+using Brivalin.Frame.Module;
+using Brivalin.Frame.Page;
+using Brivalin.Frame.Utils;
+using Brivalin.MQ;
+using Brivalin.Quariro.Utils.Alert;
+
+namespace Brivalin
+{
+    public static class Program
+    {
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            FileUtil.SetDefaultFolder();
+            LocalEnv.LoadFromFile(Constant.LOCALCONFIGFILE);
+            LocalEnv.LoadProxyFromFile(Constant.LOCALCONFIGFILE);
+            SpringHelper.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SpringHelper.DefaultConfig));
+
+            System.Windows.Application app = new System.Windows.Application();
+            app.ShutdownMode = System.Windows.ShutdownMode.OnMainWindowClose;
+
+            LoginHandler.ParseLoginObject("Brivalin.LoginForm,Brivalin.exe");
+            if (LoginHandler.ShowLoginWindow(null) != LoginResult.Sucess)
+            {
+                return;
+            }
+            LoadSessionConfigs();
+
+            Window1 window = new Window1();
+            window.Show();
+            InvisibleForm invisible = new InvisibleForm();
+            MainFormHandler.Register(invisible);
+            AppFormHandler.Register(invisible);
+
+            LoginHandler.Initialize();
+            ThreadPool.QueueUserWorkItem(LoginHandler.InitInThread);
+            MQManager.GetInstance();
+            AlertHandler alerts = AlertHandler.Instance;
+
+            app.Run(window);
+        }
+
+        // The module catalogue, the navigation tree and the user's settings of the session opened at login.
+        public static void LoadSessionConfigs()
+        {
+            LoginHandler.ModuleConfig = XmlUtil.Deserialize<ModuleConfig>(LocalEnv.SystemEnv.GetEnvironment(Constant.APPMODULESKEY));
+            LoginHandler.WorkspaceConfig = XmlUtil.Deserialize<WorkspaceConfig>(LocalEnv.SystemEnv.GetEnvironment(Constant.APPWORKSPACESKEY));
+            LoginHandler.PersionMenu = LocalEnv.SystemEnv.GetEnvironment("BrivalinUserConfig");
+        }
+    }
+}
