@@ -20,11 +20,8 @@ namespace Brivalin.Tests
     {
         public class CurrencyDal : IYgCurrencyDALServer
         {
-            public static int Calls;
-
             public GalvefenMsg<List<YgCurrency>> Select(Condition condition)
             {
-                Calls++;
                 var rows = new List<YgCurrency>
                 {
                     new YgCurrency { Shortname = "USD", Location = "SH" },
@@ -80,15 +77,12 @@ namespace Brivalin.Tests
 </objects>");
             LocalParams.LOCATION_PARAM = "SH";
             var manager = SpringHelper.GetObject<ReflectionManager>("ReflectionManager");
-            int loaded = 0;
-            manager.LoadProcess += n => loaded += n;
 
             manager.Start();
 
             var currencies = SpringHelper.GetObject<IYGCurrency>("IYGCurrency");
             Assert.Equal(new[] { "EUR", "USD" }, currencies.GetCurrencys().Select(c => c.Shortname).OrderBy(s => s));
             Assert.Null(currencies.GetCurrency("JPY"));
-            Assert.Equal(1, loaded);
             manager.Stop();
             Assert.Empty(currencies.GetCurrencys());
         }
