@@ -12,8 +12,8 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // S7: alert topics routed to their plugins, notice content as TXT/XML/HTML.
-    [Collection("Frame MQ")]
+    // S7: alert topics routed to their plugins, notice content as TXT/XML/HTML (session params: LocalEnv collection).
+    [Collection("LocalEnv")]
     public class AlertHandlerTests
     {
         class Plugin : IAlertPlugin
@@ -39,12 +39,15 @@ namespace Brivalin.Tests
         [Fact]
         public void TopicsWithSessionParamsReachTheirPluginUntilUnregistered()
         {
+            string location = LocalParams.LOCATION_PARAM, user = LocalEnv.UserInfo.UserName;
             LocalParams.LOCATION_PARAM = "SH";
             LocalEnv.UserInfo.UserName = "alice";
             Plugin plugin = new Plugin();
             Plugin other = new Plugin();
             AlertHandler.Instance.Registor("S7.$LOCATION.$USERNAME.NOTICE", plugin);
             AlertHandler.Instance.Registor("S7.SENTINEL", other);
+            LocalParams.LOCATION_PARAM = location;
+            LocalEnv.UserInfo.UserName = user;
 
             Broker.Default.Publish(new Message { Destination = "S7.SH.bob.NOTICE" });
             Broker.Default.Publish(new Message { Destination = "S7.SH.alice.NOTICE" });

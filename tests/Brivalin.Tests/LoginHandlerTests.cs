@@ -6,9 +6,8 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // S2 login dialog and S6 logout without exit. ClearWithoutExit stops the MQ connection, so this runs
-    // in the collection of the other MQ users of the frame.
-    [Collection("Frame MQ")]
+    // S2 login dialog and S6 logout without exit (session environment and object config: LocalEnv collection).
+    [Collection("LocalEnv")]
     public class LoginHandlerTests
     {
         internal static string TestDll

@@ -7,7 +7,9 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // S3: module catalogue from the AppModules XML, modules created through PluginManager/ClassUtil.
+    // S3: module catalogue from the AppModules XML, modules created through PluginManager/ClassUtil (object
+    // config: LocalEnv collection).
+    [Collection("LocalEnv")]
     public class ModuleManagerTests
     {
         internal static void EnsureObjectConfig()
