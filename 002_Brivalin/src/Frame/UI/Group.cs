@@ -44,7 +44,6 @@ namespace Brivalin.Frame.UI
             HierarchicalDataTemplate template = new HierarchicalDataTemplate(typeof(Group));
             template.ItemsSource = new Binding("Children");
             FrameworkElementFactory text = new FrameworkElementFactory(typeof(TextBlock));
-            text.Name = "PART_Header";
             text.SetBinding(TextBlock.TextProperty, new Binding("Name"));
             template.VisualTree = text;
             tree.ItemTemplate = template;
