@@ -168,7 +168,7 @@ namespace Brivalin.Frame.UI
         {
             LanguageObjectNew header = new LanguageObjectNew();
             header.ViewName = viewName;
-            header.ViewNameCN = displayName;
+            header.ViewNameCN = viewName;
             NewTab(id, header).Header = displayName;
         }
 
