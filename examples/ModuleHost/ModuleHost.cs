@@ -1,0 +1,72 @@
+// Runs one WinForms module of Brivalin without the WPF shell, so that modules can be tried under Mono: the app's
+// config is loaded through the project's own classes and the module named on the command line opens in a plain Form.
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Brivalin;
+using Brivalin.Common;
+using Brivalin.Common.Core;
+using Brivalin.Frame.Handler;
+using Brivalin.Frame.Login;
+using Brivalin.Frame.Module;
+using Brivalin.Frame.Page;
+using Brivalin.Frame.Utils;
+using Brivalin.Plugin;
+using Brivalin.Plugin.Imp;
+using Brivalin.PowerSplitPanel;
+
+namespace ModuleHost
+{
+    public static class ModuleHost
+    {
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.ConsoleTraceListener());
+            FileUtil.SetDefaultFolder();
+            LocalEnv.LoadFromFile(Constant.LOCALCONFIGFILE);
+            SpringHelper.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SpringHelper.DefaultConfig));
+            LoginForm.OpenSession(AppDomain.CurrentDomain.BaseDirectory);
+            ModuleConfig config = XmlUtil.Deserialize<ModuleConfig>(LocalEnv.SystemEnv.GetEnvironment(Constant.APPMODULESKEY));
+            ModuleManager.Initialize(config);
+            if (args.Length == 0 || ModuleManager.Get(args[0]) == null)
+            {
+                Console.WriteLine("Usage: ModuleHost <ModuleID>; modules:");
+                config.AppModule.ForEach(g => g.Modules.ForEach(m => Console.WriteLine("  " + m.ID + "\t" + m.ViewName)));
+                return 1;
+            }
+            ThreadPool.QueueUserWorkItem(LoginHandler.InitInThread);
+
+            ModuleObject module = ModuleManager.Get(args[0]);
+            Form host = new Form { Text = module.DisplayName, Width = 1000, Height = 700 };
+            AppFormHandler.Register(host);
+            object o = ModuleManager.CreateModule(module.ID, true);
+            IPluginNew plugin = o as IPluginNew;
+            if (plugin != null)
+            {
+                SplitPanel sp = new SplitPanel { Dock = DockStyle.Fill };
+                BasePlugin bp = new BasePlugin(sp);
+                ((BasePanel)bp).SetThisPluginTitle(module.ViewName, module.ViewNameCN);
+                ((UserControl)plugin).Dock = DockStyle.Fill;
+                bp.AddIPlugin(plugin);
+                sp.SetControl(bp);
+                host.Controls.Add(sp);
+                host.Shown += (s, e) => LayoutHandler.StartPluginInThread(plugin);
+            }
+            else if (o is Form)
+            {
+                Form form = (Form)o;
+                form.Text = module.DisplayName;
+                host.Shown += (s, e) => form.Show(host);
+            }
+            else
+            {
+                Console.WriteLine("Module " + module.ID + " could not be created");
+                return 2;
+            }
+            Application.Run(host);
+            return 0;
+        }
+    }
+}
