@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using Brivalin.Common;
+using Brivalin.Common.Core;
+using Brivalin.Common.Price.Handler.Pricing;
+using Brivalin.Frame.Login;
+using Brivalin.Frame.Module;
+using Brivalin.Plugin.Imp;
+using Xunit;
+
+namespace Brivalin.Tests
+{
+    // S1/S3: the config files that ship with Brivalin.exe load through the project's own classes: the local
+    // environment, every object of the object config (a wrong class or property name throws) and every module.
+    [Collection("LocalEnv")]
+    public class AppConfigTests
+    {
+        private static readonly string AppFolder = AppDomain.CurrentDomain.BaseDirectory;
+
+        [Fact]
+        public void EnvironmentAndEveryObjectLoad()
+        {
+            LocalEnv.LoadFromFile(Path.Combine(AppFolder, "Brivalin.exe.config"));
+            LocalEnv.LoadProxyFromFile(Path.Combine(AppFolder, "Brivalin.exe.config"));
+            Assert.Equal("trader1", LocalEnv.UserInfo.UserName);
+            Assert.Equal("LOCAL", LocalEnv.SystemEnv.GetEnvironment("Location"));
+
+            string file = Path.Combine(AppFolder, SpringHelper.DefaultConfig);
+            SpringHelper.Load(file);
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            foreach (XmlElement e in doc.DocumentElement.GetElementsByTagName("object"))
+            {
+                object o = SpringHelper.GetObject(e.GetAttribute("id"));
+                Assert.NotNull(o);
+                (o as Control)?.Dispose();
+            }
+            Assert.Equal(3, SpringHelper.GetObject<ReflectionManager>("ReflectionManager").ReflectionPlugins.Count);
+            Assert.Same(SpringHelper.GetObject("IPriceCache"), SpringHelper.GetObject<PricingHandler>("IPrice").IPriceCache);
+        }
+
+        [Fact]
+        public void LoginSessionGivesModulesThatAreCreated()
+        {
+            LocalEnv.LoadFromFile(Path.Combine(AppFolder, "Brivalin.exe.config"));
+            SpringHelper.Load(Path.Combine(AppFolder, SpringHelper.DefaultConfig));
+            LoginForm.OpenSession(AppFolder);
+            Program.LoadSessionConfigs();
+
+            Assert.Equal("PTabControl", LoginHandler.WorkspaceConfig.Groups[0].Items[0].Layout.SelectSingleNode("//Plugin/@ModuleID").Value);
+            ModuleConfig config = LoginHandler.ModuleConfig;
+            // ClassUtil finds a relative DllPath under the start folder, which is the test host's here.
+            config.AppPlugin.ForEach(p => p.DllPath = new Uri(Path.Combine(AppFolder, p.DllPath)).AbsoluteUri);
+            ModuleManager.Initialize(config);
+            foreach (ModuleGroupObject group in config.AppModule)
+            {
+                foreach (ModuleObject module in group.Modules)
+                {
+                    object o = ModuleManager.CreateModule(module.ID, true);
+                    Assert.True(o is Form || o is IPluginNew, module.ID);
+                    ((Control)o).Dispose();
+                }
+            }
+        }
+    }
+}
