@@ -27,7 +27,6 @@ namespace Brivalin
             SpringHelper.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SpringHelper.DefaultConfig));
 
             System.Windows.Application app = new System.Windows.Application();
-            app.ShutdownMode = System.Windows.ShutdownMode.OnMainWindowClose;
 
             LoginHandler.ParseLoginObject("Brivalin.LoginForm,Brivalin.exe");
             if (LoginHandler.ShowLoginWindow(null) != LoginResult.Sucess)
