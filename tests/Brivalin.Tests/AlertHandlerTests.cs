@@ -65,9 +65,11 @@ namespace Brivalin.Tests
         {
             Sysmessage html = new Sysmessage { Msgcontent = "HTML <p>Rate &amp; swap</p><p>second line</p>" };
             Sysmessage plain = new Sysmessage { Msgcontent = "Hello there" };
+            Sysmessage longHtml = new Sysmessage { Msgcontent = "HTML <div>Settlement window opens at noon</div>" };
 
             Assert.Equal(MsgContentType.HTML, html.MsgContentType);
             Assert.Equal("Rate & swap", html.Msgcontent1);
+            Assert.Equal("Settlement window opens a", longHtml.Msgcontent1);
             Assert.Equal(MsgContentType.TXT, plain.MsgContentType);
             Assert.Equal("Hello there", plain.Msgcontent);
         }
