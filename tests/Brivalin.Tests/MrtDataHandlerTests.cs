@@ -1,117 +1,106 @@
+using System;
 using System.Collections.Generic;
-using System.Threading;
+using System.Linq;
+using Brivalin.RN.Common.Handler;
 using Brivalin.RN.Common.MrtData;
-using Galvefen.DAL.Interface.APS;
-using Galvefen.Foundation.Message;
-using Galvefen.Foundation.Utils;
 using Galvefen.Model.RN;
 using Galvefen.Model.RN.MO.Message;
 using Galvefen.Model.RN.MO.MessageDictionary;
+using TradingServer;
 using Xunit;
 
 namespace Brivalin.Tests
 {
-    // R10 market data and RFQ through MrtDataHandler with the price cache and topics of 004.
+    // MrtDataHandler (R10): RFQ quotes and streaming prices from the trading server stand-in, through RNHandler.
     public class MrtDataHandlerTests
     {
-        private class FakeApsServer : IAPSDALServer
+        private class Rfq : IRFQ
         {
-            public event OnDataDel OnDALData;
-            public List<string> Topics = new List<string>();
-            public List<MarketDataRequest> Requests = new List<MarketDataRequest>();
-            public string Code = "0000";
+            public readonly List<NewPrice> Prices = new List<NewPrice>();
 
-            public GalvefenMsg<PResult> RFQ(List<MarketDataRequest> requests)
+            public List<MarketDataRequest> MarketDataRequest { get; set; }
+
+            public void OnMrtData(MarketDataSnapshotFullRefresh marketData)
             {
-                Requests.AddRange(requests);
-                GalvefenMsg<PResult> msg = new GalvefenMsg<PResult> { Body = new PResult { IsSuccess = true } };
-                msg.Header.Code = Code;
-                return msg;
             }
 
-            public void SubScribeAPS(string[] topics) { Topics.AddRange(topics); }
-        }
-
-        private class Subscriber : IRFQ
-        {
-            public AutoResetEvent Got = new AutoResetEvent(false);
-            public NewPrice Price;
-            public MarketDataSnapshotFullRefresh Data;
-            public List<MarketDataRequest> MarketDataRequest { get; set; } = new List<MarketDataRequest>();
-            public void OnNewPrice(NewPrice newPrice) { Price = newPrice; }
-            public void OnMrtData(MarketDataSnapshotFullRefresh marketData) { Data = marketData; Got.Set(); }
-        }
-
-        private static GalvefenMsg<object> Snapshot(string symbol, string bid, string ask, string quoteReqId)
-        {
-            MarketDataSnapshotFullRefresh s = new MarketDataSnapshotFullRefresh { Symbol = symbol, MDFeedType = "V1" };
-            s.NoMDEntries.Add(new MarketDataSnapshotFullRefresh.GNoMDEntries { MDEntryType = FieldsEnum.MDEntryType.BID, MDEntryPx = bid, MDEntrySize = "1000000", QuoteReqID = quoteReqId, HighPx = "1.3" });
-            s.NoMDEntries.Add(new MarketDataSnapshotFullRefresh.GNoMDEntries { MDEntryType = FieldsEnum.MDEntryType.OFFER, MDEntryPx = ask, QuoteCondition = "B", QuoteReqID = quoteReqId });
-            return new GalvefenMsg<object> { Body = s };
-        }
-
-        private static MrtDataHandler Start(FakeApsServer server)
-        {
-            MrtDataHandler handler = new MrtDataHandler { IAPSDALServer = server, IMrtDataCache = new MrtDataCache(), ISequence = new RNHandlerTests.Sequence { Prefix = "Q" } };
-            handler.Start();
-            return handler;
-        }
-
-        [Fact]
-        public void AStreamingPriceReachesItsSubscribersAndStaysAsTheLatest()
-        {
-            FakeApsServer server = new FakeApsServer();
-            MrtDataHandler handler = Start(server);
-            try
+            public void OnNewPrice(NewPrice newPrice)
             {
-                Subscriber a = new Subscriber(), b = new Subscriber();
-                handler.SubScribeMarDatas(new List<string> { "EURUSD" }, a);
-                handler.SubScribeMarDatas(new List<string> { "EURUSD" }, b);
-
-                handler.OnMrtData(Snapshot("EURUSD", "1.1012", "1.1015", null));
-
-                Assert.True(a.Got.WaitOne(5000) && b.Got.WaitOne(5000));
-                Assert.Equal(new[] { "EURUSD" }, server.Topics);
-                Assert.Equal(1.1012m, a.Price.Bid);
-                Assert.Equal(1.1015m, a.Price.Ask);
-                Assert.True(a.Price.BidIsVaild);
-                Assert.False(a.Price.AskIsVaild);
-                Assert.Equal(1.3m, a.Price.High);
-                Assert.Equal("V1", a.Price.Market);
-                Assert.Equal(1.1012m, handler.GetNewPrices(new List<string> { "EURUSD" })[0].Bid);
-                Assert.Equal("1.1015", handler.GetMarDatas(new List<string> { "EURUSD" })[0].NoMDEntries[1].MDEntryPx);
+                lock (Prices)
+                {
+                    Prices.Add(newPrice);
+                }
             }
-            finally
+
+            public NewPrice First()
             {
-                handler.Stop();
+                return RNHandlerTests.Wait.For(() => { lock (Prices) return Prices.FirstOrDefault(); });
             }
         }
 
         [Fact]
-        public void AnRfqReplyGoesToTheAskerOnlyAndIsNotKeptAsTheLatestPrice()
+        public void RfqGetsAQuoteFromEveryVenueAtTheForwardRate()
         {
-            FakeApsServer server = new FakeApsServer();
-            MrtDataHandler handler = Start(server);
+            RNHandler rn = RNHandlerTests.Wire(new ALGODALServer(), new APSDALServer());
+            rn.Start();
             try
             {
-                Subscriber asker = new Subscriber(), streaming = new Subscriber();
-                handler.SubScribeMarDatas(new List<string> { "USDJPY" }, streaming);
-                asker.MarketDataRequest.Add(new MarketDataRequest { Symbol = "USDJPY", SubscriptionRequestType = FieldsEnum.SubscriptionRequestType.SNAPSHOT_PLUS_UPDATES });
-
-                PResult result = handler.RFQ(asker);
-                handler.OnMrtData(Snapshot("USDJPY", "150.1", "150.2", "Q1"));
-
+                Rfq rfq = new Rfq();
+                rfq.MarketDataRequest = new List<MarketDataRequest>
+                {
+                    new MarketDataRequest
+                    {
+                        Symbol = "EUR/USD", SubscriptionRequestType = FieldsEnum.SubscriptionRequestType.SNAPSHOT_PLUS_UPDATES, Side = "1",
+                        SecurityDesc = "FORWARD", FutSettDate = Rate.TenorDate("3M").ToString("yyyyMMdd"), OrderQty = "1000000",
+                        VenueTypeGW = "RFQ-HUB", Venues = "BANK-A,BANK-B"
+                    }
+                };
+                PResult result = rn.RFQ(rfq);
                 Assert.True(result.IsSuccess);
-                Assert.Equal("Q1", server.Requests[0].QuoteReqID);
-                Assert.Equal(new[] { "USDJPY", "BRIVALIN.USDJPY.Q1" }, server.Topics);
-                Assert.True(asker.Got.WaitOne(5000));
-                Assert.Equal(150.1m, asker.Price.Bid);
-                Assert.False(streaming.Got.WaitOne(200));
-                Assert.Empty(handler.GetMarDatas(new List<string> { "USDJPY" }));
+
+                NewPrice price = rfq.First();
+                Assert.NotNull(price);
+                Assert.Equal(new[] { "BANK-A", "BANK-B" }, price.Asks.Select(a => a.Venue).ToArray());
+                PriceValue bid = price.Bids.Single(b => b.Venue == "BANK-A");
+                PriceValue ask = price.Asks.Single(a => a.Venue == "BANK-A");
+                Assert.Equal(1.08785m, bid.Price);
+                Assert.Equal(1.08816m, ask.Price);
+                Assert.True(ask.IsVaild);
+                Assert.True(price.Asks.Single(a => a.Venue == "BANK-B").Price > ask.Price);
+                Assert.Equal(rfq.MarketDataRequest[0].QuoteReqID, ask.MDReqId);
             }
             finally
             {
-                handler.Stop();
+                rn.Stop();
+            }
+        }
+
+        [Fact]
+        public void RfqForAnUnknownSymbolFails()
+        {
+            RNHandler rn = RNHandlerTests.Wire(new ALGODALServer(), new APSDALServer());
+            Rfq rfq = new Rfq { MarketDataRequest = new List<MarketDataRequest> { new MarketDataRequest { Symbol = "XXX/YYY", Venues = "BANK-A" } } };
+            PResult result = rn.RFQ(rfq);
+            Assert.False(result.IsSuccess);
+        }
+
+        [Fact]
+        public void SubscribedSymbolStreamsItsRate()
+        {
+            RNHandler rn = RNHandlerTests.Wire(new ALGODALServer(), new APSDALServer());
+            rn.Start();
+            try
+            {
+                Rfq listener = new Rfq();
+                rn.SubScribeMarDatas(new List<string> { "USD/JPY" }, listener);
+                NewPrice price = listener.First();
+                Assert.NotNull(price);
+                Assert.Equal(149.82m, price.Bids[0].Price);
+                Assert.Equal(149.85m, price.Asks[0].Price);
+            }
+            finally
+            {
+                rn.Stop();
             }
         }
     }

@@ -1,72 +1,82 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
+using Brivalin.RN.Common.Handler;
 using Brivalin.RN.Common.Orders;
 using Brivalin.RN.Common.Orders.Data;
-using Galvefen.DAL.Interface.RN;
-using Galvefen.Foundation.Condition;
-using Galvefen.Foundation.Message;
 using Galvefen.Model.RN;
+using Galvefen.Model.RN.MO.MessageDictionary;
+using TradingServer;
 using Xunit;
 
 namespace Brivalin.Tests
 {
-    // R11 reference data: OrderBLLService (through the ICache of the v1/v2 tickets) and Order3BLLService.
+    // OrderBLLService / Order3BLLService (R11, and the rows R7 shows) over the trading server stand-in, injected by property.
     public class OrderBLLServiceTests
     {
-        private class KeyvalueServer : IRonaKeyvalueDALServer
+        private static OrderBLLService Service()
         {
-            public int Selects;
-            public bool Fail;
-            public List<RonaKeyvalue> Rows = new List<RonaKeyvalue>
+            return new OrderBLLService
             {
-                new RonaKeyvalue { KeyName = "SIDE", Internalvalue = "1", Itemdisplayname = "Buy" },
-                new RonaKeyvalue { KeyName = "SIDE", Internalvalue = "2", Itemdisplayname = "Sell" },
-                new RonaKeyvalue { KeyName = "FOLDER", Internalvalue = "F1", Itemdisplayname = "Folder 1" }
+                IRonaKeyvalueDALServer = new RonaKeyvalueDALServer(),
+                IRonaTargetDestinationDALServer = new RonaTargetDestinationDALServer(),
+                IRonaTargetdestAccoutDALServer = new RonaTargetdestAccoutDALServer(),
+                IRonaTargetdestSymbolDALServer = new RonaTargetdestSymbolDALServer(),
+                IRonaTargetdestAlgoDALServer = new RonaTargetdestAlgoDALServer(),
+                IRonaTargetdestTifsDALServer = new RonaTargetdestTifsDALServer(),
+                IRonaSymbolDALServer = new RonaSymbolDALServer(),
+                IRonaTargetdestVenueDALServer = new RonaTargetdestVenueDALServer(),
+                IRonaExecutionorderDALServer = new RonaExecutionorderDALServer(),
+                IRonaVenueorderDALServer = new RonaVenueorderDALServer()
             };
+        }
 
-            public GalvefenMsg<List<RonaKeyvalue>> Select(Condition condition)
+        [Fact]
+        public void ReferenceDataIsFilteredByTheQuery()
+        {
+            OrderBLLService service = Service();
+            Assert.Equal(4, service.ISelectKV("TimeInForce", "").Count);
+            Assert.Equal("Buy", service.ISelectKV("SIDE", "1").Single().Switchvalue);
+            Assert.Equal(new[] { "ALGO-FX", "RFQ-HUB" }, service.ISelectDestination().Select(d => d.ShortName).OrderBy(s => s).ToArray());
+            Assert.Equal(2, service.ISelectDestSymbolByDestination("ALGO-FX").Count);
+            Assert.Equal("CUST2", service.ISelectAccoutByAccout("ACC-002").Single().CustomerShortname);
+        }
+
+        [Fact]
+        public void FilledOrderLeavesItsVenueOrderAndExecution()
+        {
+            RNHandler rn = RNHandlerTests.Wire(new ALGODALServer(), new APSDALServer());
+            rn.Start();
+            try
             {
-                Selects++;
-                if (Fail)
-                {
-                    throw new InvalidOperationException("server down");
-                }
-                Assert.Equal("RonaKeyvalue", condition.TableName);
-                GalvefenMsg<List<RonaKeyvalue>> msg = new GalvefenMsg<List<RonaKeyvalue>> { Body = condition.Filter(Rows) };
-                msg.Header.Code = "0000";
-                return msg;
+                RNHandlerTests.TestOrder order = RNHandlerTests.NewOrder("", "3");
+                rn.Open(order);
+                Galvefen.Model.RN.MO.Message.ExecutionReport filled = order.WaitFor("s", FieldsEnum.OrdStatus.FILLED);
+                Assert.NotNull(filled);
+
+                OrderBLLService service = Service();
+                RonaVenueorder venueOrder = service.ISelectRonaVenueorder(order.ClOrdID, filled.OrderID).Single();
+                Assert.Equal(FieldsEnum.OrdStatus.FILLED, venueOrder.OrdStatus);
+                Assert.Equal("1.0853", venueOrder.AvgPx);
+                RonaExecutionorder execution = service.ISelectRonaExecutionorder(new List<string> { order.ClOrdID }, new List<string> { venueOrder.VenueOrdId }).Single();
+                Assert.Equal("1000000", execution.ExecQty);
+            }
+            finally
+            {
+                rn.Stop();
             }
         }
 
         [Fact]
-        public void TicketKeyValuesComeFromTheServerOnceUntilTheCacheIsCleared()
+        public void Order3ServiceReadsKeyValuesInDisplayOrder()
         {
-            KeyvalueServer server = new KeyvalueServer();
-            Cache cache = new Cache { IOrderBLLService = new OrderBLLService { IRonaKeyvalueDALServer = server } };
-
-            List<RonaKeyvalue> sell = cache.takeKV("SIDE", "2");
-            cache.takeKV("SIDE", "2");
-
-            Assert.Equal("Sell", Assert.Single(sell).Itemdisplayname);
-            Assert.Equal(1, server.Selects);
-            cache.clear();
-            cache.takeKV("SIDE", "2");
-            Assert.Equal(2, server.Selects);
-        }
-
-        [Fact]
-        public void AFailingServerGivesAnEmptyListAndIsAskedAgainNextTime()
-        {
-            KeyvalueServer server = new KeyvalueServer { Fail = true };
-            OrderBLLService service = new OrderBLLService { IRonaKeyvalueDALServer = server };
-            Order3BLLService service3 = new Order3BLLService { IRonaKeyvalueDALServer = server, ICache = new Cache3() };
-
-            Assert.Empty(service.ISelectKV("SIDE", "1"));
-            Assert.Empty(service3.takeKV("SIDE"));
-            server.Fail = false;
-            Assert.Equal(new[] { "1", "2" }, service3.takeKV("SIDE").ConvertAll(k => k.Internalvalue));
-            service3.takeKV("FOLDER");
-            Assert.Equal(3, server.Selects);
+            Order3BLLService service = new Order3BLLService
+            {
+                IRonaKeyvalueDALServer = new RonaKeyvalueDALServer(),
+                IRonaTargetdestSymbolDALServer = new RonaTargetdestSymbolDALServer(),
+                ICache = new Cache3()
+            };
+            Assert.Equal(new[] { "SPOT", "1W", "1M", "3M", "6M", "1Y" }, service.takeKV("PERIOD").Select(k => k.Internalvalue).ToArray());
+            Assert.Equal(1000000m, service.takeTargetdestSymbol("RFQ-HUB", "EUR/USD").ContractSize);
         }
     }
 }

@@ -1,141 +1,189 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using Brivalin.RN.Common.Handler;
+using Brivalin.RN.Common.MrtData;
 using Brivalin.RN.Common.Orders;
-using Galvefen.DAL.Interface.ALGO;
-using Galvefen.Foundation.Message;
-using Galvefen.Foundation.Utils;
 using Galvefen.Foundation.Utils.Seqence;
 using Galvefen.Model.RN;
 using Galvefen.Model.RN.MO.Message;
 using Galvefen.Model.RN.MO.MessageDictionary;
+using TradingServer;
 using Xunit;
 
 namespace Brivalin.Tests
 {
-    // R9 execution reports fan-out, R8 cancel / cancel reject, through RNHandler, OrderHandler and OrderManager.
+    // RNHandler (R8, R9) wired to the trading server stand-in as the program wires it.
     public class RNHandlerTests
     {
-        internal class FakeAlgoServer : IALGODALServer
-        {
-            public event OnDataDel OnDALData;
-            public List<string> Calls = new List<string>();
-            public string Code = "0000";
-            public PResult Answer = new PResult { IsSuccess = true, RequestId = "R1" };
-
-            private GalvefenMsg<PResult> Reply(string call, NewOrderSingle order)
-            {
-                Calls.Add(call + " " + order.ClOrdID);
-                GalvefenMsg<PResult> msg = new GalvefenMsg<PResult> { Body = Answer };
-                msg.Header.Code = Code;
-                return msg;
-            }
-
-            public GalvefenMsg<PResult> Open(NewOrderSingle order) { return Reply("Open", order); }
-            public GalvefenMsg<PResult> Replace(NewOrderSingle order) { return Reply("Replace", order); }
-            public GalvefenMsg<PResult> Cancel(NewOrderSingle order) { return Reply("Cancel", order); }
-            public void SubScribeALGO(string[] topics) { Calls.Add("Sub " + string.Join(",", topics)); }
-        }
-
         internal class Sequence : ISequence
         {
-            private int n;
-            public string Prefix = "C";
-            public string GetId() { return Prefix + (++n); }
+            public string GetId()
+            {
+                return Guid.NewGuid().ToString("N");
+            }
         }
 
-        internal class RecordingOrder : IOrder
+        internal class TestOrder : IOrder
         {
-            public List<string> Reports = new List<string>();
+            public readonly List<ExecutionReport> Reports = new List<ExecutionReport>();
+
             public string ClOrdID { get; set; }
-            public NewOrderSingle NewOrderSingle { get; set; } = new NewOrderSingle { Symbol = "EURUSD", Price = "1,234.5" };
-            public void OnStrategyOrder(ExecutionReport er) { Reports.Add("s " + er.OrdStatus + " " + er.Text); }
-            public void OnVenueOrder(ExecutionReport er) { Reports.Add("v " + er.OrdStatus); }
-            public void OnExecOrder(ExecutionReport er) { Reports.Add("e " + er.OrdStatus); }
+            public NewOrderSingle NewOrderSingle { get; set; }
+
+            public void OnStrategyOrder(ExecutionReport executionReport)
+            {
+                lock (Reports)
+                {
+                    Reports.Add(executionReport);
+                }
+            }
+
+            public void OnVenueOrder(ExecutionReport executionReport)
+            {
+                OnStrategyOrder(executionReport);
+            }
+
+            public void OnExecOrder(ExecutionReport executionReport)
+            {
+                OnStrategyOrder(executionReport);
+            }
+
+            public ExecutionReport WaitFor(string msgType, string status)
+            {
+                return Wait.For(() =>
+                {
+                    lock (Reports)
+                    {
+                        return Reports.FirstOrDefault(r => r.StandardHeader.MsgType == msgType && r.OrdStatus == status);
+                    }
+                });
+            }
         }
 
-        private static RNHandler NewHandler(FakeAlgoServer server, out OrderManager manager)
+        internal static class Wait
         {
-            manager = new OrderManager();
-            OrderHandler orders = new OrderHandler { IALGODALServer = server, ISequence = new Sequence(), IOrderManager = manager };
-            return new RNHandler { IOrderHandler = orders, IALGODALServer = server };
+            public static T For<T>(Func<T> get) where T : class
+            {
+                for (int i = 0; i < 100; i++)
+                {
+                    T value = get();
+                    if (value != null)
+                    {
+                        return value;
+                    }
+                    Thread.Sleep(50);
+                }
+                return null;
+            }
         }
 
-        private static GalvefenMsg<object> Report(string msgType, string clOrdId, string status)
+        internal static RNHandler Wire(ALGODALServer algo, APSDALServer aps)
         {
-            ExecutionReport er = new ExecutionReport { ClOrdID = clOrdId, OrdStatus = status };
-            er.StandardHeader.MsgType = msgType;
-            return new GalvefenMsg<object> { Body = er };
+            ISequence sequence = new Sequence();
+            RNHandler rn = new RNHandler
+            {
+                IALGODALServer = algo,
+                IAPSDALServer = aps,
+                IOrderHandler = new OrderHandler { IALGODALServer = algo, ISequence = sequence, IOrderManager = new OrderManager() },
+                IMrtDataHandler = new MrtDataHandler { IAPSDALServer = aps, ISequence = sequence, IMrtDataCache = new MrtDataCache() }
+            };
+            algo.OnDALData += rn.OnExecutionReport;
+            algo.OnDALData += rn.OnCancelReject;
+            aps.OnDALData += rn.OnMrtData;
+            return rn;
+        }
+
+        internal static TestOrder NewOrder(string price, string timeInForce)
+        {
+            return new TestOrder
+            {
+                NewOrderSingle = new NewOrderSingle
+                {
+                    Symbol = "EUR/USD", Side = "1", OrderQty = "1000000", Price = price, TimeInForce = timeInForce,
+                    SecurityDesc = "SPOT", Account = "ACC-001", VenueTypeGW = "RFQ-HUB", Venues = "BANK-A", OrderOwner = "trader1"
+                }
+            };
         }
 
         [Fact]
-        public void ExecutionReportsReachTheirOrderAndTheEventsUntilTheOrderIsFilled()
+        public void OpenedOrderIsFilledThroughTheExecutionReports()
         {
-            FakeAlgoServer server = new FakeAlgoServer();
-            OrderManager manager;
-            RNHandler handler = NewHandler(server, out manager);
-            RecordingOrder order = new RecordingOrder();
-            List<string> events = new List<string>();
-            handler.OnVenueOrder += er => events.Add("v " + er.ClOrdID);
-            handler.OnExecOrder += er => events.Add("e " + er.ClOrdID);
-            handler.OnStrategyOrder += er => events.Add("s " + er.ClOrdID);
+            RNHandler rn = Wire(new ALGODALServer(), new APSDALServer());
+            List<ExecutionReport> executions = new List<ExecutionReport>();
+            rn.OnExecOrder += r => { lock (executions) executions.Add(r); };
+            rn.Start();
+            try
+            {
+                TestOrder order = NewOrder("1.0860", "3");
+                rn.Open(order);
 
-            handler.Open(order);
-            handler.OnExecutionReport(Report("v", "C1", "0"));
-            handler.OnExecutionReport(Report("e", "C1", FieldsEnum.OrdStatus.FILLED));
-            handler.OnExecutionReport(Report("s", "C1", FieldsEnum.OrdStatus.FILLED));
-
-            Assert.Equal(new[] { "Open C1" }, server.Calls);
-            Assert.Equal("1234.5", order.NewOrderSingle.Price);
-            Assert.Equal("R1", order.NewOrderSingle.OrderID);
-            Assert.Equal(new[] { "v 0", "e " + FieldsEnum.OrdStatus.FILLED }, order.Reports);
-            Assert.Equal(new[] { "v C1", "e C1", "s C1" }, events);
-            Assert.False(manager.Contains("C1"));
+                ExecutionReport filled = order.WaitFor("s", FieldsEnum.OrdStatus.FILLED);
+                Assert.NotNull(filled);
+                Assert.Equal("1000000", filled.CumQty);
+                Assert.NotNull(Wait.For(() => { lock (executions) return executions.FirstOrDefault(r => r.ClOrdID == order.ClOrdID); }));
+            }
+            finally
+            {
+                rn.Stop();
+            }
         }
 
         [Fact]
-        public void ARejectedCancelTellsTheOrderAndForgetsIt()
+        public void LimitAwayFromTheRateWorksOnlyForDayOrders()
         {
-            FakeAlgoServer server = new FakeAlgoServer { Answer = new PResult { IsSuccess = false, Msg = "too late" } };
-            OrderManager manager;
-            RNHandler handler = NewHandler(server, out manager);
-            RecordingOrder order = new RecordingOrder { NewOrderSingle = new NewOrderSingle { ClOrdID = "X9" } };
+            RNHandler rn = Wire(new ALGODALServer(), new APSDALServer());
+            rn.Start();
+            try
+            {
+                TestOrder ioc = NewOrder("1.0800", "3");
+                rn.Open(ioc);
+                Assert.Contains("No fill", ioc.WaitFor("s", FieldsEnum.OrdStatus.CANCELED).Text);
 
-            handler.Cancel(order);
-
-            Assert.Equal(new[] { "Cancel X9" }, server.Calls);
-            Assert.Equal(new[] { "s " + FieldsEnum.OrdStatus.REJECTED + " too late" }, order.Reports);
-            Assert.False(manager.Contains("X9"));
+                TestOrder day = NewOrder("1.0800", "0");
+                rn.Open(day);
+                Assert.NotNull(day.WaitFor("s", "N"));
+            }
+            finally
+            {
+                rn.Stop();
+            }
         }
 
         [Fact]
-        public void ACancelRejectFromTheBusEndsTheWaitingOrderAsRejected()
+        public void CancelEndsAWorkingOrderAndASecondCancelIsRejected()
         {
-            FakeAlgoServer server = new FakeAlgoServer();
-            OrderManager manager;
-            RNHandler handler = NewHandler(server, out manager);
-            RecordingOrder order = new RecordingOrder();
-            handler.Cancel(order);
-            Assert.True(manager.Contains("C1"));
+            RNHandler rn = Wire(new ALGODALServer(), new APSDALServer());
+            rn.Start();
+            try
+            {
+                TestOrder order = NewOrder("1.0800", "1");
+                rn.Open(order);
+                Assert.NotNull(order.WaitFor("s", "N"));
 
-            handler.OnCancelReject(new GalvefenMsg<object> { Body = new OrderCancelReject { ClOrdID = "C1", CxlRejReason = "1" } });
-            handler.OnCancelReject(new GalvefenMsg<object> { Body = new OrderCancelReject { ClOrdID = "unknown" } });
+                TestOrder cancel = new TestOrder { NewOrderSingle = new NewOrderSingle { RefOrderID = order.ClOrdID, OrderOwner = "trader1" } };
+                rn.Cancel(cancel);
+                Assert.NotNull(cancel.WaitFor("s", FieldsEnum.OrdStatus.CANCELED));
 
-            Assert.Equal(new[] { "s " + FieldsEnum.OrdStatus.REJECTED + " 1" }, order.Reports);
-            Assert.False(manager.Contains("C1"));
+                TestOrder again = new TestOrder { NewOrderSingle = new NewOrderSingle { RefOrderID = order.ClOrdID, OrderOwner = "trader1" } };
+                rn.Cancel(again);
+                Assert.Contains("no longer working", again.WaitFor("s", FieldsEnum.OrdStatus.REJECTED).Text);
+            }
+            finally
+            {
+                rn.Stop();
+            }
         }
 
         [Fact]
-        public void StartSubscribesTheAlgoTopicsOnce()
+        public void OrderForAnUnknownSymbolIsRejectedAtOnce()
         {
-            FakeAlgoServer server = new FakeAlgoServer();
-            OrderManager manager;
-            RNHandler handler = NewHandler(server, out manager);
-            handler.IMrtDataHandler = new Brivalin.RN.Common.MrtData.MrtDataHandler();
-            handler.Start();
-            handler.Start();
-            handler.Stop();
-
-            Assert.Equal(new[] { "Sub rn.algo.s.*,rn.algo.c" }, server.Calls);
+            RNHandler rn = Wire(new ALGODALServer(), new APSDALServer());
+            TestOrder order = NewOrder("", "3");
+            order.NewOrderSingle.Symbol = "XXX/YYY";
+            rn.Open(order);
+            Assert.Contains("Unknown symbol", order.WaitFor("s", FieldsEnum.OrdStatus.REJECTED).Text);
         }
     }
 }
