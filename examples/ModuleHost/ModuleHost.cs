@@ -1,5 +1,6 @@
 // Runs one WinForms module of Brivalin without the WPF shell, so that modules can be tried under Mono: the app's
-// config is loaded through the project's own classes and the module named on the command line opens in a plain Form.
+// config is loaded through the project's own classes and the module named on the command line opens: a view in a plain Form,
+// a form module as the window itself.
 using System;
 using System.IO;
 using System.Threading;
@@ -39,12 +40,13 @@ namespace ModuleHost
             ThreadPool.QueueUserWorkItem(LoginHandler.InitInThread);
 
             ModuleObject module = ModuleManager.Get(args[0]);
-            Form host = new Form { Text = module.DisplayName, Width = 1000, Height = 700 };
-            AppFormHandler.Register(host);
             object o = ModuleManager.CreateModule(module.ID, true);
+            Form host = o as Form;
             IPluginNew plugin = o as IPluginNew;
             if (plugin != null)
             {
+                // As the shell lays out a page: the view inside a BasePlugin inside a SplitPanel.
+                host = new Form { Width = 1000, Height = 700 };
                 SplitPanel sp = new SplitPanel { Dock = DockStyle.Fill };
                 BasePlugin bp = new BasePlugin(sp);
                 ((BasePanel)bp).SetThisPluginTitle(module.ViewName, module.ViewNameCN);
@@ -54,17 +56,13 @@ namespace ModuleHost
                 host.Controls.Add(sp);
                 host.Shown += (s, e) => LayoutHandler.StartPluginInThread(plugin);
             }
-            else if (o is Form)
-            {
-                Form form = (Form)o;
-                form.Text = module.DisplayName;
-                host.Shown += (s, e) => form.Show(host);
-            }
-            else
+            if (host == null)
             {
                 Console.WriteLine("Module " + module.ID + " could not be created");
                 return 2;
             }
+            host.Text = module.DisplayName;
+            AppFormHandler.Register(host);
             Application.Run(host);
             return 0;
         }
