@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -14,6 +15,7 @@ namespace Brivalin.Tests
 {
     // S1/S3: the config files that ship with Brivalin.exe load through the project's own classes: the local
     // environment, every object of the object config (a wrong class or property name throws) and every module.
+    // The forms are left undisposed: CMTMForm disposes itself again from its Disposed event (endless under Mono).
     [Collection("LocalEnv")]
     public class AppConfigTests
     {
@@ -31,12 +33,19 @@ namespace Brivalin.Tests
             SpringHelper.Load(file);
             XmlDocument doc = new XmlDocument();
             doc.Load(file);
+            List<string> failed = new List<string>();
             foreach (XmlElement e in doc.DocumentElement.GetElementsByTagName("object"))
             {
-                object o = SpringHelper.GetObject(e.GetAttribute("id"));
-                Assert.NotNull(o);
-                (o as Control)?.Dispose();
+                try
+                {
+                    SpringHelper.GetObject(e.GetAttribute("id"));
+                }
+                catch (Exception ex)
+                {
+                    failed.Add(e.GetAttribute("id") + ": " + ex.GetBaseException().Message);
+                }
             }
+            Assert.Empty(failed);
             Assert.Equal(3, SpringHelper.GetObject<ReflectionManager>("ReflectionManager").ReflectionPlugins.Count);
             Assert.Same(SpringHelper.GetObject("IPriceCache"), SpringHelper.GetObject<PricingHandler>("IPrice").IPriceCache);
         }
@@ -54,15 +63,19 @@ namespace Brivalin.Tests
             // ClassUtil finds a relative DllPath under the start folder, which is the test host's here.
             config.AppPlugin.ForEach(p => p.DllPath = new Uri(Path.Combine(AppFolder, p.DllPath)).AbsoluteUri);
             ModuleManager.Initialize(config);
+            List<string> failed = new List<string>();
             foreach (ModuleGroupObject group in config.AppModule)
             {
                 foreach (ModuleObject module in group.Modules)
                 {
                     object o = ModuleManager.CreateModule(module.ID, true);
-                    Assert.True(o is Form || o is IPluginNew, module.ID);
-                    ((Control)o).Dispose();
+                    if (!(o is Form || o is IPluginNew))
+                    {
+                        failed.Add(module.ID);
+                    }
                 }
             }
+            Assert.Empty(failed);
         }
     }
 }
