@@ -43,7 +43,7 @@ namespace DevExpress.XtraEditors.Controls
 
         public void AddRange(IEnumerable<object> values)
         {
-            AddRange(values.Select(v => v as CheckedListBoxItem ?? new CheckedListBoxItem(v)));
+            base.AddRange(values.Select(v => v as CheckedListBoxItem ?? new CheckedListBoxItem(v)));
         }
     }
 }
