@@ -9,8 +9,6 @@ namespace DevExpress.Utils
     public enum DefaultBoolean { True, False, Default }
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }
-    public enum WordWrap { Default, Wrap, NoWrap }
-    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
     public enum FormatType { None, Numeric, DateTime, Custom }
 
     public partial class AppearanceOptions
@@ -18,7 +16,6 @@ namespace DevExpress.Utils
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
-        public bool UseBorderColor { get; set; }
         public bool UseTextOptions { get; set; }
         public bool UseImage { get; set; }
     }
@@ -27,8 +24,6 @@ namespace DevExpress.Utils
     {
         public HorzAlignment HAlignment { get; set; }
         public VertAlignment VAlignment { get; set; }
-        public WordWrap WordWrap { get; set; }
-        public Trimming Trimming { get; set; }
     }
 
     public partial class AppearanceObject
@@ -95,9 +90,6 @@ namespace DevExpress.Utils
     {
         public KeyShortcut(System.Windows.Forms.Keys key)
         {
-            Key = key;
         }
-
-        public System.Windows.Forms.Keys Key { get; private set; }
     }
 }

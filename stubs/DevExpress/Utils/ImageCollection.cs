@@ -17,18 +17,6 @@ namespace DevExpress.Utils
             keys[index] = name;
         }
 
-        public int IndexOfKey(string name)
-        {
-            foreach (KeyValuePair<int, string> k in keys)
-            {
-                if (k.Value == name)
-                {
-                    return k.Key;
-                }
-            }
-            return -1;
-        }
-
         public Image GetImage(int index)
         {
             return index >= 0 && index < Count ? this[index] : null;
@@ -56,7 +44,6 @@ namespace DevExpress.Utils
         }
 
         public Images Images { get; } = new Images();
-        public Size ImageSize { get; set; } = new Size(16, 16);
 
         public ImageCollectionStreamer ImageStream
         {

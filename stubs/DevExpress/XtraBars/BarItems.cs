@@ -21,7 +21,7 @@ namespace DevExpress.XtraBars
     public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
 
     [Flags]
-    public enum BarLinkUserDefines { None = 0, Caption = 1, PaintStyle = 2, Width = 4, KeyTip = 8, Glyph = 16 }
+    public enum BarLinkUserDefines { None = 0, Caption = 1, PaintStyle = 2, Width = 4 }
 
     public partial class ItemClickEventArgs : EventArgs
     {
@@ -41,7 +41,6 @@ namespace DevExpress.XtraBars
         private int imageIndex = -1;
         public int LargeImageIndex { get; set; } = -1;
         public SvgImage SvgImage { get; set; }
-        public Image Image { get; set; }
 
         public int ImageIndex
         {
@@ -53,9 +52,6 @@ namespace DevExpress.XtraBars
     public partial class BarItemAppearances
     {
         public AppearanceObject Normal { get; } = new AppearanceObject();
-        public AppearanceObject Hovered { get; } = new AppearanceObject();
-        public AppearanceObject Pressed { get; } = new AppearanceObject();
-        public AppearanceObject Disabled { get; } = new AppearanceObject();
     }
 
     public partial class LinkPersistInfo
@@ -155,18 +151,6 @@ namespace DevExpress.XtraBars
             set { ImageOptions.LargeImageIndex = value; }
         }
 
-        // The tool-strip items currently showing this item.
-        public IEnumerable<ToolStripItem> ToolStripItems
-        {
-            get
-            {
-                foreach (KeyValuePair<ToolStripItem, LinkPersistInfo> l in links)
-                {
-                    yield return l.Key;
-                }
-            }
-        }
-
         public void PerformClick()
         {
             OnItemClick();
@@ -213,8 +197,8 @@ namespace DevExpress.XtraBars
         {
             bool ownCaption = link != null && (link.UserDefine & BarLinkUserDefines.Caption) != 0;
             BarItemPaintStyle style = link != null && (link.UserDefine & BarLinkUserDefines.PaintStyle) != 0 ? link.PaintStyle : paintStyle;
-            Image image = ImageOptions.Image;
-            if (image == null && Manager != null && Manager.Images != null)
+            Image image = null;
+            if (Manager != null && Manager.Images != null)
             {
                 image = Manager.Images.Images.GetImage(ImageIndex);
             }

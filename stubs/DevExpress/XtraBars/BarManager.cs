@@ -38,7 +38,7 @@ namespace DevExpress.XtraBars
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
 
         // The tool strip that shows this bar.
-        public ToolStrip ToolStrip { get; private set; }
+        internal ToolStrip ToolStrip { get; private set; }
 
         internal void Build()
         {

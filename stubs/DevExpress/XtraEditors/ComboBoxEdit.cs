@@ -52,12 +52,6 @@ namespace DevExpress.XtraEditors
             set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null; }
         }
 
-        public object SelectedItem
-        {
-            get { return SelectedIndex >= 0 ? EditValue : null; }
-            set { EditValue = value; }
-        }
-
         protected override bool IsOwnButton(EditorButton button)
         {
             return button.Kind == ButtonPredefines.Combo || button.Kind == ButtonPredefines.DropDown;
@@ -147,7 +141,7 @@ namespace DevExpress.XtraEditors
 
         private string CheckedText()
         {
-            return string.Join(Properties.SeparatorChar + " ", Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => Convert.ToString(i.Value)));
+            return string.Join(", ", Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => Convert.ToString(i.Value)));
         }
 
         protected override bool TryParseEditorText(string text, out object value)
@@ -161,7 +155,7 @@ namespace DevExpress.XtraEditors
         {
             if (!syncing)
             {
-                HashSet<string> names = new HashSet<string>(EditText.Split(Properties.SeparatorChar).Select(n => n.Trim()));
+                HashSet<string> names = new HashSet<string>(EditText.Split(',').Select(n => n.Trim()));
                 foreach (CheckedListBoxItem i in Properties.Items)
                 {
                     i.CheckState = names.Contains(Convert.ToString(i.Value)) ? CheckState.Checked : CheckState.Unchecked;

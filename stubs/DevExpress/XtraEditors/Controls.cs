@@ -91,6 +91,7 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool AllowHtmlString { get; set; }
+        public new BorderStyles BorderStyle { get; set; }
 
         public LabelAutoSizeMode AutoSizeMode
         {
@@ -164,7 +165,6 @@ namespace DevExpress.XtraEditors
 
     public partial class GroupControl : GroupBox
     {
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
     }
 
     public partial class SplitContainerControl : SplitContainer, ISupportInitialize

@@ -32,16 +32,7 @@ namespace DevExpress.XtraEditors
         public decimal Value
         {
             get { return EditValue == null ? 0m : Convert.ToDecimal(EditValue); }
-            set { EditValue = Clamp(value); }
-        }
-
-        private decimal Clamp(decimal v)
-        {
-            if (Properties.MinValue == 0m && Properties.MaxValue == 0m)
-            {
-                return v;
-            }
-            return Math.Max(Properties.MinValue, Math.Min(Properties.MaxValue, v));
+            set { EditValue = value; }
         }
 
         protected override bool TryParseEditorText(string text, out object value)
@@ -56,7 +47,7 @@ namespace DevExpress.XtraEditors
             {
                 return false;
             }
-            value = Clamp(d);
+            value = d;
             return true;
         }
 
@@ -64,7 +55,7 @@ namespace DevExpress.XtraEditors
         {
             if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && !Properties.ReadOnly)
             {
-                Value += e.KeyCode == Keys.Up ? Properties.Increment : -Properties.Increment;
+                Value += e.KeyCode == Keys.Up ? 1m : -1m;
                 e.Handled = true;
                 return;
             }
@@ -87,12 +78,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemDateEdit Properties
         {
             get { return (RepositoryItemDateEdit)base.Properties; }
-        }
-
-        public DateTime DateTime
-        {
-            get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; }
-            set { EditValue = value; }
         }
 
         protected override string EditText
@@ -162,12 +147,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemTimeEdit Properties
         {
             get { return (RepositoryItemTimeEdit)base.Properties; }
-        }
-
-        public DateTime Time
-        {
-            get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; }
-            set { EditValue = value; }
         }
 
         protected override string EditText
@@ -254,7 +233,7 @@ namespace DevExpress.XtraEditors
         }
 
         // Raises OpenLink; unless a handler took care of it, the link is started.
-        public void PerformOpenLink()
+        private void PerformOpenLink()
         {
             OpenLinkEventArgs e = new OpenLinkEventArgs(EditValue);
             if (OpenLink != null)

@@ -63,7 +63,7 @@ namespace DevExpress.XtraEditors
             {
                 return true;
             }
-            ChangingEventArgs e = new ChangingEventArgs(editValue, value);
+            ChangingEventArgs e = new ChangingEventArgs(value);
             OnEditValueChanging(e);
             if (e.Cancel)
             {
@@ -90,7 +90,6 @@ namespace DevExpress.XtraEditors
             {
                 EditValueChanged(this, EventArgs.Empty);
             }
-            properties.RaiseEditValueChanged(this, EventArgs.Empty);
             OnTextChanged(EventArgs.Empty);
         }
 
@@ -171,12 +170,6 @@ namespace DevExpress.XtraEditors
         {
             get { return Box != null ? Box.SelectionStart : ((ComboBox)Editor).SelectionStart; }
             set { if (Box != null) Box.SelectionStart = value; else ((ComboBox)Editor).SelectionStart = value; }
-        }
-
-        public int SelectionLength
-        {
-            get { return Box != null ? Box.SelectionLength : ((ComboBox)Editor).SelectionLength; }
-            set { if (Box != null) Box.SelectionLength = value; else ((ComboBox)Editor).SelectionLength = value; }
         }
 
         public void SelectAll()
@@ -339,7 +332,7 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public void PerformButtonClick(EditorButton button)
+        private void PerformButtonClick(EditorButton button)
         {
             if (!Properties.ReadOnly)
             {

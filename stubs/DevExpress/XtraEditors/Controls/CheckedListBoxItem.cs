@@ -8,28 +8,17 @@ namespace DevExpress.XtraEditors.Controls
 {
     public partial class CheckedListBoxItem
     {
-        public CheckedListBoxItem(object value) : this(value, null, CheckState.Unchecked)
-        {
-        }
-
-        public CheckedListBoxItem(object value, string description) : this(value, description, CheckState.Unchecked)
-        {
-        }
-
-        public CheckedListBoxItem(object value, string description, CheckState state)
+        public CheckedListBoxItem(object value)
         {
             Value = value;
-            Description = description;
-            CheckState = state;
         }
 
         public object Value { get; set; }
-        public string Description { get; set; }
         public CheckState CheckState { get; set; }
 
         public override string ToString()
         {
-            return Description ?? (Value == null ? "" : Value.ToString());
+            return Value == null ? "" : Value.ToString();
         }
     }
 

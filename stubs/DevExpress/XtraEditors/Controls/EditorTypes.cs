@@ -34,15 +34,11 @@ namespace DevExpress.XtraEditors.Controls
             Width = width;
             Enabled = enabled;
             Visible = visible;
-            IsLeft = isLeft;
-            ImageLocation = imageLocation;
             Image = image;
-            Shortcut = shortcut;
             if (appearance != null)
             {
                 Appearance = appearance;
             }
-            ToolTip = toolTip;
             Tag = tag;
         }
 
@@ -51,12 +47,8 @@ namespace DevExpress.XtraEditors.Controls
         public int Width { get; set; } = -1;
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
-        public bool IsLeft { get; set; }
-        public ImageLocation ImageLocation { get; set; }
         public Image Image { get; set; }
-        public KeyShortcut Shortcut { get; set; }
         public AppearanceObject Appearance { get; set; } = new SerializableAppearanceObject();
-        public string ToolTip { get; set; }
         public object Tag { get; set; }
     }
 
@@ -129,13 +121,11 @@ namespace DevExpress.XtraEditors.Controls
 
     public partial class ChangingEventArgs : CancelEventArgs
     {
-        public ChangingEventArgs(object oldValue, object newValue)
+        public ChangingEventArgs(object newValue)
         {
-            OldValue = oldValue;
             NewValue = newValue;
         }
 
-        public object OldValue { get; private set; }
         public object NewValue { get; set; }
     }
 

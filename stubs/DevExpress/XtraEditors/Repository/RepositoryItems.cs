@@ -19,19 +19,15 @@ namespace DevExpress.XtraEditors.Repository
         internal event EventHandler PropertiesChanged;
         public event KeyEventHandler KeyDown;
         public event EventHandler Leave;
-        public event EventHandler EditValueChanged;
         public string Name { get; set; }
         public bool AutoHeight { get; set; } = true;
         public BorderStyles BorderStyle { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
         public ExportMode ExportMode { get; set; }
         public ContextMenu ContextMenu { get; set; }
-        public ContextMenuStrip ContextMenuStrip { get; set; }
 
         public bool ReadOnly
         {
@@ -75,14 +71,6 @@ namespace DevExpress.XtraEditors.Repository
                 Leave(sender, e);
             }
         }
-
-        protected internal void RaiseEditValueChanged(object sender, EventArgs e)
-        {
-            if (EditValueChanged != null)
-            {
-                EditValueChanged(sender, e);
-            }
-        }
     }
 
     public partial class RepositoryItemTextEdit : RepositoryItem
@@ -91,10 +79,8 @@ namespace DevExpress.XtraEditors.Repository
         public event CustomDisplayTextEventHandler CustomDisplayText;
         public MaskProperties Mask { get; } = new MaskProperties();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
-        public FormatInfo EditFormat { get; } = new FormatInfo();
         public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
         public bool ValidateOnEnterKey { get; set; }
-        public string NullText { get; set; } = "";
 
         public int MaxLength
         {
@@ -103,9 +89,9 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         // The text shown while the editor is not being edited: DisplayFormat, then CustomDisplayText.
-        public virtual string GetDisplayText(object editValue)
+        internal string GetDisplayText(object editValue)
         {
-            string text = editValue == null ? NullText : DisplayFormat.Format(editValue);
+            string text = DisplayFormat.Format(editValue);
             if (CustomDisplayText != null)
             {
                 CustomDisplayTextEventArgs e = new CustomDisplayTextEventArgs(editValue, text);
@@ -113,11 +99,6 @@ namespace DevExpress.XtraEditors.Repository
                 text = e.DisplayText;
             }
             return text;
-        }
-
-        internal bool HasCustomDisplayText
-        {
-            get { return CustomDisplayText != null || (DisplayFormat.FormatType != FormatType.None && !string.IsNullOrEmpty(DisplayFormat.FormatString)); }
         }
     }
 
@@ -161,7 +142,6 @@ namespace DevExpress.XtraEditors.Repository
     public partial class RepositoryItemCheckedComboBoxEdit : RepositoryItemButtonEdit
     {
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
-        public char SeparatorChar { get; set; } = ',';
 
         public RepositoryItemCheckedComboBoxEdit()
         {
@@ -171,10 +151,6 @@ namespace DevExpress.XtraEditors.Repository
 
     public partial class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
-        public decimal MinValue { get; set; }
-        public decimal MaxValue { get; set; }
-        public decimal Increment { get; set; } = 1m;
-        public bool IsFloatValue { get; set; } = true;
     }
 
     public partial class RepositoryItemTimeEdit : RepositoryItemButtonEdit
@@ -184,7 +160,6 @@ namespace DevExpress.XtraEditors.Repository
     public partial class RepositoryItemDateEdit : RepositoryItemButtonEdit
     {
         public DateTime MinValue { get; set; } = DateTime.MinValue;
-        public DateTime MaxValue { get; set; } = DateTime.MinValue;
         public RepositoryItemTimeEdit VistaTimeProperties { get; } = new RepositoryItemTimeEdit();
     }
 
@@ -242,7 +217,6 @@ namespace DevExpress.XtraEditors.Mask
         public bool IgnoreMaskBlank { get; set; } = true;
         public bool SaveLiteral { get; set; } = true;
         public bool ShowPlaceHolders { get; set; } = true;
-        public bool UseMaskAsDisplayFormat { get; set; }
 
         // Whether text is acceptable under a RegEx mask; other mask kinds accept any text here.
         public bool Accepts(string text)
