@@ -167,7 +167,7 @@ namespace DevExpress.XtraEditors
     {
     }
 
-    public partial class SplitContainerControl : SplitContainer, ISupportInitialize
+    public partial class SplitContainerControl : SplitContainer
     {
         private bool horizontal = true;
 
@@ -185,7 +185,10 @@ namespace DevExpress.XtraEditors
         }
 
         public new AutoSizeMode AutoSizeMode { get; set; }
+    }
 
+    public partial class ListBoxControl : ListBox, ISupportInitialize
+    {
         void ISupportInitialize.BeginInit()
         {
         }
@@ -193,10 +196,6 @@ namespace DevExpress.XtraEditors
         void ISupportInitialize.EndInit()
         {
         }
-    }
-
-    public partial class ListBoxControl : ListBox
-    {
     }
 
     public partial class VScrollBar : System.Windows.Forms.VScrollBar

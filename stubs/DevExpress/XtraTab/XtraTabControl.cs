@@ -2,6 +2,7 @@
 // SelectedTabPageIndex, SelectedPageChanged, header side) and XtraTabPage, whose PageEnabled=false
 // keeps it from being selected.
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraTab
@@ -35,7 +36,7 @@ namespace DevExpress.XtraTab
         public bool PageEnabled { get; set; } = true;
     }
 
-    public partial class XtraTabControl : TabControl
+    public partial class XtraTabControl : TabControl, ISupportInitialize
     {
         private XtraTabPage lastPage;
         public event TabPageChangedEventHandler SelectedPageChanged;
@@ -51,6 +52,14 @@ namespace DevExpress.XtraTab
         {
             get { return SelectedIndex; }
             set { SelectedIndex = value; }
+        }
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
         }
 
         protected override void OnSelecting(TabControlCancelEventArgs e)
