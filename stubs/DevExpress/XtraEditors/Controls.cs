@@ -175,13 +175,32 @@ namespace DevExpress.XtraEditors
         public bool Horizontal
         {
             get { return horizontal; }
-            set { horizontal = value; Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
+            set { horizontal = value; Orientation = value ? Orientation.Vertical : Orientation.Horizontal; ApplySplitterPosition(); }
         }
 
+        private int splitterPosition = -1;
+
+        // Applied once the control is large enough to hold it.
         public int SplitterPosition
         {
-            get { return SplitterDistance; }
-            set { SplitterDistance = value; }
+            get { return splitterPosition < 0 ? SplitterDistance : splitterPosition; }
+            set { splitterPosition = value; ApplySplitterPosition(); }
+        }
+
+        private void ApplySplitterPosition()
+        {
+            int size = Orientation == Orientation.Vertical ? Width : Height;
+            if (splitterPosition >= Panel1MinSize && splitterPosition <= size - Panel2MinSize - SplitterWidth)
+            {
+                SplitterDistance = splitterPosition;
+                splitterPosition = -1;
+            }
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            ApplySplitterPosition();
         }
 
         public new AutoSizeMode AutoSizeMode { get; set; }
