@@ -174,7 +174,10 @@ namespace DevExpress.XtraBars
         {
             ToolStripItem t = CreateToolStripItem();
             t.Name = Name;
-            t.Click += (s, e) => { if (enabled) OnItemClick(); };
+            if (!(t is ToolStripTextBox))
+            {
+                t.Click += (s, e) => { if (enabled) OnItemClick(); };
+            }
             links.Add(new KeyValuePair<ToolStripItem, LinkPersistInfo>(t, link));
             UpdateLink(t, link);
             return t;

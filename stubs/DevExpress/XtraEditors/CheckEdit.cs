@@ -14,11 +14,18 @@ namespace DevExpress.XtraEditors
         {
             AutoCheck = false;
             Properties = new RepositoryItemCheckEdit();
-            Text = Properties.Caption;
-            Properties.PropertiesChanged += (s, e) => { Text = Properties.Caption; UncheckGroup(); };
+            base.Text = Properties.Caption;
+            Properties.PropertiesChanged += (s, e) => { base.Text = Properties.Caption; UncheckGroup(); };
         }
 
         public RepositoryItemCheckEdit Properties { get; private set; }
+
+        // The caption is Properties.Caption.
+        public override string Text
+        {
+            get { return Properties == null ? base.Text : Properties.Caption; }
+            set { if (Properties == null) base.Text = value; else Properties.Caption = value; }
+        }
         private bool IsRadio
         {
             get { return Properties.CheckStyle == CheckStyles.Radio && Properties.RadioGroupIndex >= 0; }
