@@ -91,6 +91,7 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool AllowHtmlString { get; set; }
+        public new BorderStyles BorderStyle { get; set; }
 
         public LabelAutoSizeMode AutoSizeMode
         {
@@ -164,10 +165,9 @@ namespace DevExpress.XtraEditors
 
     public partial class GroupControl : GroupBox
     {
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
     }
 
-    public partial class SplitContainerControl : SplitContainer, ISupportInitialize
+    public partial class SplitContainerControl : SplitContainer
     {
         private bool horizontal = true;
 
@@ -175,17 +175,39 @@ namespace DevExpress.XtraEditors
         public bool Horizontal
         {
             get { return horizontal; }
-            set { horizontal = value; Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
+            set { horizontal = value; Orientation = value ? Orientation.Vertical : Orientation.Horizontal; ApplySplitterPosition(); }
         }
 
+        private int splitterPosition = -1;
+
+        // Applied once the control is large enough to hold it.
         public int SplitterPosition
         {
-            get { return SplitterDistance; }
-            set { SplitterDistance = value; }
+            get { return splitterPosition < 0 ? SplitterDistance : splitterPosition; }
+            set { splitterPosition = value; ApplySplitterPosition(); }
+        }
+
+        private void ApplySplitterPosition()
+        {
+            int size = Orientation == Orientation.Vertical ? Width : Height;
+            if (splitterPosition >= Panel1MinSize && splitterPosition <= size - Panel2MinSize - SplitterWidth)
+            {
+                SplitterDistance = splitterPosition;
+                splitterPosition = -1;
+            }
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            ApplySplitterPosition();
         }
 
         public new AutoSizeMode AutoSizeMode { get; set; }
+    }
 
+    public partial class ListBoxControl : ListBox, ISupportInitialize
+    {
         void ISupportInitialize.BeginInit()
         {
         }
@@ -193,10 +215,6 @@ namespace DevExpress.XtraEditors
         void ISupportInitialize.EndInit()
         {
         }
-    }
-
-    public partial class ListBoxControl : ListBox
-    {
     }
 
     public partial class VScrollBar : System.Windows.Forms.VScrollBar
