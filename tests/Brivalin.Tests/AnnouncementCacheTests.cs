@@ -67,9 +67,9 @@ namespace Brivalin.Tests
             handler.Load();
 
             AdminSvrDALServer.Announce("YM.A.SH1", new YmAnnouncement { AnnouncementId = 2001m, TerminalType = "9", ExpiryDate = "20991231" });
-            Assert.NotNull(RNHandlerTests.Wait.For(() => { lock (received) return received.FirstOrDefault(); }));
+            Assert.NotNull(RNHandlerServerTests.Wait.For(() => { lock (received) return received.FirstOrDefault(); }));
             Assert.Equal(2001m, received[0].AnnouncementId);
-            Assert.NotNull(RNHandlerTests.Wait.For(() => cache.GetSize() == 1 ? "added" : null));
+            Assert.NotNull(RNHandlerServerTests.Wait.For(() => cache.GetSize() == 1 ? "added" : null));
             handler.UnLoad();
         }
     }

@@ -2,7 +2,6 @@ using Brivalin.Common;
 using Brivalin.Common.Modifier;
 using Brivalin.Common.Price;
 using Brivalin.Common.Price.ExtPrice;
-using Galvefen.Foundation.Utils;
 using Galvefen.Model.Pricing;
 using TradingServer;
 using Xunit;
@@ -13,24 +12,6 @@ namespace Brivalin.Tests
     [Collection("LocalEnv")]
     public class ExtPricingHandlerTests
     {
-        private class NoModifier : IModifier
-        {
-            public event OnDataDel DALModifier { add { } remove { } }
-
-            public void Load()
-            {
-            }
-
-            public Modifier GetModifier(ModifierParams args)
-            {
-                return new Modifier();
-            }
-
-            public void Clear()
-            {
-            }
-        }
-
         [Fact]
         public void PriceOfAValueDateHasThePointsInterpolatedBetweenTenors()
         {

@@ -40,7 +40,7 @@ namespace Brivalin.Tests
             {
                 Listener listener = new Listener();
                 handler.SubScribePrice(new PriceParas { Type = "02", Instrument = "FXG1", Symbol = "EUR/USD", Tenor = "M1" }, listener);
-                OfrRate price = RNHandlerTests.Wait.For(() => { lock (listener.Prices) return listener.Prices.FirstOrDefault(); });
+                OfrRate price = RNHandlerServerTests.Wait.For(() => { lock (listener.Prices) return listener.Prices.FirstOrDefault(); });
                 Assert.NotNull(price);
                 Assert.Equal("EURUSD.1M", price.Inr_Data_Idf);
                 Assert.Equal(1.08602m, price.NOMDEntries.Single(e => e.BySlDrc_Cd == "B").Ofr_Prc);
