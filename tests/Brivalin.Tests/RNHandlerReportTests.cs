@@ -118,6 +118,7 @@ namespace Brivalin.Tests
             handler.IMrtDataHandler = new Brivalin.RN.Common.MrtData.MrtDataHandler();
             handler.Start();
             handler.Start();
+            System.Threading.Thread.Sleep(200); // let the price thread reach its wait: Stop closes the wait handles
             handler.Stop();
 
             Assert.Equal(new[] { "Sub rn.algo.s.*,rn.algo.c" }, server.Calls);
