@@ -11,7 +11,6 @@ using Brivalin.Common.UI;
 using Brivalin.RN.Common.Orders.UI;
 using Brivalin.RN.Common;
 using Brivalin.Quariro.Utils.UI.Inputbox;
-using Brivalin.Foundation;
 using Brivalin.RN.Common.MrtData;
 
 using Brivalin.Frame;
@@ -23,7 +22,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraGrid.Columns;
 using Brivalin.Common;
-using Brivalin.Common.UI.Kline;
 using Brivalin.Common.UI.Price;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.BandedGrid;

@@ -1,15 +1,11 @@
 using Brivalin.Common;
 using Brivalin.Common.Calender;
 using Brivalin.Common.UI.Price;
-using Brivalin.Common.UI.Price.Model;
 using Brivalin.Quariro.Utils.UI.Dialog;
-using Brivalin.Quariro.Utils.UI.Frame;
 using Brivalin.RN.Common.Handler;
 using Brivalin.RN.Common.MrtData;
 using Brivalin.RN.Common.Orders.Model;
 using Brivalin.RN.Common.Orders.UI;
-using Brivalin.RN.Common.Requency;
-using Brivalin.RN.Common.Requency.Model;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;

@@ -1,0 +1,9 @@
+using System.Windows.Controls.Primitives;
+
+namespace Brivalin.Frame.UI.UserControls
+{
+    // Toggle of the shell toolbars (navigation, page lock); the views give it no icons yet, so it is a plain toggle.
+    public class ToggleButtonWith2Icon : ToggleButton
+    {
+    }
+}
