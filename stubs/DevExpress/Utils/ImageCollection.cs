@@ -44,6 +44,7 @@ namespace DevExpress.Utils
         }
 
         public Images Images { get; } = new Images();
+        public Size ImageSize { get; set; } = new Size(16, 16);
 
         public ImageCollectionStreamer ImageStream
         {
