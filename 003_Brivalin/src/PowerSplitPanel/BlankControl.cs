@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Brivalin.Plugin;
+using DevExpress.XtraTab;
 
 namespace Brivalin.PowerSplitPanel
 {
@@ -12,7 +13,7 @@ namespace Brivalin.PowerSplitPanel
     {
         private readonly ArrayList plugins = new ArrayList();
         private readonly TabControl tabs = new TabControl { Dock = DockStyle.Fill };
-        private object tabLocation = TabAlignment.Top;
+        private TabHeaderLocation tabLocation = TabHeaderLocation.Top;
 
         public BlankControl(SplitPanel splitPanel)
         {
@@ -28,16 +29,13 @@ namespace Brivalin.PowerSplitPanel
 
         public bool IsTabVisible { get; private set; }
 
-        // Typed dynamic so that the shell passes and reads back its own tab-header enum (DevExpress TabHeaderLocation)
-        // while this assembly stays free of DevExpress; the value's name (Top, Bottom, Left, Right) places the tabs.
-        public dynamic TabLocation
+        public TabHeaderLocation TabLocation
         {
             get { return tabLocation; }
             set
             {
-                object location = value;
-                tabs.Alignment = (TabAlignment)Enum.Parse(typeof(TabAlignment), location.ToString());
-                tabLocation = location;
+                tabs.Alignment = (TabAlignment)Enum.Parse(typeof(TabAlignment), value.ToString());
+                tabLocation = value;
                 IsTabVisible = true;
                 Rebuild();
             }

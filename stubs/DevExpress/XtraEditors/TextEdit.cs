@@ -21,6 +21,7 @@ namespace DevExpress.XtraEditors
 
         public BaseEdit()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             properties = EditorRegistrationInfo.Default.CreateRepositoryItem(EditorTypeName);
             properties.PropertiesChanged += (s, e) => OnPropertiesChanged();
             properties.Appearance.Changed += (s, e) => OnPropertiesChanged();
@@ -281,6 +282,11 @@ namespace DevExpress.XtraEditors
             Controls.Add(buttonPanel);
             buttonPanel.SendToBack();
             OnPropertiesChanged();
+        }
+
+        public override string EditorTypeName
+        {
+            get { return "ButtonEdit"; }
         }
 
         public event ButtonPressedEventHandler ButtonClick

@@ -484,6 +484,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
     public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
+    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
     public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
 
     public class RowClickEventArgs : MouseEventArgs
@@ -520,6 +521,17 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int RowHandle { get; private set; }
         public AppearanceObject Appearance { get; private set; }
+    }
+
+    public class RowCellStyleEventArgs : RowStyleEventArgs
+    {
+        public RowCellStyleEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance)
+            : base(rowHandle, appearance)
+        {
+            Column = column;
+        }
+
+        public GridColumn Column { get; private set; }
     }
 
     public class IndicatorObjectInfoArgs
@@ -607,6 +619,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowClickEventHandler RowClick;
         public event RowCellClickEventHandler RowCellClick;
         public event RowStyleEventHandler RowStyle;
+        public event RowCellStyleEventHandler RowCellStyle;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
         public event EventHandler Click;
@@ -660,8 +673,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        // The looks of one cell: column, row and odd-row appearance, then the RowStyle and
-        // CustomDrawCell handlers.
+        // The looks of one cell: column, row and odd-row appearance, then the RowStyle, RowCellStyle
+        // and CustomDrawCell handlers.
         internal AppearanceObject GetCellAppearance(int rowHandle, GridColumn column)
         {
             AppearanceObject a = new AppearanceObject();
@@ -678,6 +691,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (RowStyle != null)
             {
                 RowStyle(this, new RowStyleEventArgs(rowHandle, a));
+            }
+            if (RowCellStyle != null)
+            {
+                RowCellStyle(this, new RowCellStyleEventArgs(rowHandle, column, a));
             }
             if (CustomDrawCell != null)
             {

@@ -2,10 +2,11 @@
 // an IPluginNew with the File/Edit/View/Tab menu that ShowMenu pops up.
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 
 namespace Brivalin.Plugin.Imp
 {
-    public class IPluginDevImpl : UserControl, IPluginNew
+    public class IPluginDevImpl : XtraUserControl, IPluginNew
     {
         protected ToolStripMenuItem mnFile = new ToolStripMenuItem("File");
         protected ToolStripMenuItem mnEdit = new ToolStripMenuItem("Edit");
