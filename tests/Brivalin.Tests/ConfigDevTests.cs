@@ -24,7 +24,7 @@ namespace Brivalin.Tests
             return new DisplayFieldName { FieldName = name, NameCN = name, NameEN = name, Visable = visible };
         }
 
-        [Fact(Skip = "ConfigDev's designer casts ListBoxControl to ISupportInitialize, which stubs/DevExpress does not implement yet")]
+        [Fact]
         public void MovingAColumnFirstAndShowingAHiddenOneSavesTheNewOrder()
         {
             using (Form form = new Form())

@@ -253,6 +253,11 @@ namespace DevExpress.XtraEditors
             {
                 Box.ReadOnly = Properties.ReadOnly;
                 Box.MaxLength = Properties.MaxLength > 0 ? Properties.MaxLength : 32767;
+                TextBox textBox = Box as TextBox;
+                if (textBox != null)
+                {
+                    textBox.CharacterCasing = Properties.CharacterCasing;
+                }
                 if (Properties.ContextMenu != null)
                 {
                     Box.ContextMenu = Properties.ContextMenu;

@@ -76,6 +76,7 @@ namespace DevExpress.XtraEditors.Repository
     public partial class RepositoryItemTextEdit : RepositoryItem
     {
         private int maxLength;
+        private CharacterCasing characterCasing;
         public event CustomDisplayTextEventHandler CustomDisplayText;
         public MaskProperties Mask { get; } = new MaskProperties();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
@@ -86,6 +87,12 @@ namespace DevExpress.XtraEditors.Repository
         {
             get { return maxLength; }
             set { maxLength = value; OnPropertiesChanged(); }
+        }
+
+        public CharacterCasing CharacterCasing
+        {
+            get { return characterCasing; }
+            set { characterCasing = value; OnPropertiesChanged(); }
         }
 
         // The text shown while the editor is not being edited: DisplayFormat, then CustomDisplayText.

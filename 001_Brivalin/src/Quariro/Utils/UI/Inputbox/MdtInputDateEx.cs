@@ -1,4 +1,5 @@
 // The value-date box of the order tickets: a date editor whose text reads yyyy/MM/dd.
+using System;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;
 
@@ -11,5 +12,7 @@ namespace Brivalin.Quariro.Utils.UI.Inputbox
             Properties.Mask.MaskType = MaskType.DateTime;
             Properties.Mask.EditMask = "yyyy/MM/dd";
         }
+
+        public DateTime CurrentDate { get; set; }
     }
 }
