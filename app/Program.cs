@@ -5,6 +5,7 @@ using System.IO;
 using System.Threading;
 using Brivalin.Common;
 using Brivalin.Common.Core;
+using Brivalin.RN.Common.Handler;
 using Brivalin.Frame;
 using Brivalin.Frame.Handler;
 using Brivalin.Frame.Login;
@@ -43,6 +44,8 @@ namespace Brivalin
 
             LoginHandler.Initialize();
             ThreadPool.QueueUserWorkItem(LoginHandler.InitInThread);
+            // The order and quote streams (the trading server pushes reports on the topics it subscribes).
+            SpringHelper.GetObject<IRNHandler>("IRNHandler").Start();
             MQManager.GetInstance();
             AlertHandler alerts = AlertHandler.Instance;
 

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Brivalin;
 using Brivalin.Common;
 using Brivalin.Common.Core;
+using Brivalin.RN.Common.Handler;
 using Brivalin.Frame.Handler;
 using Brivalin.Frame.Login;
 using Brivalin.Frame.Module;
@@ -38,6 +39,8 @@ namespace ModuleHost
                 return 1;
             }
             ThreadPool.QueueUserWorkItem(LoginHandler.InitInThread);
+            // The order and quote streams (the trading server pushes reports on the topics it subscribes).
+            SpringHelper.GetObject<IRNHandler>("IRNHandler").Start();
 
             ModuleObject module = ModuleManager.Get(args[0]);
             object o = ModuleManager.CreateModule(module.ID, true);

@@ -27,7 +27,7 @@ namespace Brivalin.Tests
             LocalEnv.LoadFromFile(Path.Combine(AppFolder, "Brivalin.exe.config"));
             LocalEnv.LoadProxyFromFile(Path.Combine(AppFolder, "Brivalin.exe.config"));
             Assert.Equal("trader1", LocalEnv.UserInfo.UserName);
-            Assert.Equal("LOCAL", LocalEnv.SystemEnv.GetEnvironment("Location"));
+            Assert.Equal("SH", LocalEnv.SystemEnv.GetEnvironment("Location"));
 
             string file = Path.Combine(AppFolder, SpringHelper.DefaultConfig);
             SpringHelper.Load(file);

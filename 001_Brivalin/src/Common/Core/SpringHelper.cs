@@ -5,6 +5,7 @@
 //       <property name="P" value="text"/>                 converted to the property's type
 //       <property name="Q" ref="B"/>                      the object with id B
 //       <property name="L"><list><ref object="B"/><value>text</value></list></property>
+//       <listener event="E" method="M" ref="B"/>          method M of this object handles event E of B
 //     </object>
 //   </objects>
 // Read from the file given to Load(path), or at first use from control/Objects.xml in the app folder.
@@ -82,6 +83,12 @@ namespace Brivalin.Common.Core
                     foreach (XmlNode node in def.ChildNodes)
                     {
                         XmlElement p = node as XmlElement;
+                        if (p != null && p.LocalName == "listener")
+                        {
+                            object source = GetObject(p.GetAttribute("ref"));
+                            EventInfo ev = source.GetType().GetEvent(p.GetAttribute("event"));
+                            ev.AddEventHandler(source, Delegate.CreateDelegate(ev.EventHandlerType, obj, p.GetAttribute("method")));
+                        }
                         if (p == null || p.LocalName != "property")
                         {
                             continue;
