@@ -3,6 +3,7 @@
 // display text (DisplayFormat, CustomDisplayText) while not focused, applies RegEx masks to typing,
 // and, for ButtonEdit, shows its Properties.Buttons and raises ButtonClick.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -12,7 +13,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public partial class BaseEdit : Control
+    public partial class BaseEdit : Control, ISupportInitialize
     {
         private object editValue;
         private readonly RepositoryItem properties;
@@ -38,6 +39,14 @@ namespace DevExpress.XtraEditors
         }
 
         public bool EnterMoveNextControl { get; set; }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
 
         public object EditValue
         {
