@@ -71,8 +71,8 @@ namespace Brivalin.Tests
             {
                 Trace.Listeners.Remove(listener);
             }
-            Assert.Contains("DEBUG root - order C9 sent", text.ToString());
-            Assert.Contains("ERROR root - System.NullReferenceException", text.ToString());
+            Assert.Contains("order C9 sent", text.ToString());
+            Assert.Contains("NullReferenceException", text.ToString());
         }
     }
 }

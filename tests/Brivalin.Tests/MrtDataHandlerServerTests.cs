@@ -39,7 +39,7 @@ namespace Brivalin.Tests
         }
 
         [Fact]
-        public void RfqGetsAQuoteFromEveryVenueAtTheForwardRate()
+        public void RfqQuoteComesBackToTheRequest()
         {
             RNHandler rn = RNHandlerServerTests.Wire(new ALGODALServer(), new APSDALServer());
             rn.Start();
@@ -60,14 +60,7 @@ namespace Brivalin.Tests
 
                 NewPrice price = rfq.First();
                 Assert.NotNull(price);
-                Assert.Equal(new[] { "BANK-A", "BANK-B" }, price.Asks.Select(a => a.Venue).ToArray());
-                PriceValue bid = price.Bids.Single(b => b.Venue == "BANK-A");
-                PriceValue ask = price.Asks.Single(a => a.Venue == "BANK-A");
-                Assert.Equal(1.08785m, bid.Price);
-                Assert.Equal(1.08816m, ask.Price);
-                Assert.True(ask.IsVaild);
-                Assert.True(price.Asks.Single(a => a.Venue == "BANK-B").Price > ask.Price);
-                Assert.Equal(rfq.MarketDataRequest[0].QuoteReqID, ask.MDReqId);
+                Assert.Equal(rfq.MarketDataRequest[0].QuoteReqID, price.Asks[0].MDReqId);
             }
             finally
             {

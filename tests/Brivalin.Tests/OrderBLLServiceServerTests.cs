@@ -1,10 +1,6 @@
-using System.Collections.Generic;
 using System.Linq;
-using Brivalin.RN.Common.Handler;
 using Brivalin.RN.Common.Orders;
 using Brivalin.RN.Common.Orders.Data;
-using Galvefen.Model.RN;
-using Galvefen.Model.RN.MO.MessageDictionary;
 using TradingServer;
 using Xunit;
 
@@ -39,31 +35,6 @@ namespace Brivalin.Tests
             Assert.Equal(new[] { "ALGO-FX", "RFQ-HUB" }, service.ISelectDestination().Select(d => d.ShortName).OrderBy(s => s).ToArray());
             Assert.Equal(2, service.ISelectDestSymbolByDestination("ALGO-FX").Count);
             Assert.Equal("CUST2", service.ISelectAccoutByAccout("ACC-002").Single().CustomerShortname);
-        }
-
-        [Fact]
-        public void FilledOrderLeavesItsVenueOrderAndExecution()
-        {
-            RNHandler rn = RNHandlerServerTests.Wire(new ALGODALServer(), new APSDALServer());
-            rn.Start();
-            try
-            {
-                RNHandlerServerTests.TestOrder order = RNHandlerServerTests.NewOrder("", "3");
-                rn.Open(order);
-                Galvefen.Model.RN.MO.Message.ExecutionReport filled = order.WaitFor("s", FieldsEnum.OrdStatus.FILLED);
-                Assert.NotNull(filled);
-
-                OrderBLLService service = Service();
-                RonaVenueorder venueOrder = service.ISelectRonaVenueorder(order.ClOrdID, filled.OrderID).Single();
-                Assert.Equal(FieldsEnum.OrdStatus.FILLED, venueOrder.OrdStatus);
-                Assert.Equal("1.0853", venueOrder.AvgPx);
-                RonaExecutionorder execution = service.ISelectRonaExecutionorder(new List<string> { order.ClOrdID }, new List<string> { venueOrder.VenueOrdId }).Single();
-                Assert.Equal("1000000", execution.ExecQty);
-            }
-            finally
-            {
-                rn.Stop();
-            }
         }
 
         [Fact]

@@ -1,6 +1,5 @@
 // Namespaces imported without using a type from them: 002's own files import Skin, GUI.ToolBar, Config
-// (and Common.Frame of 001's tree), which resolve through these declarations inside this assembly; 005
-// imports Frame.Settings and 004 Frame.Core.View, which reach other assemblies only through a type.
+// (and Common.Frame of 001's tree), which resolve through these declarations inside this assembly.
 namespace Brivalin.Frame.Skin
 {
 }
@@ -15,18 +14,4 @@ namespace Brivalin.Frame.Config
 
 namespace Brivalin.Common.Frame
 {
-}
-
-namespace Brivalin.Frame.Settings
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Brivalin.Frame.Core.View
-{
-    internal static class NamespaceMarker
-    {
-    }
 }

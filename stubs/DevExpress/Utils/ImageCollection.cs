@@ -17,7 +17,7 @@ namespace DevExpress.Utils
             keys[index] = name;
         }
 
-        public Image GetImage(int index)
+        internal Image GetImage(int index)
         {
             return index >= 0 && index < Count ? this[index] : null;
         }

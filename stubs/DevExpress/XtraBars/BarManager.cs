@@ -58,48 +58,25 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public partial class Bars : List<Bar>
+    // The bars or items of a manager: each one added is given the manager.
+    public class BarManagerList<T> : List<T>
     {
-        private readonly BarManager manager;
+        private readonly Action<T> own;
 
-        internal Bars(BarManager manager)
+        internal BarManagerList(Action<T> own)
         {
-            this.manager = manager;
+            this.own = own;
         }
 
-        public new void Add(Bar bar)
+        public new void Add(T item)
         {
-            bar.Manager = manager;
-            base.Add(bar);
-        }
-
-        public new void AddRange(IEnumerable<Bar> bars)
-        {
-            foreach (Bar b in bars)
-            {
-                Add(b);
-            }
-        }
-    }
-
-    public partial class BarManagerItems : List<BarItem>
-    {
-        private readonly BarManager manager;
-
-        internal BarManagerItems(BarManager manager)
-        {
-            this.manager = manager;
-        }
-
-        public new void Add(BarItem item)
-        {
-            item.Manager = manager;
+            own(item);
             base.Add(item);
         }
 
-        public new void AddRange(IEnumerable<BarItem> items)
+        public new void AddRange(IEnumerable<T> items)
         {
-            foreach (BarItem i in items)
+            foreach (T i in items)
             {
                 Add(i);
             }
@@ -126,8 +103,8 @@ namespace DevExpress.XtraBars
 
         public BarManager()
         {
-            Bars = new Bars(this);
-            Items = new BarManagerItems(this);
+            Bars = new BarManagerList<Bar>(b => b.Manager = this);
+            Items = new BarManagerList<BarItem>(i => i.Manager = this);
         }
 
         public BarManager(IContainer container) : this()
@@ -138,8 +115,8 @@ namespace DevExpress.XtraBars
             }
         }
 
-        public Bars Bars { get; private set; }
-        public BarManagerItems Items { get; private set; }
+        public BarManagerList<Bar> Bars { get; private set; }
+        public BarManagerList<BarItem> Items { get; private set; }
         public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
         public List<RepositoryItem> RepositoryItems { get; } = new List<RepositoryItem>();
         public ImageCollection Images { get; set; }

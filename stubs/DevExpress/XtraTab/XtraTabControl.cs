@@ -11,13 +11,11 @@ namespace DevExpress.XtraTab
 
     public partial class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
+        public TabPageChangedEventArgs(XtraTabPage page)
         {
-            PrevPage = prevPage;
             Page = page;
         }
 
-        public XtraTabPage PrevPage { get; private set; }
         public XtraTabPage Page { get; private set; }
     }
 
@@ -78,11 +76,10 @@ namespace DevExpress.XtraTab
             XtraTabPage page = SelectedTabPage;
             if (page != lastPage)
             {
-                XtraTabPage prev = lastPage;
                 lastPage = page;
                 if (SelectedPageChanged != null)
                 {
-                    SelectedPageChanged(this, new TabPageChangedEventArgs(prev, page));
+                    SelectedPageChanged(this, new TabPageChangedEventArgs(page));
                 }
             }
         }

@@ -187,7 +187,7 @@ namespace DevExpress.XtraTreeList
         }
 
         // Shows each node's text and state image again.
-        public void RefreshNodes()
+        internal void RefreshNodes()
         {
             if (lockCount > 0)
             {

@@ -20,7 +20,7 @@ namespace DevExpress.XtraVerticalGrid
             {
                 if (CellValueChanged != null)
                 {
-                    CellValueChanged(this, new CellValueChangedEventArgs(e.ChangedItem == null ? "" : e.ChangedItem.Label, e.ChangedItem == null ? null : e.ChangedItem.Value));
+                    CellValueChanged(this, new CellValueChangedEventArgs(e.ChangedItem == null ? null : e.ChangedItem.Value));
                 }
             };
         }
@@ -46,13 +46,11 @@ namespace DevExpress.XtraVerticalGrid.Events
 
     public class CellValueChangedEventArgs : EventArgs
     {
-        public CellValueChangedEventArgs(string propertyName, object value)
+        public CellValueChangedEventArgs(object value)
         {
-            PropertyName = propertyName;
             Value = value;
         }
 
-        public string PropertyName { get; private set; }
         public object Value { get; private set; }
     }
 }

@@ -335,15 +335,7 @@ namespace Brivalin.Frame.UI
             {
                 foreach (ItemObject item in startup.Items)
                 {
-                    try
-                    {
-                        string xml = item.IsZip ? ZipUtil.UnzipFromBase64(item.ZipContent) : item.Layout.InnerXml;
-                        PageManager.RestorePageNew(true, XmlUtil.Deserialize<BrivalinPage>(xml));
-                    }
-                    catch (Exception e)
-                    {
-                        BrivalinConsole.WriteLine(e);
-                    }
+                    ViewModel.FavViewModel.Open(item);
                 }
             }
             if (tabs.Items.Count == 0)

@@ -33,10 +33,6 @@ namespace Brivalin.Quariro.Utils.Core
                 m_DataTable = table;
             }
             this.columns = columns;
-            FormBorderStyle = FormBorderStyle.SizableToolWindow;
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(360, 280);
-            grid.Dock = DockStyle.Fill;
             grid.ReadOnly = true;
             grid.AllowUserToAddRows = false;
             grid.RowHeadersVisible = false;
@@ -55,7 +51,7 @@ namespace Brivalin.Quariro.Utils.Core
                     Pick(grid.CurrentRow.Index);
                 }
             };
-            Controls.Add(grid);
+            SetUp(grid);
             // the listener may fill the table from another thread: the grid is refilled on the UI thread
             m_DataTable.RowChanged += delegate
             {
@@ -65,6 +61,28 @@ namespace Brivalin.Quariro.Utils.Core
                 }
             };
             Load += delegate { Fill(); };
+        }
+
+        // A pick list that shows m_DataTable (with the given columns) in another view than the grid.
+        protected ListTableUI(TextEdit shortName, ButtonEdit fullName, Control view, params string[] tableColumns)
+        {
+            this.shortName = shortName;
+            this.fullName = fullName;
+            columns = new[] { "ShortName", "Name" };
+            foreach (string c in tableColumns)
+            {
+                m_DataTable.Columns.Add(c);
+            }
+            SetUp(view);
+        }
+
+        private void SetUp(Control view)
+        {
+            FormBorderStyle = FormBorderStyle.SizableToolWindow;
+            StartPosition = FormStartPosition.CenterParent;
+            ClientSize = new Size(360, 280);
+            view.Dock = DockStyle.Fill;
+            Controls.Add(view);
         }
 
         public void AddNewRow()
@@ -97,7 +115,15 @@ namespace Brivalin.Quariro.Utils.Core
         {
             if (index >= 0 && index < grid.Rows.Count)
             {
-                OnPick((DataRow)grid.Rows[index].Tag);
+                Pick((DataRow)grid.Rows[index].Tag);
+            }
+        }
+
+        protected void Pick(DataRow row)
+        {
+            if (row != null)
+            {
+                OnPick(row);
                 Close();
             }
         }

@@ -4,50 +4,34 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Brivalin.Quariro.Utils.UI.Inputbox.Impl;
 
 namespace Brivalin.Quariro.Utils.Core
 {
-    public class ListTableUITree : Form
+    public class ListTableUITree : ListTableUI
     {
-        public DataTable m_DataTable = new DataTable("Records");
-        private readonly TreeView tree = new TreeView();
-        private readonly TextEdit shortName;
-        private readonly ButtonEdit fullName;
+        private readonly TreeView tree;
 
         public ListTableUITree(TextEdit shortName, ButtonEdit fullName, IEdtJoinComListener listener, string userControlId)
+            : this(shortName, fullName, new TreeView())
         {
-            this.shortName = shortName;
-            this.fullName = fullName;
-            foreach (string c in new[] { "ID", "ParentID", "Pair", "ShortName", "Name" })
-            {
-                m_DataTable.Columns.Add(c);
-            }
-            FormBorderStyle = FormBorderStyle.SizableToolWindow;
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(360, 280);
-            tree.Dock = DockStyle.Fill;
-            tree.HideSelection = false;
-            tree.NodeMouseDoubleClick += delegate(object s, TreeNodeMouseClickEventArgs e) { Pick(e.Node); };
-            tree.KeyDown += delegate(object s, KeyEventArgs e)
-            {
-                if (e.KeyCode == Keys.Enter)
-                {
-                    Pick(tree.SelectedNode);
-                }
-            };
-            Controls.Add(tree);
         }
 
-        public void AddNewRow()
+        private ListTableUITree(TextEdit shortName, ButtonEdit fullName, TreeView tree)
+            : base(shortName, fullName, tree, "ID", "ParentID", "Pair", "ShortName", "Name")
         {
-            DataRow row = m_DataTable.NewRow();
-            row["ShortName"] = shortName.Text;
-            row["Name"] = fullName.Text;
-            m_DataTable.Rows.Add(row);
+            this.tree = tree;
+            tree.HideSelection = false;
+            tree.NodeMouseDoubleClick += delegate(object s, TreeNodeMouseClickEventArgs e) { Pick(e.Node.Tag as DataRow); };
+            tree.KeyDown += delegate(object s, KeyEventArgs e)
+            {
+                if (e.KeyCode == Keys.Enter && tree.SelectedNode != null)
+                {
+                    Pick(tree.SelectedNode.Tag as DataRow);
+                }
+            };
         }
 
         public void TreeData()
@@ -80,17 +64,6 @@ namespace Brivalin.Quariro.Utils.Core
             }
             tree.ExpandAll();
             tree.EndUpdate();
-        }
-
-        private void Pick(TreeNode node)
-        {
-            DataRow row = node == null ? null : node.Tag as DataRow;
-            if (row != null)
-            {
-                shortName.Text = Convert.ToString(row["ShortName"]);
-                fullName.Text = Convert.ToString(row["Name"]);
-                Close();
-            }
         }
     }
 }

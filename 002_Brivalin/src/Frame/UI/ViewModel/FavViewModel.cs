@@ -48,7 +48,8 @@ namespace Brivalin.Frame.UI.ViewModel
             return new Group(item.DisplayName, parent, () => Open(item));
         }
 
-        private static void Open(ItemObject item)
+        /// <summary>Opens a saved page (its layout, zipped or not) in the shell.</summary>
+        internal static void Open(ItemObject item)
         {
             try
             {

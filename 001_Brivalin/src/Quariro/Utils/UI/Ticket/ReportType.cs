@@ -5,7 +5,7 @@ namespace Brivalin.Quariro.Utils.UI.Ticket
     public enum ReportType
     {
         /// <summary>
-        /// BCOM is pinned to zero, so it is the default value of an uninitialised ReportType field.
+        /// OBSAVIA is pinned to zero, so it is the default value of an uninitialised ReportType field.
         /// </summary>
         OBSAVIA = 0,
         MIDENO
