@@ -1,5 +1,3 @@
-// The login dialog of Brivalin.exe (LoginHandler.ParseLoginObject("Brivalin.LoginForm,Brivalin.exe")). No sign-in
-// service is rebuilt: the form accepts the user of Brivalin.exe.config and opens the session from the control/ files.
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -10,6 +8,10 @@ using Brivalin.Quariro.Utils.Constants;
 
 namespace Brivalin
 {
+    /// <summary>
+    /// The login dialog of Brivalin.exe (LoginHandler.ParseLoginObject("Brivalin.LoginForm,Brivalin.exe")). No sign-in
+    /// service is rebuilt: the form accepts the user of Brivalin.exe.config and opens the session from the control/ files.
+    /// </summary>
     public class LoginForm : Form, IAddLoginEvent
     {
         private readonly TextBox user = new TextBox { Left = 100, Top = 20, Width = 180 };

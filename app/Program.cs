@@ -1,5 +1,3 @@
-// The start of Brivalin.exe, in the order the code implies (see the README): environment, objects, login,
-// configs, main window, headless main form, modules and pages, base data, message queue, alerts.
 using System;
 using System.IO;
 using System.Threading;
@@ -17,6 +15,10 @@ using Brivalin.Quariro.Utils.Alert;
 
 namespace Brivalin
 {
+    /// <summary>
+    /// The start of Brivalin.exe, in this order: environment, objects, login,
+    /// configs, main window, headless main form, modules and pages, base data, message queue, alerts.
+    /// </summary>
     public static class Program
     {
         [STAThread]

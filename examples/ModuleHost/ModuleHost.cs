@@ -1,6 +1,3 @@
-// Runs one WinForms module of Brivalin without the WPF shell, so that modules can be tried under Mono: the app's
-// config is loaded through the project's own classes and the module named on the command line opens: a view in a plain Form,
-// a form module as the window itself.
 using System;
 using System.IO;
 using System.Threading;
@@ -20,6 +17,11 @@ using Brivalin.PowerSplitPanel;
 
 namespace ModuleHost
 {
+    /// <summary>
+    /// Runs one WinForms module of Brivalin without the WPF shell, so that modules can be tried under Mono: the app's
+    /// config is loaded through the project's own classes and the module named on the command line opens: a view in a plain Form,
+    /// a form module as the window itself.
+    /// </summary>
     public static class ModuleHost
     {
         [STAThread]

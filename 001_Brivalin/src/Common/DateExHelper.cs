@@ -1,9 +1,11 @@
-// Dates as the servers write them (yyyyMMdd).
 using System;
 using System.Globalization;
 
 namespace Brivalin.Common
 {
+    /// <summary>
+    /// Dates as the servers write them (yyyyMMdd).
+    /// </summary>
     public static class DateExHelper
     {
         public static DateTime ParseExact(string yyyyMMdd)

@@ -1,9 +1,11 @@
-// The server's clock as the client sees it: local time plus the offset taken at login.
 using System;
 using Brivalin.Quariro.Utils.Constants;
 
 namespace Brivalin.Common
 {
+    /// <summary>
+    /// The server's clock as the client sees it: local time plus the offset taken at login.
+    /// </summary>
     public static class DateTimeEx
     {
         public static DateTime ServerTime

@@ -1,5 +1,3 @@
-// Flashes changed grid cells: a cell passed to ChangedData shows its FlashColor (as fore and/or back
-// colour) for FlashInterval ms (1000 when 0), if IsFlashCell is set.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -8,6 +6,10 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace Brivalin.Common
 {
+    /// <summary>
+    /// Flashes changed grid cells: a cell passed to ChangedData shows its FlashColor (as fore and/or back
+    /// colour) for FlashInterval ms (1000 when 0), if IsFlashCell is set.
+    /// </summary>
     public class FlashColorHelper : IDisposable
     {
         private readonly GridControl grid;

@@ -1,9 +1,11 @@
-// Fills a rectangle with a two-colour linear gradient.
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
 namespace Brivalin.Common
 {
+    /// <summary>
+    /// Fills a rectangle with a two-colour linear gradient.
+    /// </summary>
     public static class GradientFill
     {
         public enum FillDirection

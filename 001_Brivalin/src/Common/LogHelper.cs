@@ -1,9 +1,11 @@
-// The application log: every part writes through here into the framework's logger.
 using System;
 using Galvefen.Foundation.Utils.Logger;
 
 namespace Brivalin.Common
 {
+    /// <summary>
+    /// The application log: every part writes through here into the framework's logger.
+    /// </summary>
     public static class LogHelper
     {
         private static readonly Log log = LoggerManager.Instance().GetLogger("Brivalin");

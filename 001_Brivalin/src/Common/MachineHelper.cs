@@ -1,4 +1,3 @@
-// Facts about the client machine for the diagnostics report (PingHelper) and OS-dependent UI code.
 using System;
 using System.Drawing;
 using System.Drawing.Text;
@@ -10,6 +9,9 @@ using Microsoft.Win32;
 
 namespace Brivalin.Common
 {
+    /// <summary>
+    /// Facts about the client machine for the diagnostics report (PingHelper) and OS-dependent UI code.
+    /// </summary>
     public static class MachineHelper
     {
         public static int GetOSBit()

@@ -1,4 +1,3 @@
-// Objects into DataTables (GridControlEx): a column per public property, a row per object.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,6 +7,9 @@ using System.Reflection;
 
 namespace Brivalin.Common
 {
+    /// <summary>
+    /// Objects into DataTables (GridControlEx): a column per public property, a row per object.
+    /// </summary>
     public static class ObjectDataExtensions
     {
         // A list gives a row per item (columns from the item type); any other object gives one row.

@@ -1,9 +1,11 @@
-// Checks the header of a server reply: "0000" is success, any other code is a message key.
 using Brivalin.Quariro.Utils.UI.Dialog;
 using Galvefen.Foundation.Message;
 
 namespace Brivalin.Common
 {
+    /// <summary>
+    /// Checks the header of a server reply: "0000" is success, any other code is a message key.
+    /// </summary>
     public static class WebServicesHelper
     {
         public const string SUCCESS = "0000";

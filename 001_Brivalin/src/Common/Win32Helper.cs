@@ -1,4 +1,3 @@
-// Native calls for memory status and scroll bars (kernel32/user32; Windows only).
 using System;
 using System.Globalization;
 using System.Runtime.InteropServices;
@@ -6,6 +5,9 @@ using System.Windows.Forms;
 
 namespace Brivalin.Common
 {
+    /// <summary>
+    /// Native calls for memory status and scroll bars (kernel32/user32; Windows only).
+    /// </summary>
     public static class Win32Helper
     {
         public const int SB_BOTH = 3;

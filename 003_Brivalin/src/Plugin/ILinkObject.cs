@@ -1,6 +1,8 @@
-// Missing project types of the plugin link (LinkManager): a party of a link and its enums.
 namespace Brivalin.Plugin
 {
+    /// <summary>
+    /// A party of a plugin link (LinkManager); the link's enums follow below.
+    /// </summary>
     public interface ILinkObject
     {
         string LinkCatagory { get; }

@@ -1,10 +1,12 @@
-// Missing project class: the dialog BasePlugin.RenameTitle opens to rename a plugin title (English and Chinese names).
 using System.Drawing;
 using System.Windows.Forms;
 using Brivalin.Util;
 
 namespace Brivalin.Plugin
 {
+    /// <summary>
+    /// The dialog BasePlugin.RenameTitle opens to rename a plugin title (English and Chinese names).
+    /// </summary>
     public class RenameUI : Form
     {
         private readonly TextBox txtName = new TextBox();

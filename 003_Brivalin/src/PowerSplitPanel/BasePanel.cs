@@ -1,5 +1,3 @@
-// Missing project class: the frame of a plugin in a split-panel cell, a title bar (bilingual title, pop-out, maximise, close)
-// over the panel holding the plugin's views; BasePlugin overrides its virtuals.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -30,6 +28,10 @@ namespace Brivalin.PowerSplitPanel
         public object Data { get; private set; }
     }
 
+    /// <summary>
+    /// The frame of a plugin in a split-panel cell, a title bar (bilingual title, pop-out, maximise, close)
+    /// over the panel holding the plugin's views; BasePlugin overrides its virtuals.
+    /// </summary>
     public class BasePanel : UserControl
     {
         protected PluginPanel _BasePanel = new PluginPanel { Dock = DockStyle.Fill };

@@ -1,4 +1,3 @@
-// Missing project class: a cell of a SplitPanel holding one BasePlugin, or several as tabs.
 using System;
 using System.Collections;
 using System.Drawing;
@@ -9,6 +8,9 @@ using DevExpress.XtraTab;
 
 namespace Brivalin.PowerSplitPanel
 {
+    /// <summary>
+    /// A cell of a SplitPanel holding one BasePlugin, or several as tabs.
+    /// </summary>
     public class BlankControl : UserControl
     {
         private readonly ArrayList plugins = new ArrayList();

@@ -1,5 +1,3 @@
-// Missing project class: the area of a page split into cells (BlankControls) with draggable splitters between them.
-// Cells keep their place as fractions of the area, so they follow resizes and a layout saved at another size.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -9,6 +7,10 @@ using Brivalin.Plugin;
 
 namespace Brivalin.PowerSplitPanel
 {
+    /// <summary>
+    /// The area of a page split into cells (BlankControls) with draggable splitters between them.
+    /// Cells keep their place as fractions of the area, so they follow resizes and a layout saved at another size.
+    /// </summary>
     public class SplitPanel : Panel
     {
         private const float Eps = 0.001f;

@@ -1,8 +1,10 @@
 using System.Drawing;
 
-// The order tickets' window icons by theme; blank placeholders (the product's icon files are not in the tree).
 namespace Brivalin.RN.Common.Properties
 {
+    /// <summary>
+    /// The order tickets' window icons by theme, blank placeholder icons.
+    /// </summary>
     internal static class Resources
     {
         private static Icon black;

@@ -1,8 +1,10 @@
-// Deep copies of model objects, through a JSON round trip of their public members.
 using Newtonsoft.Json;
 
 namespace Brivalin.Common.Core
 {
+    /// <summary>
+    /// Deep copies of model objects, through a JSON round trip of their public members.
+    /// </summary>
     public static class ObjectCopier
     {
         public static T Clone<T>(T source)

@@ -1,14 +1,3 @@
-// The object registry: objects wired by id from the object config file that ships with the app.
-// Format (root element any name, namespaces ignored):
-//   <objects>
-//     <object id="A" type="Namespace.Type, Assembly" singleton="true">   (singleton defaults to true)
-//       <property name="P" value="text"/>                 converted to the property's type
-//       <property name="Q" ref="B"/>                      the object with id B
-//       <property name="L"><list><ref object="B"/><value>text</value></list></property>
-//       <listener event="E" method="M" ref="B"/>          method M of this object handles event E of B
-//     </object>
-//   </objects>
-// Read from the file given to Load(path), or at first use from control/Objects.xml in the app folder.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,6 +8,19 @@ using System.Xml;
 
 namespace Brivalin.Common.Core
 {
+    /// <summary>
+    /// The object registry: objects wired by id from the object config file that ships with the app, read from
+    /// the file given to Load(path), or at first use from control/Objects.xml in the app folder.
+    /// </summary>
+    // Format (root element any name, namespaces ignored):
+    //   <objects>
+    //     <object id="A" type="Namespace.Type, Assembly" singleton="true">   (singleton defaults to true)
+    //       <property name="P" value="text"/>                 converted to the property's type
+    //       <property name="Q" ref="B"/>                      the object with id B
+    //       <property name="L"><list><ref object="B"/><value>text</value></list></property>
+    //       <listener event="E" method="M" ref="B"/>          method M of this object handles event E of B
+    //     </object>
+    //   </objects>
     public static class SpringHelper
     {
         public static readonly string DefaultConfig = Path.Combine("control", "Objects.xml");

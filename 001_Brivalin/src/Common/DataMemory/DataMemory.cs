@@ -1,11 +1,13 @@
-// Remembers screen values per user: one XML file a user (<Folder>/<user>.memory.xml), read at first
-// use and written on every SetData.
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Linq;
 
 namespace Brivalin.Common.DataMemory
 {
+    /// <summary>
+    /// Remembers screen values per user: one XML file a user (Folder/(user).memory.xml), read at first
+    /// use and written on every SetData.
+    /// </summary>
     public class DataMemory : IDataMemory
     {
         private readonly Dictionary<string, Dictionary<string, string>> users = new Dictionary<string, Dictionary<string, string>>();

@@ -1,6 +1,8 @@
-// What a modifier is looked up by: user, instrument (offer group), currency pair and price component.
 namespace Brivalin.Common.Modifier
 {
+    /// <summary>
+    /// What a modifier is looked up by: user, instrument (offer group), currency pair and price component.
+    /// </summary>
     public class ModifierParams
     {
         public string UserName { get; set; }

@@ -1,9 +1,11 @@
-// The price modifiers of the user when no modifier service is served (as here): there are none, so
-// every quote keeps the prices the server sent (a zero modifier) and DALModifier is never raised.
 using Galvefen.Foundation.Utils;
 
 namespace Brivalin.Common.Modifier
 {
+    /// <summary>
+    /// Price modifiers that change nothing: every quote keeps the prices the server sent (a zero modifier)
+    /// and DALModifier is never raised.
+    /// </summary>
     public class NoModifier : IModifier
     {
         public event OnDataDel DALModifier

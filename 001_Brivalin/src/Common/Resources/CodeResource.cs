@@ -1,8 +1,10 @@
-// The message texts of the server reply codes, "id<TAB>text" a line, in CodeResource.resx.
 using System.Resources;
 
 namespace Brivalin.Common.Resources
 {
+    /// <summary>
+    /// The message texts of the server reply codes, "id<TAB>text" a line, in CodeResource.resx.
+    /// </summary>
     internal static class CodeResource
     {
         private static readonly ResourceManager manager = new ResourceManager(typeof(CodeResource));

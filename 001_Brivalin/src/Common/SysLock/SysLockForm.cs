@@ -1,11 +1,13 @@
-// The lock screen of SysLockCheck: unlocks with the login password, or exits the system
-// (SysetmExit(0) on the Exit button, SysetmExit(1) when LockTime seconds pass while locked).
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Brivalin.Common.SysLock
 {
+    /// <summary>
+    /// The lock screen of SysLockCheck: unlocks with the login password, or exits the system
+    /// (SysetmExit(0) on the Exit button, SysetmExit(1) when LockTime seconds pass while locked).
+    /// </summary>
     public class SysLockForm : Form
     {
         private readonly Label lblUser = new Label();

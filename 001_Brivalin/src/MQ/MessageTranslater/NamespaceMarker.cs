@@ -1,7 +1,9 @@
 namespace Brivalin.MQ.MessageTranslater
 {
-    // 002 AlertHandler imports this namespace without using a type of it; a namespace reaches another
-    // assembly only through a type in it.
+    /// <summary>
+    /// 002 AlertHandler imports this namespace without using a type of it; a namespace reaches another
+    /// assembly only through a type in it.
+    /// </summary>
     internal static class NamespaceMarker
     {
     }

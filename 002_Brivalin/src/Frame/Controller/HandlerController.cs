@@ -2,7 +2,9 @@ using System.Collections.Generic;
 
 namespace Brivalin.Frame.Controller
 {
-    // Registry of the shell's named handlers (the main window registers "LanguageHandler").
+    /// <summary>
+    /// Registry of the shell's named handlers (the main window registers "LanguageHandler").
+    /// </summary>
     public class HandlerController
     {
         private static readonly Dictionary<string, object> handlers = new Dictionary<string, object>();

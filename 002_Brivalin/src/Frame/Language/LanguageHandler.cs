@@ -5,8 +5,10 @@ using Brivalin.Frame.Page;
 
 namespace Brivalin.Frame.Language
 {
-    // Switches the UI language: the UI culture that DisplayName follows ("zh-CHS" or "en"), the titles and
-    // module texts of every open page, then each registered ILanguage.
+    /// <summary>
+    /// Switches the UI language: the UI culture that DisplayName follows ("zh-CHS" or "en"), the titles and
+    /// module texts of every open page, then each registered ILanguage.
+    /// </summary>
     public class LanguageHandler
     {
         private static readonly LanguageHandler instance = new LanguageHandler();

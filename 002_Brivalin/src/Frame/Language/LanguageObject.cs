@@ -2,7 +2,9 @@ using Brivalin.Util;
 
 namespace Brivalin.Frame.Language
 {
-    // Names of navigation groups and items (AppWorkspaces, favourites); same shape as LanguageObjectNew.
+    /// <summary>
+    /// Names of navigation groups and items (AppWorkspaces, favourites); same shape as LanguageObjectNew.
+    /// </summary>
     public class LanguageObject : TitleObject
     {
     }

@@ -2,8 +2,10 @@ using Brivalin.Util;
 
 namespace Brivalin.Frame.Language
 {
-    // English and Chinese names of pages, modules and groups: the plugin layer's TitleObject
-    // (ViewName, ViewNameCN, DisplayName by UI culture), serialised as <ViewName>/<ViewNameCN>.
+    /// <summary>
+    /// English and Chinese names of pages, modules and groups: the plugin layer's TitleObject
+    /// (ViewName, ViewNameCN, DisplayName by UI culture), serialised as <ViewName>/<ViewNameCN>.
+    /// </summary>
     public class LanguageObjectNew : TitleObject
     {
     }

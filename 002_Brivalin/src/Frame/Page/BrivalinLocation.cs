@@ -1,6 +1,8 @@
 namespace Brivalin.Frame.Page
 {
-    // Saved position of a container or a popped-out page window.
+    /// <summary>
+    /// Saved position of a container or a popped-out page window.
+    /// </summary>
     [System.Xml.Serialization.XmlType("Location")]
     public class BrivalinLocation
     {

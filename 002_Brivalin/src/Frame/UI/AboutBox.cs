@@ -3,7 +3,9 @@ using System.Windows.Forms;
 
 namespace Brivalin.Frame.UI
 {
-    // About dialog of the right menu: product and the versions of the running program and of the shell.
+    /// <summary>
+    /// About dialog of the right menu: product and the versions of the running program and of the shell.
+    /// </summary>
     public class AboutBox : Form
     {
         public AboutBox()

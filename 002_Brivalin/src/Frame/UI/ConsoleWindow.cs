@@ -5,7 +5,9 @@ using Brivalin.Frame.Tools;
 
 namespace Brivalin.Frame.UI
 {
-    // Log window of the right menu: shows the console page being written and follows CustomConsole.
+    /// <summary>
+    /// Log window of the right menu: shows the console page being written and follows CustomConsole.
+    /// </summary>
     public class ConsoleWindow : Window, IConsole
     {
         private readonly TextBox box = new TextBox();

@@ -6,7 +6,9 @@ using Brivalin.Frame.UI.UserControls;
 
 namespace Brivalin.Frame.UI
 {
-    // Module tree of the float navigation: groups and modules of the catalogue; a module opens in a new tab.
+    /// <summary>
+    /// Module tree of the float navigation: groups and modules of the catalogue; a module opens in a new tab.
+    /// </summary>
     public class FloatNavigateTreePanel : UserControl
     {
         private readonly TreeViewEx tree = new TreeViewEx();

@@ -6,8 +6,10 @@ using System.Windows.Data;
 
 namespace Brivalin.Frame.UI
 {
-    // Node of the float navigation, favourite and history trees (shown by TreeViewEx/TreeviewItemEx); a
-    // leaf opens its module or page when clicked.
+    /// <summary>
+    /// Node of the float navigation, favourite and history trees (shown by TreeViewEx/TreeviewItemEx); a
+    /// leaf opens its module or page when clicked.
+    /// </summary>
     public class Group : TreeViewItemModelBase
     {
         private readonly Action open;

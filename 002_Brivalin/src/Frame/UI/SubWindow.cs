@@ -3,7 +3,9 @@ using Brivalin.Frame.Language;
 
 namespace Brivalin.Frame.UI
 {
-    // Window of a popped-out page: it carries the page's content host until the page goes back to its tab.
+    /// <summary>
+    /// Window of a popped-out page: it carries the page's content host until the page goes back to its tab.
+    /// </summary>
     public class SubWindow : Window
     {
         public SubWindow()

@@ -4,8 +4,10 @@ using Brivalin.Frame.Page;
 
 namespace Brivalin.Frame.UI
 {
-    // Submenus of the opened pages (selects the tab) and of the recently closed pages (opens them again),
-    // filled when they open and emptied when they close.
+    /// <summary>
+    /// Submenus of the opened pages (selects the tab) and of the recently closed pages (opens them again),
+    /// filled when they open and emptied when they close.
+    /// </summary>
     public class SwMenuHandler
     {
         public void openedButton_SubmenuOpened(object sender, RoutedEventArgs e)

@@ -5,8 +5,10 @@ using System.Windows.Media;
 
 namespace Brivalin.Frame.UI
 {
-    // Navigation tree item: expander, icon, header and the "openLabel" that opens the item (found by
-    // NavigatePanel in the template).
+    /// <summary>
+    /// Navigation tree item: expander, icon, header and the "openLabel" that opens the item (found by
+    /// NavigatePanel in the template).
+    /// </summary>
     public class TreeViewItemWithIcon : TreeViewItem
     {
         public static readonly DependencyProperty IconProperty =

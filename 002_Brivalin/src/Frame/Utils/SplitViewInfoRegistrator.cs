@@ -1,7 +1,8 @@
 namespace Brivalin.Frame.Utils
 {
-    // Start-up hook of the main window for split-view registrations. Nothing in the tree names a split
-    // view to register, so there is nothing to do yet.
+    /// <summary>
+    /// Start-up hook of the main window for split-view registrations; no split view is registered.
+    /// </summary>
     public class SplitViewInfoRegistrator
     {
         public static void Register()

@@ -3,9 +3,11 @@ using System.Collections.Generic;
 
 namespace Brivalin.Frame.Utils
 {
-    // The shell's current theme and main colour. WinForms modules read Theme/MainColor and follow the
-    // changes through the events; the WPF resource dictionaries live in ThemeResources so that this class
-    // stays loadable without WPF.
+    /// <summary>
+    /// The shell's current theme and main colour. WinForms modules read Theme/MainColor and follow the
+    /// changes through the events; the WPF resource dictionaries live in ThemeResources so that this class
+    /// stays loadable without WPF.
+    /// </summary>
     public class ThemeAndMainColor
     {
         private static string theme = DefaultEnv.Theme;

@@ -8,9 +8,11 @@ using Brivalin.Quariro.Utils.Constants;
 
 namespace Brivalin.Frame.Utils
 {
-    // WPF side of ThemeAndMainColor: one resource dictionary per theme and per main colour, merged into
-    // the application's resources whenever the theme or colour is set; plus the shell's fixed resources
-    // (favourites caption, tab templates of the Mtf layout, the look of the float navigation items).
+    /// <summary>
+    /// WPF side of ThemeAndMainColor: one resource dictionary per theme and per main colour, merged into
+    /// the application's resources whenever the theme or colour is set; plus the shell's fixed resources
+    /// (favourites caption, tab templates of the Mtf layout, the look of the float navigation items).
+    /// </summary>
     internal static class ThemeResources
     {
         internal static Dictionary<string, ResourceDictionary> Themes { get; } = new Dictionary<string, ResourceDictionary>();

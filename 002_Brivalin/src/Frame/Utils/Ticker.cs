@@ -4,7 +4,9 @@ using System.Diagnostics;
 
 namespace Brivalin.Frame.Utils
 {
-    // Elapsed time of named operations (start/end) and time stamps of start-up steps (PrintNow), logged.
+    /// <summary>
+    /// Elapsed time of named operations (start/end) and time stamps of start-up steps (PrintNow), logged.
+    /// </summary>
     public class Ticker
     {
         private static readonly Dictionary<string, Stopwatch> watches = new Dictionary<string, Stopwatch>();

@@ -5,7 +5,9 @@ using System.Text;
 
 namespace Brivalin.Frame.Utils
 {
-    // Step timings of one named operation: Mark notes a step, PrintAndReset logs the steps' durations and starts over.
+    /// <summary>
+    /// Step timings of one named operation: Mark notes a step, PrintAndReset logs the steps' durations and starts over.
+    /// </summary>
     public class TimeRecorder
     {
         private static readonly Dictionary<string, List<long>> marks = new Dictionary<string, List<long>>();

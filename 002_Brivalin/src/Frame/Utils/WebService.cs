@@ -5,9 +5,10 @@ using Brivalin.Common;
 
 namespace Brivalin.Frame.Utils
 {
-    // Keeps the user's settings (base64 zipped UserConfig XML) between sessions. There is no config
-    // service in the tree, so it is written where the next login of the user reads it: the session
-    // environment ("BrivalinUserConfig") and ./control/UserConfig.<user>.txt.
+    /// <summary>
+    /// Keeps the user's settings (base64 zipped UserConfig XML) between sessions, where the next login of
+    /// the user reads it: the session environment ("BrivalinUserConfig") and ./control/UserConfig.(user).txt.
+    /// </summary>
     public class WebService
     {
         private static string UserConfigFile(string userName)

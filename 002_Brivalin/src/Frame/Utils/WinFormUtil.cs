@@ -4,7 +4,9 @@ using Brivalin.PowerSplitPanel;
 
 namespace Brivalin.Frame.Utils
 {
-    // WinForms helpers of the shell: modal forms over the WPF main window, and the split panel under a window handle.
+    /// <summary>
+    /// WinForms helpers of the shell: modal forms over the WPF main window, and the split panel under a window handle.
+    /// </summary>
     public class WinFormUtil
     {
         // Without a parent window (a WinForms-only start) the form is centred on the screen; the WPF

@@ -7,7 +7,9 @@ using System.Windows.Media.Animation;
 
 namespace Brivalin.Frame.Utils
 {
-    // WPF helpers of the shell: tree searches, modal windows, the lock-button blink and the main colour by index.
+    /// <summary>
+    /// WPF helpers of the shell: tree searches, modal windows, the lock-button blink and the main colour by index.
+    /// </summary>
     public class WpfUtil
     {
         // Popup pages are restored at the saved Left/Top as they are, so nothing is added when saving.

@@ -7,8 +7,10 @@ using System.Xml.Serialization;
 
 namespace Brivalin.Frame.Utils
 {
-    // XmlSerializer round trips of the shell's configs and layouts (UserConfig, BrivalinPage, BrivalinWorkspace...).
-    // The text has no XML declaration and no xsi/xsd namespaces, so it can be embedded in other documents.
+    /// <summary>
+    /// XmlSerializer round trips of the shell's configs and layouts (UserConfig, BrivalinPage, BrivalinWorkspace...).
+    /// The text has no XML declaration and no xsi/xsd namespaces, so it can be embedded in other documents.
+    /// </summary>
     public class XmlUtil
     {
         private static readonly Dictionary<Type, XmlSerializer> serializers = new Dictionary<Type, XmlSerializer>();

@@ -5,7 +5,9 @@ using System.Text;
 
 namespace Brivalin.Frame.Utils
 {
-    // Compressed text of saved layouts and user configs: UTF-8, gzip, base64.
+    /// <summary>
+    /// Compressed text of saved layouts and user configs: UTF-8, gzip, base64.
+    /// </summary>
     public class ZipUtil
     {
         public static string ZipToBase64(string text)

@@ -1,11 +1,13 @@
-// Missing project class: the base UserControl of the project's modules (PTabControl, PageControl, ConfigDev, 001 UsedByControl),
-// an IPluginNew with the File/Edit/View/Tab menu that ShowMenu pops up.
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 namespace Brivalin.Plugin.Imp
 {
+    /// <summary>
+    /// The base UserControl of the project's modules (PTabControl, PageControl, ConfigDev, 001 UsedByControl),
+    /// an IPluginNew with the File/Edit/View/Tab menu that ShowMenu pops up.
+    /// </summary>
     public class IPluginDevImpl : XtraUserControl, IPluginNew
     {
         protected ToolStripMenuItem mnFile = new ToolStripMenuItem("File");

@@ -1,11 +1,13 @@
-// Missing project interfaces of Brivalin.Plugin.Imp: the module contract (shape as 002's UserControlWPFElementHost implements it),
-// the pop-out window and its handlers, and the WPF view model parameter hook.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Brivalin.Plugin.Imp
 {
+    /// <summary>
+    /// The module contract (as 002's UserControlWPFElementHost implements it); the pop-out window and its handlers,
+    /// and the WPF view model parameter hook, follow below.
+    /// </summary>
     public interface IPluginNew
     {
         string Parameter { get; set; }

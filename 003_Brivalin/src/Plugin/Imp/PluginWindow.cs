@@ -1,4 +1,3 @@
-// Default pop-out window for BasePlugin (the IPluginWindowHandler type unless the shell sets another): a plain Form.
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -6,6 +5,9 @@ using Brivalin.PowerSplitPanel;
 
 namespace Brivalin.Plugin.Imp
 {
+    /// <summary>
+    /// Default pop-out window for BasePlugin (the IPluginWindowHandler type unless the shell sets another): a plain Form.
+    /// </summary>
     public class PluginWindow : Form, IPluginWindow
     {
         private bool closing;

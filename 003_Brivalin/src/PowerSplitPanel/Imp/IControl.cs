@@ -1,5 +1,3 @@
-// Missing project types of Brivalin.PowerSplitPanel.Imp: what a split-panel cell's plugin offers (BasePlugin's "IControl" regions),
-// the inner panel that takes IPluginNew views, and the title bar's pop-out toggle.
 using System.Collections;
 using System.Windows.Forms;
 using Brivalin.Plugin;
@@ -7,6 +5,10 @@ using Brivalin.Plugin.Imp;
 
 namespace Brivalin.PowerSplitPanel.Imp
 {
+    /// <summary>
+    /// What a split-panel cell's plugin offers (BasePlugin's "IControl" regions); the inner panel that takes
+    /// IPluginNew views and the title bar's pop-out toggle follow below.
+    /// </summary>
     public interface IControl
     {
         void SetIControl(BlankControl icontrol);

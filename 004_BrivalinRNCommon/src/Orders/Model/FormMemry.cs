@@ -1,6 +1,8 @@
-// The last choices of an order ticket (OrderForm, OrderForm2), kept per user in IDataMemory as JSON.
 namespace Brivalin.RN.Common.Orders.Model
 {
+    /// <summary>
+    /// The last choices of an order ticket (OrderForm, OrderForm2), kept per user in IDataMemory as JSON.
+    /// </summary>
     public class FormMemry
     {
         public string CmbDestination { get; set; }

@@ -1,6 +1,8 @@
-// One quote row of the multi-venue grid of the v3-v5 order tickets (OrderForm3/4/5).
 namespace Brivalin.RN.Common.Orders.Model
 {
+    /// <summary>
+    /// One quote row of the multi-venue grid of the v3-v5 order tickets (OrderForm3/4/5).
+    /// </summary>
     public class Quote
     {
         public string Customer { get; set; }

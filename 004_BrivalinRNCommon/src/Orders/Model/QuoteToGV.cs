@@ -1,6 +1,8 @@
-// One quote row of the venue grid of the v1/v2 order tickets (OrderForm, OrderForm2).
 namespace Brivalin.RN.Common.Orders.Model
 {
+    /// <summary>
+    /// One quote row of the venue grid of the v1/v2 order tickets (OrderForm, OrderForm2).
+    /// </summary>
     public class QuoteToGV
     {
         public string Venue { get; set; }

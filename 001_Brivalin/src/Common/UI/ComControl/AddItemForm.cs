@@ -1,9 +1,11 @@
-// Asks for the name of a new item; ItemText is the trimmed text after OK, null after Cancel.
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Brivalin.Common.UI.ComControl
 {
+    /// <summary>
+    /// Asks for the name of a new item; ItemText is the trimmed text after OK, null after Cancel.
+    /// </summary>
     public class AddItemForm : Form
     {
         private readonly TextBox text = new TextBox();

@@ -1,4 +1,3 @@
-// Shows the groups and users an item is used by (UsedByControl in a dialog).
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -6,6 +5,9 @@ using Galvefen.Model;
 
 namespace Brivalin.Common.UI.ComControl
 {
+    /// <summary>
+    /// Shows the groups and users an item is used by (UsedByControl in a dialog).
+    /// </summary>
     public class UsedByForm : Form
     {
         public UsedByForm(IList<GALVEFENGroup> groups, IList<GALVEFENUser> users)

@@ -1,5 +1,3 @@
-// The pick list of XtraEdtJoinCom: rows of m_DataTable (ShortName, Name); double-click or Enter on
-// a row puts it into the short-name and full-name boxes and closes the window.
 using System;
 using System.Data;
 using System.Drawing;
@@ -9,6 +7,10 @@ using Brivalin.Quariro.Utils.UI.Inputbox.Impl;
 
 namespace Brivalin.Quariro.Utils.Core
 {
+    /// <summary>
+    /// The pick list of XtraEdtJoinCom: rows of m_DataTable (ShortName, Name); double-click or Enter on
+    /// a row puts it into the short-name and full-name boxes and closes the window.
+    /// </summary>
     public class ListTableUI : Form
     {
         public DataTable m_DataTable = new DataTable("Records");

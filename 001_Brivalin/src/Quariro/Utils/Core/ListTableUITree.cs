@@ -1,6 +1,3 @@
-// The tree pick list of XtraEdtJoinComTree: m_DataTable rows (ID, ParentID, Pair, ShortName, Name);
-// a row that is its own parent is a group (Pair), the others hang under their parent's ID. TreeData()
-// builds the tree; double-click or Enter on an item puts it into the boxes and closes the window.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,6 +7,11 @@ using Brivalin.Quariro.Utils.UI.Inputbox.Impl;
 
 namespace Brivalin.Quariro.Utils.Core
 {
+    /// <summary>
+    /// The tree pick list of XtraEdtJoinComTree: m_DataTable rows (ID, ParentID, Pair, ShortName, Name);
+    /// a row that is its own parent is a group (Pair), the others hang under their parent's ID. TreeData()
+    /// builds the tree; double-click or Enter on an item puts it into the boxes and closes the window.
+    /// </summary>
     public class ListTableUITree : ListTableUI
     {
         private readonly TreeView tree;

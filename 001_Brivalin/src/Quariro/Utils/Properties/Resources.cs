@@ -1,8 +1,10 @@
-// The caption images of DrawnForm; nobody has the originals, so each is a blank placeholder.
 using System.Drawing;
 
 namespace Brivalin.Quariro.Utils.Properties
 {
+    /// <summary>
+    /// The caption images of DrawnForm, each a blank placeholder image.
+    /// </summary>
     internal static class Resources
     {
         internal static Bitmap CS_Form { get { return Blank(); } }

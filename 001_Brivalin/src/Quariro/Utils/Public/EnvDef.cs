@@ -1,10 +1,12 @@
-// The client's language, taken from the "Language" entry of the LocalEnv system environment.
 using System;
 using Brivalin.Common;
 using Brivalin.Quariro.Utils.Public.Objects;
 
 namespace Brivalin.Quariro.Utils.Public
 {
+    /// <summary>
+    /// The client's language, taken from the "Language" entry of the LocalEnv system environment.
+    /// </summary>
     public static class EnvDef
     {
         public static LanguageType CurrentLanguageType

@@ -5,7 +5,9 @@ using Brivalin.Frame.Utils;
 
 namespace Brivalin.Frame.UI.ViewModel
 {
-    // Favourite pages of the user (UserConfig.FavGroup) as a tree; a page opens in a new tab.
+    /// <summary>
+    /// Favourite pages of the user (UserConfig.FavGroup) as a tree; a page opens in a new tab.
+    /// </summary>
     public class FavViewModel : ViewModelBase
     {
         public ObservableCollection<Group> Items { get; private set; } = new ObservableCollection<Group>();

@@ -3,7 +3,9 @@ using Brivalin.Frame.Page;
 
 namespace Brivalin.Frame.UI.ViewModel
 {
-    // Recently closed pages, latest first; a page opens again in a new tab.
+    /// <summary>
+    /// Recently closed pages, latest first; a page opens again in a new tab.
+    /// </summary>
     public class HistoryViewModel : ViewModelBase
     {
         public ObservableCollection<Group> Items { get; private set; } = new ObservableCollection<Group>();

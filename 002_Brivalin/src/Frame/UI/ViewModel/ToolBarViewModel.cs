@@ -1,6 +1,8 @@
 namespace Brivalin.Frame.UI.ViewModel
 {
-    // Data context of the float window's toolbar (OpiToolBar); its view binds nothing yet.
+    /// <summary>
+    /// Data context of the float window's toolbar (OpiToolBar); its view binds nothing yet.
+    /// </summary>
     public class ToolBarViewModel : ViewModelBase
     {
     }

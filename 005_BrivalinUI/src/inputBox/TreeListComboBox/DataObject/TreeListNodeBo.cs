@@ -1,6 +1,8 @@
-// A row of the folder tree (CheckTreeList): ID/ParentID link the rows, Folder is shown, Type tells folders apart.
 namespace Brivalin.UI.inputBox.TreeListComboBox.DataObject
 {
+    /// <summary>
+    /// A row of the folder tree (CheckTreeList): ID/ParentID link the rows, Folder is shown, Type tells folders apart.
+    /// </summary>
     public class TreeListNodeBo
     {
         public string ID { get; set; }

@@ -1,6 +1,8 @@
-// One progress message of a manual batch (CMTM revaluation): its control code, flow id and text.
 namespace Brivalin.Common.UI.ManualBatch.Model
 {
+    /// <summary>
+    /// One progress message of a manual batch (CMTM revaluation): its control code, flow id and text.
+    /// </summary>
     public class CMTM
     {
         // The flow id of the revaluation run being watched (set by CMTMForm).

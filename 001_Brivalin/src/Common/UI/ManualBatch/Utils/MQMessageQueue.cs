@@ -1,9 +1,11 @@
-// The queue of batch messages between the MQ thread and the form, with the form's subscription status.
 using System.Collections.Generic;
 using Brivalin.Common.UI.ManualBatch.Model;
 
 namespace Brivalin.Common.UI.ManualBatch.Utils
 {
+    /// <summary>
+    /// The queue of batch messages between the MQ thread and the form, with the form's subscription status.
+    /// </summary>
     public class MQMessageQueue
     {
         private readonly Queue<CMTM> queue = new Queue<CMTM>();

@@ -1,11 +1,13 @@
-// Reads a batch message off MQ: field 3 of the record is a feed message (ANI form) with CODE,
-// SERVICEFLOWID, SERVICENAME and MESSAGE; messages of another batch than ServerName give null.
 using com.adaptiveMQ2.message;
 using Brivalin.Common.UI.ManualBatch.Model;
 using Galvefen.Message;
 
 namespace Brivalin.Common.UI.ManualBatch.Utils
 {
+    /// <summary>
+    /// Reads a batch message off MQ: field 3 of the record is a feed message (ANI form) with CODE,
+    /// SERVICEFLOWID, SERVICENAME and MESSAGE; messages of another batch than ServerName give null.
+    /// </summary>
     public class MQMessageUtils
     {
         public string ServerName { get; set; }

@@ -1,6 +1,8 @@
-// A caption in English and Chinese; DisplayCaption follows the client's language (English unless CN).
 namespace Brivalin.Quariro.Utils.Public.Objects
 {
+    /// <summary>
+    /// A caption in English and Chinese; DisplayCaption follows the client's language (English unless CN).
+    /// </summary>
     public class LanguageObject
     {
         public LanguageObject(string enCaption, string cnCaption)

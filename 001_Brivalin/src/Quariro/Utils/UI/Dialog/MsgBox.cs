@@ -1,9 +1,11 @@
-// Message boxes; a string[] message holds { English, Chinese } and shows the client's language.
 using System.Windows.Forms;
 using Brivalin.Quariro.Utils.Public.Objects;
 
 namespace Brivalin.Quariro.Utils.UI.Dialog
 {
+    /// <summary>
+    /// Message boxes; a string[] message holds { English, Chinese } and shows the client's language.
+    /// </summary>
     public static class MsgBox
     {
         public static DialogResult InfoMsgBox(string title, string[] msg, MessageBoxButtons buttons = MessageBoxButtons.OK)

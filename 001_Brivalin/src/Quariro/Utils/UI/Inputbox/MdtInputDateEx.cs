@@ -1,10 +1,12 @@
-// The value-date box of the order tickets: a date editor whose text reads yyyy/MM/dd.
 using System;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;
 
 namespace Brivalin.Quariro.Utils.UI.Inputbox
 {
+    /// <summary>
+    /// The value-date box of the order tickets: a date editor whose text reads yyyy/MM/dd.
+    /// </summary>
     public class MdtInputDateEx : DateEdit
     {
         public MdtInputDateEx()

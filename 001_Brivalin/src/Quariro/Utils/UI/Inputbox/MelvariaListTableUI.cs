@@ -1,11 +1,13 @@
-// The pick list of MelvariaEditJoinCom over its ListTableEvent table; the picked row becomes the
-// event's SelectRow and fills the owner's boxes (the Desplay column into the short name).
 using System;
 using System.Data;
 using Brivalin.Quariro.Utils.Core;
 
 namespace Brivalin.Quariro.Utils.UI.Inputbox
 {
+    /// <summary>
+    /// The pick list of MelvariaEditJoinCom over its ListTableEvent table; the picked row becomes the
+    /// event's SelectRow and fills the owner's boxes (the Desplay column into the short name).
+    /// </summary>
     public class MelvariaListTableUI : ListTableUI
     {
         private readonly MelvariaEditJoinCom owner;

@@ -1,10 +1,12 @@
-// Asks an idle user whether to stay signed in: OK keeps the session; Logout, closing, or no answer
-// within Seconds gives Cancel (DrawnForm then raises its auto-logout event).
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Galvefen.Quariro.Utils.Plublic.FormUtils
 {
+    /// <summary>
+    /// Asks an idle user whether to stay signed in: OK keeps the session; Logout, closing, or no answer
+    /// within Seconds gives Cancel (DrawnForm then raises its auto-logout event).
+    /// </summary>
     public class LogoutForm : Form
     {
         private readonly Label label = new Label();

@@ -1,9 +1,11 @@
-// The user32 calls and hit-test codes DrawnForm paints its non-client area with.
 using System;
 using System.Runtime.InteropServices;
 
 namespace Galvefen.Quariro.Utils.Plublic.FormUtils
 {
+    /// <summary>
+    /// The user32 calls and hit-test codes DrawnForm paints its non-client area with.
+    /// </summary>
     public static class WinAPI
     {
         public enum HITTEST

@@ -1,6 +1,8 @@
-// The deal data a ticket report prints (FwdPo, SwapPo).
 namespace Brivalin.Quariro.Utils.UI.Ticket.Model
 {
+    /// <summary>
+    /// The deal data a ticket report prints (FwdPo, SwapPo).
+    /// </summary>
     public interface IDealPo
     {
     }
