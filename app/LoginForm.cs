@@ -1,5 +1,5 @@
-// The login dialog of Brivalin.exe (LoginHandler.ParseLoginObject("Brivalin.LoginForm,Brivalin.exe")). No sign-in
-// service is rebuilt: the form accepts the user of Brivalin.exe.config and opens the session from the control/ files.
+// The login dialog of BrivalinLite.exe (LoginHandler.ParseLoginObject("Brivalin.LoginForm,BrivalinLite.exe")). No sign-in
+// service is rebuilt: the form accepts the user of Brivalin.exe.config and opens the session from its values and the control/ files.
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -7,6 +7,7 @@ using Brivalin.Common;
 using Brivalin.Frame.Login;
 using Brivalin.Frame.Utils;
 using Brivalin.Quariro.Utils.Constants;
+using Galvefen.Message;
 
 namespace Brivalin
 {
@@ -63,7 +64,8 @@ namespace Brivalin
         }
 
         // The session values a sign-in service would send: the module and workspace catalogues, the user's saved
-        // settings (as WebService.SaveUserConfig left them), the default settings (zipped) and a session id.
+        // settings (as WebService.SaveUserConfig left them), the default settings (zipped), a session id, the user's
+        // group type, branch and account type (from Brivalin.exe.config) and the user's rights (control/AccessModules.xml).
         public static void OpenSession(string appFolder)
         {
             string control = Path.Combine(appFolder, "control");
@@ -76,6 +78,12 @@ namespace Brivalin
             env.PutEnvironment("SID", sid);
             LocalEnv.UserInfo.SessionId = sid;
             LocalParams.LOCATION_PARAM = env.GetEnvironment("Location");
+            LocalEnv.UserInfo.GALVEFENGroupType = env.GetEnvironment("GALVEFENGroupType");
+            LocalEnv.UserInfo.BranchName = env.GetEnvironment("BranchName");
+            LocalEnv.UserInfo.AccountType = env.GetEnvironment("AccountType");
+            GALVEFENFeedMessage rights = new GALVEFENFeedMessage();
+            rights.FromXml(FileUtil.ReadFile(Path.Combine(control, "AccessModules.xml")));
+            LocalParams.PLUGINS_PARAM = rights;
         }
     }
 }

@@ -1,10 +1,11 @@
-// The start of Brivalin.exe, in the order the code implies (see the README): environment, objects, login,
-// configs, main window, headless main form, modules and pages, base data, message queue, alerts.
+// The start of BrivalinLite.exe, in the order the code implies (see the README): environment, objects, login,
+// configs, main window, headless main form, idle lock, modules and pages, base data, message queue, alerts.
 using System;
 using System.IO;
 using System.Threading;
 using Brivalin.Common;
 using Brivalin.Common.Core;
+using Brivalin.Common.SysLock;
 using Brivalin.RN.Common.Handler;
 using Brivalin.Frame;
 using Brivalin.Frame.Handler;
@@ -29,7 +30,7 @@ namespace Brivalin
 
             System.Windows.Application app = new System.Windows.Application();
 
-            LoginHandler.ParseLoginObject("Brivalin.LoginForm,Brivalin.exe");
+            LoginHandler.ParseLoginObject("Brivalin.LoginForm,BrivalinLite.exe");
             if (LoginHandler.ShowLoginWindow(null) != LoginResult.Sucess)
             {
                 return;
@@ -41,6 +42,7 @@ namespace Brivalin
             InvisibleForm invisible = new InvisibleForm();
             MainFormHandler.Register(invisible);
             AppFormHandler.Register(invisible);
+            StartIdleLock();
 
             LoginHandler.Initialize();
             ThreadPool.QueueUserWorkItem(LoginHandler.InitInThread);
@@ -58,6 +60,15 @@ namespace Brivalin
             LoginHandler.ModuleConfig = XmlUtil.Deserialize<ModuleConfig>(LocalEnv.SystemEnv.GetEnvironment(Constant.APPMODULESKEY));
             LoginHandler.WorkspaceConfig = XmlUtil.Deserialize<WorkspaceConfig>(LocalEnv.SystemEnv.GetEnvironment(Constant.APPWORKSPACESKEY));
             LoginHandler.PersionMenu = LocalEnv.SystemEnv.GetEnvironment("BrivalinUserConfig");
+        }
+
+        // The idle lock of the session: it unlocks with the login password, and its Exit logs out as the main form does.
+        public static void StartIdleLock()
+        {
+            SysLockCheck.LoginUser = LocalEnv.UserInfo.UserName;
+            SysLockCheck.LoginPwd = LocalEnv.UserInfo.Password;
+            SysLockCheck.SysetmExit += reason => MainFormHandler.GetMainForm().AutoLogout();
+            SysLockCheck.Start();
         }
     }
 }

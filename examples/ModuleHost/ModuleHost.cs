@@ -67,6 +67,9 @@ namespace ModuleHost
             host.Text = module.DisplayName;
             AppFormHandler.Register(host);
             Application.Run(host);
+            // As the program at logout: the session ends, then the process (the server's and the bus's threads stay otherwise).
+            LoginHandler.ClearWithoutExit();
+            Environment.Exit(0);
             return 0;
         }
     }

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // S1/S3: the config files that ship with Brivalin.exe load through the project's own classes: the local
+    // S1/S3: the config files that ship with BrivalinLite.exe load through the project's own classes: the local
     // environment, every object of the object config (a wrong class or property name throws) and every module.
     // The forms are left undisposed: CMTMForm disposes itself again from its Disposed event (endless under Mono).
     [Collection("LocalEnv")]

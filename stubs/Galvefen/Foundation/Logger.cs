@@ -1,7 +1,8 @@
-// Stand-in for Galvefen.Foundation.Utils.Logger: LoggerManager and its loggers, writing lines to Trace (a listener in the app config can send them to a file).
+// Stand-in for Galvefen.Foundation.Utils.Logger: LoggerManager and its loggers, writing lines to Trace and to the program's daily log file (logs/BrivalinLite_<yyyyMMdd>.LOG in the program folder).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 
 namespace Galvefen.Foundation.Utils.Logger
 {
@@ -43,6 +44,19 @@ namespace Galvefen.Foundation.Utils.Logger
         {
             string line = string.Format("{0:yyyy-MM-dd HH:mm:ss.fff} {1} {2} - {3}", DateTime.Now, level, name, text);
             Trace.WriteLine(line);
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs");
+            lock (loggers)
+            {
+                try
+                {
+                    Directory.CreateDirectory(folder);
+                    File.AppendAllText(Path.Combine(folder, string.Format("BrivalinLite_{0:yyyyMMdd}.LOG", DateTime.Now)), line + Environment.NewLine);
+                }
+                catch (Exception)
+                {
+                    // The file cannot be written (in use by an upload copy, or a read-only folder): the line stays in Trace only.
+                }
+            }
         }
     }
 

@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Brivalin.Common;
+using Brivalin.Common.Announce;
+using Brivalin.Common.Core;
+using Brivalin.Common.PG.BaseData;
+using Brivalin.Common.Permission;
+using Brivalin.Common.SysLock;
+using Brivalin.Frame.Handler;
+using Brivalin.Frame.Imp;
+using Brivalin.Quariro.Utils.Handlers;
+using Galvefen.Model.DataManager.StaticData;
+using TradingServer;
+using Xunit;
+
+namespace Brivalin.Tests
+{
+    // S1/C2/C6/C7/C10: the session that the sign-in opens with the shipped config, as the start uses it.
+    [Collection("LocalEnv")]
+    public class SessionTests
+    {
+        private static readonly string AppFolder = AppDomain.CurrentDomain.BaseDirectory;
+
+        private static void SignIn()
+        {
+            LocalEnv.LoadFromFile(Path.Combine(AppFolder, "Brivalin.exe.config"));
+            SpringHelper.Load(Path.Combine(AppFolder, SpringHelper.DefaultConfig));
+            LoginForm.OpenSession(AppFolder);
+        }
+
+        // The user's group gives the deal strategies, the rights feed answers the permission checks, and the
+        // group type and branch give the announcement topics.
+        [Fact]
+        public void SessionValuesReachBaseDataRightsAndAnnouncementTopics()
+        {
+            SignIn();
+            SpringHelper.GetObject<IBaseData>("IDealstategy").Load();
+            Assert.Equal(2, SpringHelper.GetObject<IDealstategy>("IDealstategy").GetDealstrategy().Count);
+
+            AuthorisedConstants.UnInstance();
+            IModuleActionPermission rights = new FPPModuleActionPermission();
+            Assert.True(rights.IsActionAuthorised("AlgoTradingForm", "Cancel"));
+            Assert.False(rights.IsActionAuthorised("OrderForm", "Cancel"));
+
+            AnnounceHandler handler = SpringHelper.GetObject<AnnounceHandler>("IAnnounceHandler");
+            List<decimal> received = new List<decimal>();
+            handler.AdminData += a => { lock (received) received.Add(a.AnnouncementId); };
+            handler.Load();
+            try
+            {
+                // Group type B with branch SH: the topics YM.A.M, YM.A.C and YM.A.SH.
+                AdminSvrDALServer.Announce("YM.A.SH", new YmAnnouncement { AnnouncementId = 3001m, TerminalType = "9", ExpiryDate = "20991231" });
+                Assert.NotNull(RNHandlerServerTests.Wait.For(() => { lock (received) return received.Count > 0 ? "pushed" : null; }));
+                Assert.Equal(3001m, received[0]);
+            }
+            finally
+            {
+                handler.UnLoad();
+            }
+        }
+
+        // The idle lock that the start wires: its Exit logs out through the main form.
+        [Fact]
+        public void IdleLockExitLogsOut()
+        {
+            SignIn();
+            MainForm main = new MainForm();
+            Assert.True(MainFormHandler.Register(main));
+            Program.StartIdleLock();
+            SysLockCheck.Lock();
+            Application.OpenForms.OfType<SysLockForm>().Single().Controls.OfType<Button>().Single(b => b.Text == "Exit").PerformClick();
+            Assert.False(SysLockCheck.IsLocked);
+            Assert.Equal(1, main.Logouts);
+        }
+
+        private class MainForm : IMainForm
+        {
+            public int Logouts;
+            public void AutoLogout() { Logouts++; }
+            public void AddModule(string id) { }
+            public void AddModule2(string id) { }
+            public void AddModule(string id, bool isNewTap) { }
+            public void OpenWorkspace(string key) { }
+            public void ShowToolTip(string msg, string title, Point point) { }
+            public void ShowToolTipForever(string msg, string title, Point point) { }
+            public void ClearToolTip() { }
+            public void SetStatus(string msg) { }
+            public void ResetWorkspace() { }
+        }
+    }
+}
