@@ -3,6 +3,7 @@ using System.IO;
 using System.Threading;
 using Brivalin.Common;
 using Brivalin.Common.Core;
+using Brivalin.Common.SysLock;
 using Brivalin.RN.Common.Handler;
 using Brivalin.Frame;
 using Brivalin.Frame.Handler;
@@ -16,8 +17,8 @@ using Brivalin.Quariro.Utils.Alert;
 namespace Brivalin
 {
     /// <summary>
-    /// The start of Brivalin.exe, in this order: environment, objects, login,
-    /// configs, main window, headless main form, modules and pages, base data, message queue, alerts.
+    /// The start of BrivalinLite.exe, in this order: environment, objects, login, configs, main window,
+    /// headless main form, idle lock, modules and pages, base data, message queue, alerts.
     /// </summary>
     public static class Program
     {
@@ -31,7 +32,7 @@ namespace Brivalin
 
             System.Windows.Application app = new System.Windows.Application();
 
-            LoginHandler.ParseLoginObject("Brivalin.LoginForm,Brivalin.exe");
+            LoginHandler.ParseLoginObject("Brivalin.LoginForm,BrivalinLite.exe");
             if (LoginHandler.ShowLoginWindow(null) != LoginResult.Sucess)
             {
                 return;
@@ -43,6 +44,7 @@ namespace Brivalin
             InvisibleForm invisible = new InvisibleForm();
             MainFormHandler.Register(invisible);
             AppFormHandler.Register(invisible);
+            StartIdleLock();
 
             LoginHandler.Initialize();
             ThreadPool.QueueUserWorkItem(LoginHandler.InitInThread);
@@ -60,6 +62,15 @@ namespace Brivalin
             LoginHandler.ModuleConfig = XmlUtil.Deserialize<ModuleConfig>(LocalEnv.SystemEnv.GetEnvironment(Constant.APPMODULESKEY));
             LoginHandler.WorkspaceConfig = XmlUtil.Deserialize<WorkspaceConfig>(LocalEnv.SystemEnv.GetEnvironment(Constant.APPWORKSPACESKEY));
             LoginHandler.PersionMenu = LocalEnv.SystemEnv.GetEnvironment("BrivalinUserConfig");
+        }
+
+        // The idle lock of the session: it unlocks with the login password, and its Exit logs out as the main form does.
+        public static void StartIdleLock()
+        {
+            SysLockCheck.LoginUser = LocalEnv.UserInfo.UserName;
+            SysLockCheck.LoginPwd = LocalEnv.UserInfo.Password;
+            SysLockCheck.SysetmExit += reason => MainFormHandler.GetMainForm().AutoLogout();
+            SysLockCheck.Start();
         }
     }
 }
