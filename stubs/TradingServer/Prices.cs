@@ -1,12 +1,15 @@
 // Stand-in for the trading server's price services (Galvefen.DAL.Interface.Pricing.IPricingDALServer and
 // IRateExternalDALServer, RateIntenal.IRateInternalDALServer): prices worked out from the "Rate" rows of the data file
-// (spot bid/ask and forward points per tenor), for the RICs of the OtptDataCfgTbl rows.
+// (spot bid/ask and forward points per tenor), for the RICs of the OtptDataCfgTbl rows; and the price modifiers
+// (Blender.IPriceModifierDALServer), whose changes it pushes.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using Galvefen.DAL.Interface.Blender;
 using Galvefen.DAL.Interface.Pricing;
 using Galvefen.DAL.Interface.RateIntenal;
+using Galvefen.Foundation.Condition;
 using Galvefen.Foundation.Message;
 using Galvefen.Model.Blender;
 using Galvefen.Model.Pricing;
@@ -141,7 +144,7 @@ namespace TradingServer
             return new ExtOfrPrice
             {
                 Inr_Data_Idf = cfg.InrDataIdf, Ccypair_Engshtnm = rate.Symbol, Ofr_Grpg_Id = cfg.OfrGrpgId,
-                Exrt_Txn_Tpcd = cfg.ExrtTxnTpcd, Trm_Cd = cfg.TrmCd, Ddln_Nm = TenorName(cfg.TrmCd),
+                Exrt_Txn_Tpcd = cfg.ExrtTxnTpcd, Trm_Cd = cfg.TrmCd,
                 Exdat = date == null ? null : date.Value.ToString("yyyyMMdd"),
                 Ofr_Dt = DateTime.Now.ToString("yyyyMMdd"), Ofr_Tm = DateTime.Now.ToString("HHmmss"),
                 Prc_Snd_Dt = DateTime.Now.ToString("yyyyMMdd"), Prc_Snd_Tm = DateTime.Now.ToString("HHmmss"),
@@ -227,7 +230,7 @@ namespace TradingServer
 
     public class RateInternalDALServer : IRateInternalDALServer
     {
-        // The RMDS source names the rates of the ENTITY01 RICs with RMDS in their place.
+        // The RMDS source names the rates of the ENTITY01 RICs with RMDS in their place; TEXT "T" marks a tradable rate.
         public GalvefenMsg<List<RateStatistic>> RequestRMDS(string ric)
         {
             OfrRate price = PriceRows.OfrRate(ric) ?? PriceRows.OfrRate(ric.Replace("RMDS", "ENTITY01"));
@@ -235,10 +238,46 @@ namespace TradingServer
             if (price != null)
             {
                 RateStatistic statistic = new RateStatistic();
-                statistic.NOMDENTRIES.AddRange(price.NOMDEntries.Select(e => new RateStatistic.RateMDEntrie { TEXT = ric, BYSLDRC_CD = e.BySlDrc_Cd, OFR_PRC = e.Ofr_Prc }));
+                statistic.NOMDENTRIES.AddRange(price.NOMDEntries.Select(e => new RateStatistic.RateMDEntrie { TEXT = "T", BYSLDRC_CD = e.BySlDrc_Cd, OFR_PRC = e.Ofr_Prc }));
                 rows.Add(statistic);
             }
             return ServerData.Reply(rows);
+        }
+    }
+
+    public class PriceModifierDALServer : PushServer, IPriceModifierDALServer
+    {
+        // The topic a changed modifier is pushed on.
+        public const string Topic = "BLENDER.MODIFIER";
+
+        public GalvefenMsg<List<PriceModifier>> Select(Condition condition)
+        {
+            return ServerData.Select<PriceModifier>(condition);
+        }
+
+        public void SubScribe(string[] topics)
+        {
+            Subscribe(topics);
+        }
+
+        public void UnSubScribe(string[] topics)
+        {
+            Unsubscribe(topics);
+        }
+
+        // The pricing administrator's side: sets the modifier of its user, offer group, pair and component, and pushes it.
+        public static void Change(PriceModifier modifier)
+        {
+            Condition same = new Condition();
+            same.AndCondition("UserName", modifier.UserName);
+            same.AndCondition("Instrument", modifier.Instrument);
+            same.AndCondition("CcyPair", modifier.CcyPair);
+            same.AndCondition("ModifierType", modifier.ModifierType);
+            if (ServerData.Update(modifier, same) == 0)
+            {
+                ServerData.Insert(modifier);
+            }
+            ServerData.Publish(Topic, modifier);
         }
     }
 }

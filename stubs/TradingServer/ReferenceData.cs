@@ -1,11 +1,15 @@
 // Stand-in for the trading server's reference-data services: the Select(Condition) of every table interface in
 // Galvefen.DAL.Interface.RN (IRona*DALServer), .YG (IYg*, IHrAtsuserSymbol, IATSGroup), .DataManager.StaticData
-// (IYmAnnouncement, IYmMarkAsReadAnn, IDealpurpose, IDealstrategy, IServicebatch), .StaticData (ICurrency) and
-// .Blender (IOtptDataCfgTbl), over the rows of TradingServerData.json. Each class is named as its interface without the I.
+// (IYmAnnouncement, IYmMarkAsReadAnn, IDealpurpose, IDealstrategy, IServicebatch), .StaticData (ICurrency),
+// .Blender (IOtptDataCfgTbl) and .Common (IAdbchoicesvalues), over the rows of TradingServerData.json. Each class is
+// named as its interface without the I.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Xml;
 using Galvefen.DAL.Interface.Blender;
+using Galvefen.DAL.Interface.Common;
 using Galvefen.DAL.Interface.DataManager.StaticData;
 using Galvefen.DAL.Interface.RN;
 using Galvefen.DAL.Interface.StaticData;
@@ -14,6 +18,7 @@ using Galvefen.Foundation.Condition;
 using Galvefen.Foundation.Message;
 using Galvefen.Model;
 using Galvefen.Model.Blender;
+using Galvefen.Model.Common;
 using Galvefen.Model.DataManager.StaticData;
 using Galvefen.Model.RN;
 using Galvefen.Model.YG;
@@ -39,6 +44,7 @@ namespace TradingServer
     public class YgAtsgroupSymbolgroupDALServer : RowServer<YgAtsgroupSymbolgroup>, IYgAtsgroupSymbolgroupDALServer { }
     public class HrAtsuserSymbolDALServer : RowServer<HrAtsuserSymbol>, IHrAtsuserSymbolDALServer { }
     public class ATSGroupDALServer : RowServer<GALVEFENGroup>, IATSGroupDALServer { }
+    public class YgInstruOfrGrpgDALServer : RowServer<YgInstruOfrGrpg>, IYgInstruOfrGrpgDALServer { }
 
     public class YgSymbolRtDALServer : RowServer<YgSymbolRt>, IYgSymbolRtDALServer
     {
@@ -60,11 +66,30 @@ namespace TradingServer
 
     public class YmAnnouncementDALServer : RowServer<YmAnnouncement>, IYmAnnouncementDALServer
     {
+        // The account the client is signed in as: the user of the program's Brivalin.exe.config, whom its sign-in accepts.
+        private static readonly string Account = SignedIn();
+
+        private static string SignedIn()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Brivalin.exe.config");
+            XmlDocument doc = new XmlDocument();
+            if (File.Exists(file))
+            {
+                doc.Load(file);
+            }
+            XmlNode user = doc.SelectSingleNode("/LocalEnv/UserInfo/UserName");
+            return user == null ? null : user.InnerText;
+        }
+
+        // The announcements in force, each marked read when the signed-in account has a read mark for it.
         public GalvefenMsg<List<YmAnnouncement>> SelectExist(Condition condition)
         {
             string today = DateTime.Now.ToString("yyyyMMdd");
-            return ServerData.Reply(ServerData.Find<YmAnnouncement>(condition,
-                a => string.IsNullOrEmpty(a.ExpiryDate) || string.CompareOrdinal(a.ExpiryDate, today) >= 0));
+            HashSet<decimal> read = new HashSet<decimal>(ServerData.Find<YmMarkAsReadAnn>(null, m => m.Account == Account).Select(m => m.AnnouncementId));
+            List<YmAnnouncement> rows = ServerData.Find<YmAnnouncement>(condition,
+                a => string.IsNullOrEmpty(a.ExpiryDate) || string.CompareOrdinal(a.ExpiryDate, today) >= 0);
+            rows.ForEach(a => a.isRead = read.Contains(a.AnnouncementId));
+            return ServerData.Reply(rows);
         }
     }
 
@@ -103,4 +128,6 @@ namespace TradingServer
     }
 
     public class OtptDataCfgTblDALServer : RowServer<OtptDataCfgTbl>, IOtptDataCfgTblDALServer { }
+
+    public class AdbchoicesvaluesDALServer : RowServer<Adbchoicesvalues>, IAdbchoicesvaluesDALServer { }
 }

@@ -7,6 +7,7 @@ using Galvefen.Foundation.Message;
 using Galvefen.Foundation.Utils;
 using Galvefen.Model;
 using Galvefen.Model.Blender;
+using Galvefen.Model.Common;
 using Galvefen.Model.DataManager.StaticData;
 using Galvefen.Model.Pricing;
 using Galvefen.Model.RN;
@@ -50,6 +51,22 @@ namespace Galvefen.DAL.Interface.Blender
     public interface IOtptDataCfgTblDALServer
     {
         GalvefenMsg<List<OtptDataCfgTbl>> Select(Condition condition);
+    }
+
+    public interface IPriceModifierDALServer
+    {
+        event OnDataDel OnDALData;
+        GalvefenMsg<List<PriceModifier>> Select(Condition condition);
+        void SubScribe(string[] topics);
+        void UnSubScribe(string[] topics);
+    }
+}
+
+namespace Galvefen.DAL.Interface.Common
+{
+    public interface IAdbchoicesvaluesDALServer
+    {
+        GalvefenMsg<List<Adbchoicesvalues>> Select(Condition condition);
     }
 }
 
@@ -222,5 +239,10 @@ namespace Galvefen.DAL.Interface.YG
     public interface IATSGroupDALServer
     {
         GalvefenMsg<List<GALVEFENGroup>> Select(Condition condition);
+    }
+
+    public interface IYgInstruOfrGrpgDALServer
+    {
+        GalvefenMsg<List<YgInstruOfrGrpg>> Select(Condition condition);
     }
 }

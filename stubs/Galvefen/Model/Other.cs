@@ -1,5 +1,5 @@
 // Stand-in for the smaller Galvefen.Model namespaces: users and groups, server status, calendar, blender
-// config, choice lists, margin, order status, positions and the YuKon rate tables.
+// config and price modifiers, choice lists, margin, order status, positions and the YuKon rate tables.
 namespace Galvefen.Model
 {
     public class GALVEFENGroup
@@ -49,12 +49,25 @@ namespace Galvefen.Model.Blender
         public string TrmCd { get; set; }
         public string InrDataIdf { get; set; }
     }
+
+    // A price modifier: the spreads added to the bid and ask of a user's prices for an offer group, pair and price
+    // component (ModifierType: SPOT, FWD_PTS...).
+    public class PriceModifier
+    {
+        public string UserName { get; set; }
+        public string Instrument { get; set; }
+        public string CcyPair { get; set; }
+        public string ModifierType { get; set; }
+        public decimal BidModifier { get; set; }
+        public decimal AskModifier { get; set; }
+    }
 }
 
 namespace Galvefen.Model.Common
 {
     public class Adbchoicesvalues
     {
+        public string Typecode { get; set; }
         public string Internalvalue { get; set; }
         public string Itemdisplayname { get; set; }
     }

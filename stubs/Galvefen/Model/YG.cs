@@ -47,6 +47,12 @@ namespace Galvefen.Model.YG
         public string Symbol { get; set; }
     }
 
+    public class YgInstruOfrGrpg
+    {
+        public string Instrument { get; set; }
+        public string OfrGrpgId { get; set; }
+    }
+
     public class YgAccount
     {
     }
