@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Brivalin.Common;
-using Brivalin.Common.Announce;
 using Brivalin.Common.Core;
 using Brivalin.Common.PG.BaseData;
 using Brivalin.Common.Permission;
@@ -13,8 +11,6 @@ using Brivalin.Common.SysLock;
 using Brivalin.Frame.Handler;
 using Brivalin.Frame.Imp;
 using Brivalin.Quariro.Utils.Handlers;
-using Galvefen.Model.DataManager.StaticData;
-using TradingServer;
 using Xunit;
 
 namespace Brivalin.Tests
@@ -32,10 +28,10 @@ namespace Brivalin.Tests
             LoginForm.OpenSession(AppFolder);
         }
 
-        // The user's group gives the deal strategies, the rights feed answers the permission checks, and the
-        // group type and branch give the announcement topics.
+        // The user's group gives the deal strategies and the rights feed answers the permission checks (the group
+        // type and branch give the announcement topics: AnnouncementCacheTests).
         [Fact]
-        public void SessionValuesReachBaseDataRightsAndAnnouncementTopics()
+        public void SessionValuesReachBaseDataAndRights()
         {
             SignIn();
             SpringHelper.GetObject<IBaseData>("IDealstategy").Load();
@@ -45,22 +41,6 @@ namespace Brivalin.Tests
             IModuleActionPermission rights = new FPPModuleActionPermission();
             Assert.True(rights.IsActionAuthorised("AlgoTradingForm", "Cancel"));
             Assert.False(rights.IsActionAuthorised("OrderForm", "Cancel"));
-
-            AnnounceHandler handler = SpringHelper.GetObject<AnnounceHandler>("IAnnounceHandler");
-            List<decimal> received = new List<decimal>();
-            handler.AdminData += a => { lock (received) received.Add(a.AnnouncementId); };
-            handler.Load();
-            try
-            {
-                // Group type B with branch SH: the topics YM.A.M, YM.A.C and YM.A.SH.
-                AdminSvrDALServer.Announce("YM.A.SH", new YmAnnouncement { AnnouncementId = 3001m, TerminalType = "9", ExpiryDate = "20991231" });
-                Assert.NotNull(RNHandlerServerTests.Wait.For(() => { lock (received) return received.Count > 0 ? "pushed" : null; }));
-                Assert.Equal(3001m, received[0]);
-            }
-            finally
-            {
-                handler.UnLoad();
-            }
         }
 
         // The idle lock that the start wires: its Exit logs out through the main form.
