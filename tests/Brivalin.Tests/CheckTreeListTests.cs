@@ -1,16 +1,18 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Brivalin.Common.Core;
 using Brivalin.UI.inputBox.TreeListComboBox;
 using Brivalin.UI.inputBox.TreeListComboBox.DataManager;
-using Brivalin.UI.inputBox.TreeListComboBox.DataObject;
 using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace Brivalin.Tests
 {
-    // U8 folder multi-select: CheckTreeList over the tree of FolderGroupManager.
-    [Collection("WinForms")]
+    // U8 folder multi-select: CheckTreeList over the tree of FolderGroupManager, with the trading server's folders.
+    [Collection("LocalEnv")]
     public class CheckTreeListTests
     {
         private class TestTree : CheckTreeList
@@ -21,19 +23,12 @@ namespace Brivalin.Tests
             }
         }
 
+        // As a caller creates it: the manager comes from the shipped object config and reads the server's folders.
         private static TestTree NewTree()
         {
+            SpringHelper.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SpringHelper.DefaultConfig));
             TestTree tree = new TestTree();
-            FolderGroupManager manager = new FolderGroupManager
-            {
-                Folders = new List<FoldersBO>
-                {
-                    new FoldersBO { ShortName = "F1", ParentShortName = "G1" },
-                    new FoldersBO { ShortName = "F2", ParentShortName = "G1" },
-                    new FoldersBO { ShortName = "F3", ParentShortName = "G2" }
-                }
-            };
-            manager.InitDateSource(tree, tree.Columns["Type"]);
+            tree.InitDataSource();
             return tree;
         }
 
@@ -50,13 +45,14 @@ namespace Brivalin.Tests
                 List<object> changes = new List<object>();
                 tree.OnEditValueChanged += (s, oldValue, newValue) => changes.Add(newValue);
                 TreeListNode groups = tree.Nodes.First(n => (string)n.GetValue("Folder") == FolderGroupManager.GroupRoot);
-                tree.FocusedNode = Find(groups, "G1");
+                Assert.Equal(new[] { "F1", "F2", "F3" }, tree.Nodes[0].Nodes.Select(n => (string)n.GetValue("Folder")));
+                tree.FocusedNode = Find(groups, "TRADING");
 
                 tree.Press(Keys.Space);
 
                 Assert.Equal("F1|F2", tree.EditValue);
                 Assert.Equal(new object[] { "F1|F2" }, changes);
-                Assert.Equal(CheckState.Checked, Find(Find(groups, "G1"), "F2").Tag);
+                Assert.Equal(CheckState.Checked, Find(Find(groups, "TRADING"), "F2").Tag);
                 Assert.Equal(CheckState.Indeterminate, groups.Tag);
                 tree.Press(Keys.Space);
                 Assert.Equal("", tree.EditValue);
@@ -72,7 +68,7 @@ namespace Brivalin.Tests
 
                 Assert.Equal("F1|F3", tree.GetTreeListValue());
                 TreeListNode groups = tree.Nodes.First(n => (string)n.GetValue("Folder") == FolderGroupManager.GroupRoot);
-                Assert.Equal(CheckState.Unchecked, Find(Find(groups, "G2"), "F3").Tag);
+                Assert.Equal(CheckState.Unchecked, Find(Find(groups, "BANKING"), "F3").Tag);
             }
         }
     }

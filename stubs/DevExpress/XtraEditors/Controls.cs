@@ -163,8 +163,15 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public partial class GroupControl : GroupBox
+    public partial class GroupControl : GroupBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
     }
 
     public partial class SplitContainerControl : SplitContainer

@@ -1,9 +1,13 @@
 using System.Collections.Generic;
+using System.Linq;
+using Brivalin.Common;
 using Brivalin.UI.inputBox.TreeListComboBox.DataObject;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
+using Galvefen.DAL.Interface.RN;
+using Galvefen.Foundation.Condition;
 
-// Builds the folder tree of CheckTreeList from the folders given to it (wired by id "FolderGroupManager"):
+// Builds the folder tree of CheckTreeList from the server's folders (wired by id "FolderGroupManager"):
 // top node "Folder" holds every folder; top node "Folder Group" holds each group (a folder's ParentShortName)
 // with its folders under it, which CheckTreeList hides so that checking a group checks its folders.
 namespace Brivalin.UI.inputBox.TreeListComboBox.DataManager
@@ -13,7 +17,31 @@ namespace Brivalin.UI.inputBox.TreeListComboBox.DataManager
         public const string FolderRoot = "Folder";
         public const string GroupRoot = "Folder Group";
 
-        public List<FoldersBO> Folders { get; set; } = new List<FoldersBO>();
+        public IRonaKeyvalueDALServer IRonaKeyvalueDALServer { get; set; }
+
+        private List<FoldersBO> folders;
+
+        /// <summary>
+        /// The server's FOLDER key values, read once: Internalvalue is the folder, Switchvalue its group.
+        /// A failed read gives no folders and is tried again next time.
+        /// </summary>
+        public List<FoldersBO> Folders
+        {
+            get
+            {
+                if (folders == null)
+                {
+                    Condition condition = new Condition { TableName = "RonaKeyvalue" };
+                    condition.AndCondition("KeyName", "FOLDER");
+                    var result = IRonaKeyvalueDALServer.Select(condition);
+                    if (WebServicesHelper.CheckResult(result.Header, false))
+                    {
+                        folders = result.Body.Select(r => new FoldersBO { ShortName = r.Internalvalue, ParentShortName = r.Switchvalue }).ToList();
+                    }
+                }
+                return folders ?? new List<FoldersBO>();
+            }
+        }
 
         public void Init(List<TreeListNodeBo> nodes)
         {

@@ -1,0 +1,40 @@
+using System.Linq;
+using System.Windows.Forms;
+using Brivalin.Quariro.Utils.UI.Inputbox;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace Brivalin.Tests
+{
+    // C19: the folding group boxes: the corner button folds a box to its title bar and unfolds it to its height;
+    // GroupControlEx also shrinks and grows its form by as much.
+    [Collection("WinForms")]
+    public class GroupControlExTests
+    {
+        [Fact]
+        public void TheCornerButtonFoldsAndUnfoldsTheBox()
+        {
+            using (Form form = new Form { Height = 500 })
+            {
+                GroupControlEx box = new GroupControlEx { Height = 200 };
+                GroupControlEx1 box1 = new GroupControlEx1 { Top = 220, Height = 200 };
+                form.Controls.Add(box);
+                form.Controls.Add(box1);
+                form.Show();
+                int height = form.Height;
+                SimpleButton button = box.Controls.OfType<SimpleButton>().Single();
+
+                button.PerformClick();
+                Assert.False(box.Expend);
+                Assert.Equal(25, box.Height);
+                Assert.Equal(height - 175, form.Height);
+                button.PerformClick();
+                Assert.Equal(200, box.Height);
+                Assert.Equal(height, form.Height);
+
+                box1.Controls.OfType<SimpleButton>().Single().PerformClick();
+                Assert.Equal(25, box1.Height);
+            }
+        }
+    }
+}
