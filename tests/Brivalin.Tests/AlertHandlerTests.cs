@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Concurrent;
+using System.Threading;
+using System.Windows.Forms;
 using Brivalin.Common;
 using Brivalin.Quariro.Utils.Alert;
 using Brivalin.Quariro.Utils.Alert.Interface;
@@ -8,7 +10,9 @@ using Brivalin.Quariro.Utils.Alert.MsgTip2.MsgContent;
 using Brivalin.Quariro.Utils.Constants;
 using com.adaptiveMQ2.client;
 using com.adaptiveMQ2.message;
+using Galvefen.Message;
 using Xunit;
+using Message = com.adaptiveMQ2.message.Message;
 
 namespace Brivalin.Tests
 {
@@ -40,8 +44,10 @@ namespace Brivalin.Tests
         public void TopicsWithSessionParamsReachTheirPluginUntilUnregistered()
         {
             string location = LocalParams.LOCATION_PARAM, user = LocalEnv.UserInfo.UserName;
+            // AlertHandler takes these when it is first made, here or by a test that opens the message centre:
+            // the shipped user at SH.
             LocalParams.LOCATION_PARAM = "SH";
-            LocalEnv.UserInfo.UserName = "alice";
+            LocalEnv.UserInfo.UserName = "trader1";
             Plugin plugin = new Plugin();
             Plugin other = new Plugin();
             AlertHandler.Instance.Registor("S7.$LOCATION.$USERNAME.NOTICE", plugin);
@@ -50,14 +56,35 @@ namespace Brivalin.Tests
             LocalEnv.UserInfo.UserName = user;
 
             Broker.Default.Publish(new Message { Destination = "S7.SH.bob.NOTICE" });
-            Broker.Default.Publish(new Message { Destination = "S7.SH.alice.NOTICE" });
-            Assert.Equal("S7.SH.alice.NOTICE", Next(plugin));
+            Broker.Default.Publish(new Message { Destination = "S7.SH.trader1.NOTICE" });
+            Assert.Equal("S7.SH.trader1.NOTICE", Next(plugin));
 
             AlertHandler.Instance.UnRegistor(plugin);
-            Broker.Default.Publish(new Message { Destination = "S7.SH.alice.NOTICE" });
+            Broker.Default.Publish(new Message { Destination = "S7.SH.trader1.NOTICE" });
             Broker.Default.Publish(new Message { Destination = "S7.SENTINEL" });
             Assert.Equal("S7.SENTINEL", Next(other));
             Assert.Empty(plugin.Got);
+        }
+
+        [Fact]
+        public void MessageCentreListsAMessagePublishedForTheUsersGroup()
+        {
+            LocalParams.LOCATION_PARAM = "SH";
+            LocalEnv.UserInfo.UserName = "trader1";
+            using (MsgCenterGUI centre = new MsgCenterGUI())
+            {
+                MessageRecord record = new MessageRecord();
+                record.setString(3, string.Join(GALVEFENFeedMessage.AniSeparator.ToString(), "SYSMSGID=7", "MSGCAPTION=Fixing", "MSGCONTENT=HTML <p>EUR/USD fixes at noon</p>"));
+                Broker.Default.Publish(new Message { Destination = "GALVEFEN.SH.FX.ALERT.MESSAGECENTER", MessageBody = record });
+
+                ListView list = (ListView)centre.Controls[0];
+                for (int i = 0; i < 100 && list.Items.Count == 0; i++)
+                {
+                    Thread.Sleep(50);
+                }
+                Assert.Equal("Fixing", list.Items[0].SubItems[1].Text);
+                Assert.Equal("EUR/USD fixes at noon", list.Items[0].SubItems[2].Text);
+            }
         }
 
         [Fact]

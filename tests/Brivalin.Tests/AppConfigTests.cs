@@ -15,7 +15,6 @@ namespace Brivalin.Tests
 {
     // S1/S3: the config files that ship with Brivalin.exe load through the project's own classes: the local
     // environment, every object of the object config (a wrong class or property name throws) and every module.
-    // The forms are left undisposed: CMTMForm disposes itself again from its Disposed event (endless under Mono).
     [Collection("LocalEnv")]
     public class AppConfigTests
     {

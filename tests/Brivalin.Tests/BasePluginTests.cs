@@ -213,7 +213,7 @@ namespace Brivalin.Tests
             return bp;
         }
 
-        // RenameTitle shows the dialog modally; a timer running in its loop answers it.
+        // The title menu's Rename shows the dialog modally; a timer running in its loop answers it.
         private static void DriveRenameDialog(BasePlugin bp, Action<RenameUI> answer)
         {
             using (Timer timer = new Timer { Interval = 20 })
@@ -228,7 +228,7 @@ namespace Brivalin.Tests
                     }
                 };
                 timer.Start();
-                bp.RenameTitle();
+                bp.TitleMenu.Items[0].PerformClick();
                 timer.Stop();
             }
         }

@@ -18,7 +18,6 @@ namespace Brivalin.Tests
         public void MissingControlRowIsWrittenThenRead()
         {
             LocalParams.LOCATION_PARAM = "SH";
-            // not disposed: its Disposed handler disposes it again, which recurses under Mono
             CMTMForm form = new CMTMForm { IServicebatchDALServer = new ServicebatchDALServer(), ServerName = "REVAL" };
             form.getServiceBatch();
             Assert.Equal("REVAL", form.ServiceBatch.Servicename);
@@ -49,7 +48,10 @@ namespace Brivalin.Tests
             form.ProcessMessage(BatchMessage("CODE=8106|SERVICENAME=EOD|SERVICEFLOWID=F1|MESSAGE=EUR/USD done"));
             Assert.Equal("F1", form.RevaluationId);
             Assert.Equal("F1", CMTM.RevaluationId);
-            form.RevaluationId = "";
+
+            // Its Disposed handler clears the id and disposes the form again, which is ignored.
+            form.Dispose();
+            Assert.Equal("", CMTM.RevaluationId);
         }
     }
 }

@@ -42,6 +42,11 @@ namespace Brivalin.Plugin
             : base(splitPanel)
         {
             SetThisPluginTitle("Default");
+            TitleMenu = new ContextMenuStrip { Items = { { "Rename", null, RenameMenuItem_Click }, { "Delete", null, DeleteMenuItem_Click }, { "Colour", null, Mi_Click } } };
+            Resize += BasePlugin_Resize;
+            _BasePanel.Paint += BasePanel_Paint;
+            _BasePanel.Resize += BasePanel_Resize;
+            _BasePanel.Click += BasePanel_Click;
         }
 
         private void RenameMenuItem_Click(object sender, EventArgs e)

@@ -77,6 +77,13 @@ namespace Brivalin.PowerSplitPanel
 
         public SplitPanel SplitPanel { get; set; }
 
+        // The menu a right-click on the title offers.
+        public ContextMenuStrip TitleMenu
+        {
+            get { return titleLabel.ContextMenuStrip; }
+            set { titleLabel.ContextMenuStrip = value; }
+        }
+
         public bool IsPopup
         {
             get { return isPopup; }

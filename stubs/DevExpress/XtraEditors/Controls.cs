@@ -36,6 +36,18 @@ namespace DevExpress.XtraEditors
             ShowIcon = ShowIcon && IconOptions.ShowIcon;
             base.OnLoad(e);
         }
+
+        private bool inDispose;
+
+        // As WinForms does, a Dispose that comes while the form is disposing (from its Disposed event) is ignored.
+        protected override void Dispose(bool disposing)
+        {
+            if (!inDispose)
+            {
+                inDispose = true;
+                base.Dispose(disposing);
+            }
+        }
     }
 
     public partial class XtraUserControl : UserControl

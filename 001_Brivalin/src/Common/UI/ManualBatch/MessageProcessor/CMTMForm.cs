@@ -128,6 +128,8 @@ namespace Brivalin.Common.UI.ManualBatch.MessageProcessor
             StopMQ();
             // Clearing the id here also resets the static CMTM value.
             RevaluationId = "";
+
+            base.Dispose();
         }
 
         public void OnEvent(int nCode)

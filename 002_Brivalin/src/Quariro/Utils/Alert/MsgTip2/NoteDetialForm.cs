@@ -2,15 +2,16 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Brivalin.Frame.Alert.Interface;
 using Brivalin.Quariro.Utils.Alert.MsgTip2.MsgContent;
+using Message = com.adaptiveMQ2.message.Message;
 
 namespace Brivalin.Quariro.Utils.Alert.MsgTip2
 {
     /// <summary>
     /// Detail window of the notices: their captions in a list, the selected one's header and content
     /// (TXT as it is, XML through the XSLT, HTML as text). Calls from other threads are passed to the
-    /// thread that created it (the note thread).
+    /// thread that created it (the note thread). As AlertHandler's tip box it pops up each new message-centre message.
     /// </summary>
-    public class NoteDetialForm : Form
+    public class NoteDetialForm : Form, IAlertMessage
     {
         private static readonly object sync = new object();
         private static NoteDetialForm instance;
@@ -67,6 +68,15 @@ namespace Brivalin.Quariro.Utils.Alert.MsgTip2
             }
             list.SelectedIndex = index;
             ShowNote(index);
+        }
+
+        public void ProcessingMQMessage(Message msg)
+        {
+            Sysmessage note = MsgCenterGUI.ToSysmessage(msg);
+            if (note != null)
+            {
+                BeginInvoke(new MethodInvoker(() => { AddNoteDetail(note); Show(); }));
+            }
         }
 
         private void ShowNote(int index)
