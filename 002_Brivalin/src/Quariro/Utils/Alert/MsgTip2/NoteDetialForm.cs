@@ -103,6 +103,7 @@ namespace Brivalin.Quariro.Utils.Alert.MsgTip2
                 return;
             }
             base.Show();
+            BringToFront();
             Activate();
         }
 
