@@ -57,7 +57,7 @@ namespace Brivalin.Tests
             LoginForm.OpenSession(AppFolder);
             Program.LoadSessionConfigs();
 
-            Assert.Equal("PTabControl", LoginHandler.WorkspaceConfig.Groups[0].Items[0].Layout.SelectSingleNode("//Plugin/@ModuleID").Value);
+            Assert.Equal("MsgCenterGUI", LoginHandler.WorkspaceConfig.Groups[0].Items[0].Layout.SelectSingleNode("//Plugin/@ModuleID").Value);
             ModuleConfig config = LoginHandler.ModuleConfig;
             // ClassUtil finds a relative DllPath under the start folder, which is the test host's here.
             config.AppPlugin.ForEach(p => p.DllPath = new Uri(Path.Combine(AppFolder, p.DllPath)).AbsoluteUri);
