@@ -14,10 +14,10 @@ namespace Brivalin.Tests
         [Fact]
         public void TheCornerButtonFoldsAndUnfoldsTheBox()
         {
-            using (Form form = new Form { Height = 500 })
+            using (Form form = new Form { Height = 400 })
             {
-                GroupControlEx box = new GroupControlEx { Height = 200 };
-                GroupControlEx1 box1 = new GroupControlEx1 { Top = 220, Height = 200 };
+                GroupControlEx box = new GroupControlEx { Height = 150 };
+                GroupControlEx1 box1 = new GroupControlEx1 { Top = 170, Height = 150 };
                 form.Controls.Add(box);
                 form.Controls.Add(box1);
                 form.Show();
@@ -27,9 +27,9 @@ namespace Brivalin.Tests
                 button.PerformClick();
                 Assert.False(box.Expend);
                 Assert.Equal(25, box.Height);
-                Assert.Equal(height - 175, form.Height);
+                Assert.Equal(height - 125, form.Height);
                 button.PerformClick();
-                Assert.Equal(200, box.Height);
+                Assert.Equal(150, box.Height);
                 Assert.Equal(height, form.Height);
 
                 box1.Controls.OfType<SimpleButton>().Single().PerformClick();
