@@ -70,6 +70,7 @@ namespace DevExpress.XtraGrid
     {
         private readonly DataGridView grid = new DataGridView();
         private BaseView mainView;
+        private BaseView defaultView;
         private object dataSource;
         private bool updating;
 
@@ -93,6 +94,7 @@ namespace DevExpress.XtraGrid
             grid.ColumnHeaderMouseClick += Grid_ColumnHeaderMouseClick;
             grid.ColumnWidthChanged += Grid_ColumnWidthChanged;
             grid.CellValueChanged += Grid_CellValueChanged;
+            MainView = defaultView = new GridView();
         }
 
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
@@ -106,6 +108,12 @@ namespace DevExpress.XtraGrid
             get { return mainView; }
             set
             {
+                // The view made when no MainView is assigned gives way to the assigned one.
+                if (defaultView != null && value != defaultView)
+                {
+                    ViewCollection.Remove(defaultView);
+                    defaultView = null;
+                }
                 mainView = value;
                 if (value != null && value.GridControl != this)
                 {
@@ -260,6 +268,60 @@ namespace DevExpress.XtraGrid
             {
                 row.HeaderCell.Value = gv.GetIndicatorText(h);
             }
+            StyleRow(gv, h);
+        }
+
+        // The view's style handlers run here, when rows are filled or the control is invalidated, and not
+        // while the DataGridView paints.
+        private void StyleRow(GridView gv, int h)
+        {
+            DataGridViewRow row = grid.Rows[h];
+            for (int i = 0; i < grid.Columns.Count; i++)
+            {
+                row.Cells[i].Style = CellStyle(gv.GetCellAppearance(h, (GridColumn)grid.Columns[i].Tag), gv);
+            }
+        }
+
+        protected override void OnInvalidated(InvalidateEventArgs e)
+        {
+            base.OnInvalidated(e);
+            GridView gv = GridView;
+            if (gv != null && !updating && gv.IsShown)
+            {
+                for (int h = 0; h < grid.Rows.Count && h < gv.RowCount; h++)
+                {
+                    StyleRow(gv, h);
+                }
+                grid.Invalidate();
+            }
+        }
+
+        // The cell's looks from the view's appearance for it.
+        private DataGridViewCellStyle CellStyle(AppearanceObject a, GridView gv)
+        {
+            DataGridViewCellStyle s = new DataGridViewCellStyle();
+            if (a.Options.UseBackColor)
+            {
+                s.BackColor = a.BackColor;
+            }
+            if (a.Options.UseForeColor)
+            {
+                s.ForeColor = a.ForeColor;
+            }
+            if (a.Options.UseFont && a.Font != null)
+            {
+                s.Font = a.Font;
+            }
+            if (a.Options.UseTextOptions)
+            {
+                s.Alignment = ToAlignment(a.TextOptions.HAlignment);
+            }
+            if (!gv.OptionsSelection.EnableAppearanceFocusedRow)
+            {
+                s.SelectionBackColor = s.BackColor.IsEmpty ? grid.DefaultCellStyle.BackColor : s.BackColor;
+                s.SelectionForeColor = s.ForeColor.IsEmpty ? grid.DefaultCellStyle.ForeColor : s.ForeColor;
+            }
+            return s;
         }
 
         internal void RefreshRow(ColumnView view, int rowHandle)
@@ -422,28 +484,6 @@ namespace DevExpress.XtraGrid
             if (c == null || gv == null || e.RowIndex < 0 || e.RowIndex >= gv.RowCount)
             {
                 return;
-            }
-            AppearanceObject a = gv.GetCellAppearance(e.RowIndex, c);
-            if (a.Options.UseBackColor)
-            {
-                e.CellStyle.BackColor = a.BackColor;
-            }
-            if (a.Options.UseForeColor)
-            {
-                e.CellStyle.ForeColor = a.ForeColor;
-            }
-            if (a.Options.UseFont && a.Font != null)
-            {
-                e.CellStyle.Font = a.Font;
-            }
-            if (a.Options.UseTextOptions)
-            {
-                e.CellStyle.Alignment = ToAlignment(a.TextOptions.HAlignment);
-            }
-            if (!gv.OptionsSelection.EnableAppearanceFocusedRow)
-            {
-                e.CellStyle.SelectionBackColor = e.CellStyle.BackColor;
-                e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor;
             }
             if (e.Value != null && !(e.Value is DBNull) && c.DisplayFormat.FormatType != FormatType.None)
             {

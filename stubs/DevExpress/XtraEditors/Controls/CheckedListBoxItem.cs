@@ -27,7 +27,7 @@ namespace DevExpress.XtraEditors.Controls
         public void Add(object value)
         {
             CheckedListBoxItem item = value as CheckedListBoxItem;
-            Add(item ?? new CheckedListBoxItem(value));
+            base.Add(item ?? new CheckedListBoxItem(value));
         }
 
         public void AddRange(IEnumerable<object> values)
