@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider: an ErrorProvider that remembers
-// which controls have an error, so that HasErrors and ClearErrors work.
+// which controls have an error, so that HasErrors and ClearErrors work; editors show their errors themselves.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -28,14 +28,27 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             get { return errors.Values.Any(e => !string.IsNullOrEmpty(e)); }
         }
 
+        // An editor shows its error itself, as the real editors do.
         public new void SetError(Control control, string text)
         {
             errors[control] = text;
-            base.SetError(control, text);
+            BaseEdit edit = control as BaseEdit;
+            if (edit != null)
+            {
+                edit.ErrorText = text;
+            }
+            else
+            {
+                base.SetError(control, text);
+            }
         }
 
         public void ClearErrors()
         {
+            foreach (BaseEdit edit in errors.Keys.OfType<BaseEdit>())
+            {
+                edit.ErrorText = "";
+            }
             errors.Clear();
             Clear();
         }

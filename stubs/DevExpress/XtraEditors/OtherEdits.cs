@@ -85,6 +85,12 @@ namespace DevExpress.XtraEditors
             get { return EditValue is DateTime ? ((DateTime)EditValue).ToString(DateFormat(Properties.Mask, "d")) : base.EditText; }
         }
 
+        // Without a DisplayFormat the date shows as it is edited.
+        protected override string DisplayText
+        {
+            get { return Properties.DisplayFormat.FormatType == DevExpress.Utils.FormatType.None && EditValue is DateTime ? EditText : base.DisplayText; }
+        }
+
         internal static string DateFormat(MaskProperties mask, string standard)
         {
             bool dateMask = mask.MaskType == MaskType.DateTime || mask.MaskType == MaskType.DateTimeAdvancingCaret;
@@ -109,7 +115,12 @@ namespace DevExpress.XtraEditors
         protected override bool TryParseEditorText(string text, out object value)
         {
             value = ParseDate(text, DateFormat(Properties.Mask, "d"), EditValue);
-            return !(value is DateTime) || Properties.MinValue == DateTime.MinValue || (DateTime)value >= Properties.MinValue;
+            // A date before MinValue's day (such as the part of a date typed so far) leaves the value as it is.
+            if (value is DateTime && (DateTime)value < Properties.MinValue.Date)
+            {
+                value = EditValue;
+            }
+            return true;
         }
 
         protected override void OnButtonClick(ButtonPressedEventArgs e)
@@ -120,13 +131,13 @@ namespace DevExpress.XtraEditors
                 return;
             }
             MonthCalendar calendar = new MonthCalendar { MaxSelectionCount = 1 };
-            if (EditValue is DateTime)
-            {
-                calendar.SetDate((DateTime)EditValue);
-            }
             if (Properties.MinValue != DateTime.MinValue)
             {
-                calendar.MinDate = Properties.MinValue;
+                calendar.MinDate = Properties.MinValue.Date;
+            }
+            if (EditValue is DateTime && (DateTime)EditValue >= calendar.MinDate)
+            {
+                calendar.SetDate((DateTime)EditValue);
             }
             calendar.DateSelected += (s, a) =>
             {

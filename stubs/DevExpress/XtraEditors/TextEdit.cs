@@ -17,6 +17,8 @@ namespace DevExpress.XtraEditors
     {
         private object editValue;
         private readonly RepositoryItem properties;
+        private PictureBox errorIcon;
+        private static readonly ToolTip errorTip = new ToolTip();
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
 
@@ -39,6 +41,27 @@ namespace DevExpress.XtraEditors
         }
 
         public bool EnterMoveNextControl { get; set; }
+
+        // An error shows as an icon at the editor's right, with the text as its tooltip.
+        public string ErrorText
+        {
+            get { return errorIcon == null ? "" : errorIcon.Tag as string ?? ""; }
+            set
+            {
+                if (errorIcon == null && !string.IsNullOrEmpty(value))
+                {
+                    errorIcon = new PictureBox { Dock = DockStyle.Right, Width = 16, SizeMode = PictureBoxSizeMode.CenterImage, Image = SystemIcons.Error.ToBitmap() };
+                    errorIcon.Image = new Bitmap(errorIcon.Image, 14, 14);
+                    Controls.Add(errorIcon);
+                }
+                if (errorIcon != null)
+                {
+                    errorIcon.Tag = value;
+                    errorIcon.Visible = !string.IsNullOrEmpty(value);
+                    errorTip.SetToolTip(errorIcon, value);
+                }
+            }
+        }
 
         public void BeginInit()
         {
