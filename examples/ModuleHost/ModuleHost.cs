@@ -66,7 +66,11 @@ namespace ModuleHost
             }
             host.Text = module.DisplayName;
             AppFormHandler.Register(host);
-            Application.Run(host);
+            // Shown as the shell shows a module, not as the application's main form (Mono never enables or
+            // disables a main form's window, so a form that disables itself while loading would stay disabled).
+            host.FormClosed += (s, e) => Application.ExitThread();
+            host.Show();
+            Application.Run();
             return 0;
         }
     }
