@@ -66,7 +66,11 @@ namespace ModuleHost
             }
             host.Text = module.DisplayName;
             AppFormHandler.Register(host);
-            Application.Run(host);
+            // Not the loop's main form, as in the program (where the main form is another): Mono gives input back to a
+            // disabled form on Enabled = true only when it is no ApplicationContext's main form.
+            host.FormClosed += (s, e) => Application.ExitThread();
+            host.Show();
+            Application.Run();
             return 0;
         }
     }
