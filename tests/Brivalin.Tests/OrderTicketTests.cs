@@ -1,0 +1,75 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using Brivalin.Common;
+using Brivalin.Common.Core;
+using Brivalin.Frame.Login;
+using Brivalin.Frame.Module;
+using Brivalin.RN.Common.Handler;
+using Brivalin.RN.Common.Orders;
+using DevExpress.XtraEditors;
+using Galvefen.Model.RN.MO.Message;
+using Xunit;
+
+namespace Brivalin.Tests
+{
+    // R1–R6: a ticket made as ModuleManager makes it from the shipped config fills its lists (value dates through the
+    // calendar), sends its order through the order handler to the trading server and shows the report that comes back.
+    [Collection("LocalEnv")]
+    public class OrderTicketTests
+    {
+        private static void Pump(Func<bool> done)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+            }
+        }
+
+        [Fact]
+        public void TicketFillsItsListsSendsTheOrderAndShowsTheReport()
+        {
+            string app = AppDomain.CurrentDomain.BaseDirectory;
+            LocalEnv.LoadFromFile(Path.Combine(app, "Brivalin.exe.config"));
+            SpringHelper.Load(Path.Combine(app, SpringHelper.DefaultConfig));
+            LoginForm.OpenSession(app);
+            Program.LoadSessionConfigs();
+            ModuleConfig config = LoginHandler.ModuleConfig;
+            config.AppPlugin.ForEach(p => p.DllPath = new Uri(Path.Combine(app, p.DllPath)).AbsoluteUri);
+            ModuleManager.Initialize(config);
+            // The pairs of the ticket's price box, loaded at login.
+            SpringHelper.GetObject<IBaseData>("IYGSymbolRtCache").Load();
+            IRNHandler rn = SpringHelper.GetObject<IRNHandler>("IRNHandler");
+            rn.Start();
+            OrderForm5 ticket = (OrderForm5)ModuleManager.CreateModule("OrderForm5", true);
+            try
+            {
+                ticket.Show();
+                Func<string, ComboBoxEdit> combo = name => (ComboBoxEdit)ticket.Controls.Find(name, true)[0];
+                Pump(() => combo("cmbTimeInForce").Properties.Items.Count > 0);
+                foreach (string name in new[] { "cmbFold", "cmbDealPurposes", "cmbSymbol", "cmbTenor", "cmbTenor2", "cmbAlgorithms", "cmbTimeInForce" })
+                {
+                    Assert.True(combo(name).Properties.Items.Count > 0, name);
+                }
+                Assert.Equal("RFQ-HUB", ticket.Controls.Find("cmbDest", true)[0].Text);
+
+                ticket.NewOrderSingle = new NewOrderSingle
+                {
+                    Symbol = "EUR/USD", Side = "1", OrderQty = "5000000", TimeInForce = "3", SecurityDesc = "SPOT",
+                    Account = "ACC-001", VenueTypeGW = "RFQ-HUB", Venues = "BANK-A", OrderOwner = "trader1"
+                };
+                rn.Open(ticket);
+                Control report = ticket.Controls.Find("labResMsg", true)[0];
+                Pump(() => report.Text.Length > 0);
+                Assert.Equal("下单成功！", report.Text);
+            }
+            finally
+            {
+                rn.Stop();
+                ticket.Dispose();
+            }
+        }
+    }
+}
