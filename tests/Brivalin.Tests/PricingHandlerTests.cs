@@ -1,14 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
 using Brivalin.Common.Price;
-using Brivalin.Common.Price.Handler.Pricing;
+using Brivalin.Common.Core;
 using Galvefen.Model.Pricing;
-using TradingServer;
 using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C3: PricingHandler with PriceCache and PricingRic over the trading server stand-in's price service.
+    // C3: PricingHandler after login as control/Objects.xml wires it (PriceCache, PricingRic, the price modifiers
+    // through the instrument of the offer group) over the trading server stand-in's price service.
+    [Collection("LocalEnv")]
     public class PricingHandlerTests
     {
         private class Listener : ISubScribePrice
@@ -27,17 +28,9 @@ namespace Brivalin.Tests
         [Fact]
         public void SubscribedRicGetsItsPriceAndUncachedPricesComeFromTheServer()
         {
-            PricingRic ric = new PricingRic { IOtptDataCfgTblDALServer = new OtptDataCfgTblDALServer() };
-            ric.Load();
-            PricingDALServer server = new PricingDALServer();
-            PriceCache cache = new PriceCache { IRic = ric };
-            PricingHandler handler = new PricingHandler { IRic = ric, IPricingDALServer = server, IPriceCache = cache, RicStartsWith = "PRICE.", ThreadCount = 1 };
-            cache.IPrice = handler;
-            server.OnDALData += handler.OnPrice;
-            cache.Start();
-            handler.Start();
-            try
+            using (new AfterLogin())
             {
+                IPrice handler = SpringHelper.GetObject<IPrice>("IPrice");
                 Listener listener = new Listener();
                 handler.SubScribePrice(new PriceParas { Type = "02", Instrument = "FXG1", Symbol = "EUR/USD", Tenor = "M1" }, listener);
                 OfrRate price = RNHandlerServerTests.Wait.For(() => { lock (listener.Prices) return listener.Prices.FirstOrDefault(); });
@@ -49,11 +42,11 @@ namespace Brivalin.Tests
                 OfrRate spot = handler.GetNewPrice(new PriceParas { Type = "01", Instrument = "FXG1", Symbol = "USD/JPY", Tenor = "S" });
                 Assert.Equal(149.85m, spot.NOMDEntries.Single(e => e.BySlDrc_Cd == "S").Ofr_Prc);
                 Assert.Null(handler.GetNewPrice(new PriceParas { Type = "01", Instrument = "FXG1", Symbol = "XXX/YYY", Tenor = "S" }));
-            }
-            finally
-            {
-                handler.Stop();
-                cache.Stop();
+
+                // the spreads of the user's modifier for the offer group's instrument
+                NewPrice withSpread = handler.GetNewPrice2(new PriceParas { Type = "01", Instrument = "FXG1", Symbol = "EUR/USD", Tenor = "S", UserName = "trader1" });
+                Assert.Equal(-0.0002m, withSpread.BidSpread);
+                Assert.Equal(0.0003m, withSpread.AskSpread);
             }
         }
     }
