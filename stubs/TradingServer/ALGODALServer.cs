@@ -47,8 +47,8 @@ namespace TradingServer
             {
                 DealNo = order.ClOrdID, StrateOrdId = o.Request.OrderID, VenueOrdId = ServerData.NextId("V"), OrdStatus = Working,
                 Folder = order.Folder, OrderType = order.OrdType, Side = order.Side, DealSource = order.DealSource, Tif = order.TimeInForce,
-                TradeDate = order.TradeDate, ValueDate = order.FutSettDate, OrderTime = DateTime.Now.ToString("HH:mm:ss"),
-                CreateTime = DateTime.Now.ToString("yyyyMMdd HH:mm:ss"), Account = order.Account, OrderOwner = order.OrderOwner,
+                TradeDate = order.TradeDate, ValueDate = order.FutSettDate, OrderTime = Now(), CreateTime = Now(),
+                Account = order.Account, OrderOwner = order.OrderOwner,
                 TargetDestination = order.VenueTypeGW, Dest = order.Venues, Symbol = order.Symbol, Currency = order.Currency,
                 Securitydesc = order.SecurityDesc, Qty = order.OrderQty, Qty2 = order.OrderQty2, SubmitPrice = order.Price
             };
@@ -136,8 +136,9 @@ namespace TradingServer
                 ?? orders.Values.FirstOrDefault(o => o.Request.ClOrdID == order.ClOrdID);
         }
 
-        // A market order, or a limit at or through the rate for its value date, fills; a limit away from it keeps
-        // working when its time in force is Day (0) or GTC (1), and is canceled otherwise (IOC, FOK...).
+        // A market order, a limit at or through the rate for its value date, or one at the price of the RFQ quote it
+        // names (MDEntryID) fills; a limit away from them keeps working when its time in force is Day (0) or GTC (1),
+        // and is canceled otherwise (IOC, FOK...).
         private static void Work(Order o)
         {
             NewOrderSingle request = o.Request;
@@ -148,7 +149,9 @@ namespace TradingServer
                 ? rate.PointsAt(date) : new[] { 0m, 0m };
             decimal market = rate.AllIn(!buy, points[buy ? 1 : 0]);
             decimal? limit = Number(request.Price);
-            if (limit == null || (buy ? limit >= market : limit <= market))
+            string quoted;
+            bool atQuote = request.MDEntryID != null && APSDALServer.Quoted.TryGetValue(request.MDEntryID, out quoted) && Number(quoted) == limit;
+            if (limit == null || atQuote || (buy ? limit >= market : limit <= market))
             {
                 Fill(o, limit ?? market);
             }
@@ -170,7 +173,7 @@ namespace TradingServer
             {
                 DealNo = request.ClOrdID, VenueOrdId = o.Venue.VenueOrdId, StrateOrdId = request.OrderID, ExecOrdId = o.Venue.VenueOrdId,
                 ExecId = ServerData.NextId("E"), OrderSn = 1, ExecType = "F", OrdStatus = FieldsEnum.OrdStatus.FILLED,
-                ExecQty = request.OrderQty, ExecPrice = Rate.Text(price), CreateTime = DateTime.Now.ToString("yyyyMMdd HH:mm:ss")
+                ExecQty = request.OrderQty, ExecPrice = Rate.Text(price), CreateTime = Now()
             };
             ServerData.Insert(execution);
             o.Venue.ExcecutionQty = request.OrderQty;
@@ -203,6 +206,12 @@ namespace TradingServer
             };
             report.StandardHeader.MsgType = msgType;
             ServerData.Publish("rn.algo.s." + o.Request.OrderOwner, report);
+        }
+
+        // The time as the rows carry it (yyyyMMddHHmmssfff).
+        private static string Now()
+        {
+            return DateTime.Now.ToString("yyyyMMddHHmmssfff");
         }
 
         private static decimal? Number(string text)

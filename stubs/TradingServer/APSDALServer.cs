@@ -1,6 +1,7 @@
 // Stand-in for the trading server's market data and RFQ service (Galvefen.DAL.Interface.APS.IAPSDALServer): streaming
 // snapshots of the data file's rates by symbol, and RFQ quotes (MarketDataSnapshotFullRefresh) worked out from them.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using Galvefen.DAL.Interface.APS;
@@ -13,6 +14,9 @@ namespace TradingServer
 {
     public class APSDALServer : PushServer, IAPSDALServer
     {
+        // The prices of the RFQ quotes given, by MDEntryID.
+        internal static readonly ConcurrentDictionary<string, string> Quoted = new ConcurrentDictionary<string, string>();
+
         private readonly List<string> topics = new List<string>();
 
         // A topic that names a symbol of the rate table gets its streaming snapshot at once; the others (RFQ topics)
@@ -84,6 +88,7 @@ namespace TradingServer
             entry.MDEntryForwardPoints = Rate.Text(points);
             entry.MDEntryPx2 = farPoints == null ? null : Rate.Text(rate.AllIn(bid, farPoints.Value));
             entry.Text = venue + " " + request.SecurityDesc;
+            Quoted[entry.MDEntryID] = entry.MDEntryPx;
             return entry;
         }
 
