@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Brivalin.Common;
 using Brivalin.Common.Core;
@@ -9,13 +10,16 @@ using Brivalin.Frame.Module;
 using Brivalin.RN.Common.Handler;
 using Brivalin.RN.Common.Orders;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
 using Galvefen.Model.RN.MO.Message;
 using Xunit;
 
 namespace Brivalin.Tests
 {
-    // R1–R6: a ticket made as ModuleManager makes it from the shipped config fills its lists (value dates through the
-    // calendar), sends its order through the order handler to the trading server and shows the report that comes back.
+    // R1–R7: a ticket made as ModuleManager makes it from the shipped config fills its lists (value dates through the
+    // calendar), sends its order through the order handler to the trading server, shows the report that comes back and
+    // opens the order's detail.
     [Collection("LocalEnv")]
     public class OrderTicketTests
     {
@@ -64,6 +68,15 @@ namespace Brivalin.Tests
                 Control report = ticket.Controls.Find("labResMsg", true)[0];
                 Pump(() => report.Text.Length > 0);
                 Assert.Equal("下单成功！", report.Text);
+
+                // R7: its Detail button opens the order detail with the order's venue order and execution.
+                ((SimpleButton)ticket.Controls.Find("btnDetail", true)[0]).PerformClick();
+                Form detail = ticket.OwnedForms.Single();
+                foreach (string grid in new[] { "gridControl1", "gridControl2" })
+                {
+                    ColumnView view = (ColumnView)((GridControl)detail.Controls.Find(grid, true)[0]).MainView;
+                    Assert.Equal(ticket.NewOrderSingle.ClOrdID, view.GetRowCellValue(0, view.VisibleColumns.First(c => c.FieldName == "DealNo")));
+                }
             }
             finally
             {
