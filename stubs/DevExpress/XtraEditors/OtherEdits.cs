@@ -97,15 +97,15 @@ namespace DevExpress.XtraEditors
             return dateMask && !string.IsNullOrEmpty(mask.EditMask) ? mask.EditMask : standard;
         }
 
-        // Text that is not (yet) a date leaves the value as it is.
-        internal static object ParseDate(string text, string format, object current)
+        // Text that is not (yet) a date leaves the value as it is; under a date mask only text in the mask's whole format is a date.
+        internal static object ParseDate(string text, string format, object current, bool exact = false)
         {
             DateTime d;
             if (text.Trim() == "")
             {
                 return null;
             }
-            if (DateTime.TryParseExact(text, format, CultureInfo.CurrentCulture, DateTimeStyles.None, out d) || DateTime.TryParse(text, out d))
+            if (DateTime.TryParseExact(text, format, CultureInfo.CurrentCulture, DateTimeStyles.None, out d) || !exact && DateTime.TryParse(text, out d))
             {
                 return d;
             }
@@ -114,7 +114,8 @@ namespace DevExpress.XtraEditors
 
         protected override bool TryParseEditorText(string text, out object value)
         {
-            value = ParseDate(text, DateFormat(Properties.Mask, "d"), EditValue);
+            string format = DateFormat(Properties.Mask, "d");
+            value = ParseDate(text, format, EditValue, format != "d");
             // A date before MinValue's day (such as the part of a date typed so far) leaves the value as it is.
             if (value is DateTime && (DateTime)value < Properties.MinValue.Date)
             {
