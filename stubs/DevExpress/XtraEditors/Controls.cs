@@ -158,6 +158,16 @@ namespace DevExpress.XtraEditors
             base.OnCreateControl();
         }
 
+        // Mono's Button draws no caption whose line is taller than its client height less 8 pixels; such a caption is drawn here, centred.
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (Image == null && TextRenderer.MeasureText(Text, Font).Height > ClientSize.Height - 8)
+            {
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+            }
+        }
+
         // Shows the glyph chosen through ImageOptions (an ImageList or an ImageCollection).
         private void ApplyImage()
         {
