@@ -3,6 +3,7 @@
 // and a text box whose drop-down checks items, EditValue being the checked values joined by ", ".
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
@@ -43,7 +44,18 @@ namespace DevExpress.XtraEditors
 
         protected override Control CreateEditor()
         {
-            return new ComboBox();
+            ComboBox combo = new ComboBox();
+            combo.DrawItem += DrawComboItem;
+            return combo;
+        }
+
+        // A drop-down list draws its text itself, so that a value that is not among the items (e.g. "Broken") still shows.
+        private void DrawComboItem(object sender, DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            string text = e.Index >= 0 ? Convert.ToString(Combo.Items[e.Index]) : EditText;
+            Color color = !Combo.Enabled ? SystemColors.GrayText : e.ForeColor;
+            TextRenderer.DrawText(e.Graphics, text, e.Font, e.Bounds, color, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
         }
 
         public int SelectedIndex
@@ -94,6 +106,10 @@ namespace DevExpress.XtraEditors
             {
                 combo.Text = EditText;
             }
+            if (index < 0)
+            {
+                combo.Invalidate();
+            }
             updating = false;
         }
 
@@ -104,6 +120,7 @@ namespace DevExpress.XtraEditors
             {
                 updating = true;
                 combo.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+                combo.DrawMode = combo.DropDownStyle == ComboBoxStyle.DropDownList ? DrawMode.OwnerDrawFixed : DrawMode.Normal;
                 if (!combo.Items.Cast<object>().SequenceEqual(Properties.Items))
                 {
                     combo.Items.Clear();
