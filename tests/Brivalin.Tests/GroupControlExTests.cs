@@ -11,6 +11,16 @@ namespace Brivalin.Tests
     [Collection("WinForms")]
     public class GroupControlExTests
     {
+        // Lets the X server's answers to the last resize arrive before the next one (Xvfb has no window manager).
+        private static void Settle()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
         [Fact]
         public void TheCornerButtonFoldsAndUnfoldsTheBox()
         {
@@ -21,14 +31,17 @@ namespace Brivalin.Tests
                 form.Controls.Add(box);
                 form.Controls.Add(box1);
                 form.Show();
+                Settle();
                 int height = form.Height;
                 SimpleButton button = box.Controls.OfType<SimpleButton>().Single();
 
                 button.PerformClick();
+                Settle();
                 Assert.False(box.Expend);
                 Assert.Equal(25, box.Height);
                 Assert.Equal(height - 125, form.Height);
                 button.PerformClick();
+                Settle();
                 Assert.Equal(150, box.Height);
                 Assert.Equal(height, form.Height);
 
