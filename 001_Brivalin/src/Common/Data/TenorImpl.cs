@@ -1,58 +1,51 @@
 using System.Collections.Generic;
 using System.Linq;
-using Brivalin.Common.Core;
-using Brivalin.Quariro.Utils.Constants;
-using Galvefen.DAL.Interface.YG;
-using Galvefen.Foundation.Condition;
+using Brivalin.Common.YG.BaseData;
 using Galvefen.Model.DataManager.StaticData;
 using Galvefen.Model.YG;
 
 namespace Brivalin.Common.Data
 {
     /// <summary>
-    /// Tenor cache over the terms of the location: the name is the term's short name, the code its term code and the
-    /// sequence its maturity order. The server serves no tenor-definition or maturity-class tables, so those lookups
-    /// find nothing.
+    /// Tenors over the terms of the location that the term cache (IYGTerm) holds after login: the name is the term's
+    /// short name, the code its term code and the sequence its maturity order. The server serves no tenor-definition
+    /// or maturity-class tables, so those lookups find nothing.
     /// </summary>
-    public class TenorImpl : ITenor, IBaseData
+    public class TenorImpl : ITenor
     {
-        private List<YgTerm> terms = new List<YgTerm>();
+        public IYGTerm IYGTerm { get; set; }
 
-        public IYgTermDALServer IYgTermDALServer { get; set; }
-
+        // The terms are loaded, and cleared at logout, by the term cache.
         public void LoadTenor()
         {
-            Condition condition = new Condition() { TableName = "YgTerm" };
-            condition.AndCondition("Location", LocalParams.LOCATION_PARAM, ConditionOperator.Equal);
-            var result = IYgTermDALServer.Select(condition);
-            if (WebServicesHelper.CheckResult(result.Header, false) && result.Body != null)
-            {
-                terms = result.Body.OrderBy(t => t.MaturityOrder).ToList();
-            }
         }
 
         public string GetCodeByName(string tenorName)
         {
-            YgTerm term = terms.FirstOrDefault(t => t.Shortname == tenorName);
-            return term == null ? null : term.TrmCd;
+            return IYGTerm.GetTrmCdByShortname(tenorName);
         }
 
         public string GetNameByCode(string code)
         {
-            YgTerm term = terms.FirstOrDefault(t => t.TrmCd == code);
+            YgTerm term = ByCode(code);
             return term == null ? null : term.Shortname;
         }
 
         public decimal GetSeqByName(string tenorName)
         {
-            YgTerm term = terms.FirstOrDefault(t => t.Shortname == tenorName);
+            YgTerm term = IYGTerm.GetTermByShortname(tenorName);
             return term == null ? -1 : term.MaturityOrder;
         }
 
         public decimal GetSeqByCode(string code)
         {
-            YgTerm term = terms.FirstOrDefault(t => t.TrmCd == code);
+            YgTerm term = ByCode(code);
             return term == null ? -1 : term.MaturityOrder;
+        }
+
+        private YgTerm ByCode(string code)
+        {
+            return IYGTerm.GetTerms().FirstOrDefault(t => t.TrmCd == code);
         }
 
         public DdlnDefTbl GetTenorByCode(string code)
@@ -81,17 +74,6 @@ namespace Brivalin.Common.Data
 
         public void Clear()
         {
-            terms = new List<YgTerm>();
-        }
-
-        public void Load()
-        {
-            LoadTenor();
-        }
-
-        public void UnLoad()
-        {
-            Clear();
         }
     }
 }
