@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using Brivalin.Common;
 using Brivalin.Common.Core;
+using Brivalin.Frame.Login;
+using Brivalin.Frame.Module;
 
 namespace Brivalin.Tests
 {
@@ -13,10 +15,27 @@ namespace Brivalin.Tests
 
         public AfterLogin()
         {
-            LocalEnv.LoadFromFile(Path.Combine(AppFolder, "Brivalin.exe.config"));
-            LoginForm.OpenSession(AppFolder);
-            SpringHelper.Load(Path.Combine(AppFolder, SpringHelper.DefaultConfig));
+            SignIn();
             SpringHelper.GetObject<ReflectionManager>("ReflectionManager").Start();
+        }
+
+        // The shipped environment and objects, and the session the sign-in opens for its user.
+        public static void SignIn()
+        {
+            LocalEnv.LoadFromFile(Path.Combine(AppFolder, "Brivalin.exe.config"));
+            SpringHelper.Load(Path.Combine(AppFolder, SpringHelper.DefaultConfig));
+            LoginForm.OpenSession(AppFolder);
+        }
+
+        // The session's module catalogue, as the start hands it to ModuleManager.
+        public static ModuleConfig Modules()
+        {
+            Program.LoadSessionConfigs();
+            ModuleConfig config = LoginHandler.ModuleConfig;
+            // ClassUtil finds a relative DllPath under the start folder, which is the test host's here.
+            config.AppPlugin.ForEach(p => p.DllPath = new Uri(Path.Combine(AppFolder, p.DllPath)).AbsoluteUri);
+            ModuleManager.Initialize(config);
+            return config;
         }
 
         public void Dispose()

@@ -52,16 +52,9 @@ namespace Brivalin.Tests
         [Fact]
         public void LoginSessionGivesModulesThatAreCreated()
         {
-            LocalEnv.LoadFromFile(Path.Combine(AppFolder, "Brivalin.exe.config"));
-            SpringHelper.Load(Path.Combine(AppFolder, SpringHelper.DefaultConfig));
-            LoginForm.OpenSession(AppFolder);
-            Program.LoadSessionConfigs();
-
+            AfterLogin.SignIn();
+            ModuleConfig config = AfterLogin.Modules();
             Assert.Equal("MsgCenterGUI", LoginHandler.WorkspaceConfig.Groups[0].Items[0].Layout.SelectSingleNode("//Plugin/@ModuleID").Value);
-            ModuleConfig config = LoginHandler.ModuleConfig;
-            // ClassUtil finds a relative DllPath under the start folder, which is the test host's here.
-            config.AppPlugin.ForEach(p => p.DllPath = new Uri(Path.Combine(AppFolder, p.DllPath)).AbsoluteUri);
-            ModuleManager.Initialize(config);
             List<string> failed = new List<string>();
             foreach (ModuleGroupObject group in config.AppModule)
             {

@@ -1,11 +1,9 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Brivalin.Common;
 using Brivalin.Common.Core;
-using Brivalin.Frame.Login;
 using Brivalin.Frame.Module;
 using Brivalin.RN.Common.Handler;
 using Brivalin.RN.Common.Orders;
@@ -35,14 +33,8 @@ namespace Brivalin.Tests
         [Fact]
         public void TicketFillsItsListsSendsTheOrderAndShowsTheReport()
         {
-            string app = AppDomain.CurrentDomain.BaseDirectory;
-            LocalEnv.LoadFromFile(Path.Combine(app, "Brivalin.exe.config"));
-            SpringHelper.Load(Path.Combine(app, SpringHelper.DefaultConfig));
-            LoginForm.OpenSession(app);
-            Program.LoadSessionConfigs();
-            ModuleConfig config = LoginHandler.ModuleConfig;
-            config.AppPlugin.ForEach(p => p.DllPath = new Uri(Path.Combine(app, p.DllPath)).AbsoluteUri);
-            ModuleManager.Initialize(config);
+            AfterLogin.SignIn();
+            AfterLogin.Modules();
             // The pairs of the ticket's price box, loaded at login.
             SpringHelper.GetObject<IBaseData>("IYGSymbolRtCache").Load();
             IRNHandler rn = SpringHelper.GetObject<IRNHandler>("IRNHandler");

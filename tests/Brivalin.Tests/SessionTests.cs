@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Brivalin.Common;
@@ -19,21 +18,12 @@ namespace Brivalin.Tests
     [Collection("LocalEnv")]
     public class SessionTests
     {
-        private static readonly string AppFolder = AppDomain.CurrentDomain.BaseDirectory;
-
-        private static void SignIn()
-        {
-            LocalEnv.LoadFromFile(Path.Combine(AppFolder, "Brivalin.exe.config"));
-            SpringHelper.Load(Path.Combine(AppFolder, SpringHelper.DefaultConfig));
-            LoginForm.OpenSession(AppFolder);
-        }
-
         // The user's group gives the deal strategies and the rights feed answers the permission checks (the group
         // type and branch give the announcement topics: AnnouncementCacheTests).
         [Fact]
         public void SessionValuesReachBaseDataAndRights()
         {
-            SignIn();
+            AfterLogin.SignIn();
             SpringHelper.GetObject<IBaseData>("IDealstategy").Load();
             Assert.Equal(2, SpringHelper.GetObject<IDealstategy>("IDealstategy").GetDealstrategy().Count);
 
@@ -47,7 +37,7 @@ namespace Brivalin.Tests
         [Fact]
         public void IdleLockExitLogsOut()
         {
-            SignIn();
+            AfterLogin.SignIn();
             MainForm main = new MainForm();
             Assert.True(MainFormHandler.Register(main));
             Program.StartIdleLock();
