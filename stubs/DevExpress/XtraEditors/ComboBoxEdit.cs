@@ -130,11 +130,6 @@ namespace DevExpress.XtraEditors
                 updating = false;
             }
             base.OnPropertiesChanged();
-            if (combo != null)
-            {
-                // Without a text editor the ComboBox stays, as a drop-down list.
-                combo.Visible = true;
-            }
         }
     }
 

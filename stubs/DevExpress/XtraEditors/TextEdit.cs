@@ -367,7 +367,8 @@ namespace DevExpress.XtraEditors
                 button.Click += (s, e) => PerformButtonClick((EditorButton)((Button)s).Tag);
                 buttonPanel.Controls.Add(button);
             }
-            Editor.Visible = Properties.TextEditStyle != TextEditStyles.HideTextEditor;
+            // Only a text box hides; a hosted list (ComboBox) stays, as a drop-down list.
+            Editor.Visible = !(Editor is TextBoxBase) || Properties.TextEditStyle != TextEditStyles.HideTextEditor;
             TextBoxBase box = Editor as TextBoxBase;
             if (box != null && Properties.TextEditStyle == TextEditStyles.DisableTextEditor)
             {
