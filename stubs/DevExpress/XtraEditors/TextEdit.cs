@@ -50,8 +50,7 @@ namespace DevExpress.XtraEditors
             {
                 if (errorIcon == null && !string.IsNullOrEmpty(value))
                 {
-                    errorIcon = new PictureBox { Dock = DockStyle.Right, Width = 16, SizeMode = PictureBoxSizeMode.CenterImage, Image = SystemIcons.Error.ToBitmap() };
-                    errorIcon.Image = new Bitmap(errorIcon.Image, 14, 14);
+                    errorIcon = new PictureBox { Dock = DockStyle.Right, Width = 16, SizeMode = PictureBoxSizeMode.CenterImage, Image = new Bitmap(SystemIcons.Error.ToBitmap(), 14, 14) };
                     Controls.Add(errorIcon);
                 }
                 if (errorIcon != null)
