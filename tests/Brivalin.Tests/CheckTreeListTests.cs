@@ -21,6 +21,12 @@ namespace Brivalin.Tests
             {
                 OnKeyDown(new KeyEventArgs(key));
             }
+
+            // A left click on the node's state image, where the tree draws it left of the node's text.
+            public void ClickBox(TreeNode node)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.Left - 8, node.Bounds.Top + node.Bounds.Height / 2, 0));
+            }
         }
 
         // As a caller creates it: the manager comes from the shipped object config and reads the server's folders.
@@ -56,6 +62,30 @@ namespace Brivalin.Tests
                 Assert.Equal(CheckState.Indeterminate, groups.Tag);
                 tree.Press(Keys.Space);
                 Assert.Equal("", tree.EditValue);
+            }
+        }
+
+        [Fact]
+        public void ClicksOnFolderBoxesToggleTheFoldersAndTheirStateImages()
+        {
+            using (Form form = new Form { Height = 400 })
+            {
+                TestTree tree = NewTree();
+                tree.Dock = DockStyle.Fill;
+                form.Controls.Add(tree);
+                form.Show();
+                tree.ExpandAll();
+                TreeView view = (TreeView)tree.Controls[0];
+                TreeNode f1 = view.Nodes[0].Nodes[0], f3 = view.Nodes[0].Nodes[2];
+                Assert.Equal(new[] { "F1", "F3" }, new[] { f1.Text, f3.Text });
+                List<string> seen = new List<string>();
+                foreach (TreeNode node in new[] { f1, f3, f1, f3 })
+                {
+                    tree.ClickBox(node);
+                    seen.Add(tree.EditValue + " " + f1.StateImageIndex + f3.StateImageIndex);
+                }
+
+                Assert.Equal(new[] { "F1 10", "F1|F3 11", "F3 01", " 00" }, seen);
             }
         }
 
