@@ -44,7 +44,7 @@ namespace TradingServer
             return date;
         }
 
-        // The value date of a tenor such as "1W", "3M", "1Y"; SPOT (or anything else) gives the spot date.
+        // The value date of a tenor such as "1W", "3M", "1Y", rolled off a weekend; SPOT (or anything else) gives the spot date.
         public static DateTime TenorDate(string tenor)
         {
             int n;
@@ -55,12 +55,30 @@ namespace TradingServer
             }
             switch (char.ToUpperInvariant(tenor[tenor.Length - 1]))
             {
-                case 'D': return spot.AddDays(n);
-                case 'W': return spot.AddDays(7 * n);
-                case 'M': return spot.AddMonths(n);
-                case 'Y': return spot.AddYears(n);
+                case 'D': return Roll(spot.AddDays(n), false);
+                case 'W': return Roll(spot.AddDays(7 * n), false);
+                case 'M': return Roll(spot.AddMonths(n), true);
+                case 'Y': return Roll(spot.AddYears(n), true);
                 default: return spot;
             }
+        }
+
+        // A Saturday or Sunday moves to the next weekday; with sameMonth, to the weekday before when the next one is in
+        // another month.
+        private static DateTime Roll(DateTime date, bool sameMonth)
+        {
+            int step = 1;
+            DateTime rolled = date;
+            while (rolled.DayOfWeek == DayOfWeek.Saturday || rolled.DayOfWeek == DayOfWeek.Sunday)
+            {
+                rolled = rolled.AddDays(step);
+                if (sameMonth && rolled.Month != date.Month)
+                {
+                    step = -1;
+                    rolled = date;
+                }
+            }
+            return rolled;
         }
 
         // Bid and ask points for a value date: linear between the tenors either side (from 0 at spot), flat beyond the last.

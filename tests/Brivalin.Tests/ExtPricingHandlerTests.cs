@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Brivalin.Common;
+using Brivalin.Common.Calender;
 using Brivalin.Common.Core;
 using Brivalin.Common.Modifier;
 using Brivalin.Common.Price;
@@ -33,19 +34,18 @@ namespace Brivalin.Tests
         }
 
         [Fact]
-        public void PriceOfAValueDateHasThePointsInterpolatedBetweenTenors()
+        public void PriceOfTheTicketsOneMonthDateIsTheOneMonthPriceWithTheUsersModifier()
         {
             using (new AfterLogin())
             {
-                System.DateTime oneMonth = Rate.TenorDate("1M"), threeMonths = Rate.TenorDate("3M");
-                System.DateTime between = oneMonth.AddDays((threeMonths - oneMonth).Days / 2);
-                decimal share = (decimal)(between - oneMonth).Days / (threeMonths - oneMonth).Days;
+                // the date an order ticket gives tenor 1M, from the calendar the program wires
+                string oneMonth = SpringHelper.GetObject<ICalender>("ICalender").AdvanceDateSimple("EUR/USD", int.Parse(System.DateTime.Today.ToString("yyyyMMdd")), "1M").ToString("yyyyMMdd");
 
-                ExtOfrPrice price = Prices().GetNewPrice(new PriceParas { Type = "02", Instrument = "FXG1", Symbol = "EUR/USD", Date = between.ToString("yyyyMMdd") });
-                Assert.Equal(between.ToString("yyyyMMdd"), price.Exdat);
-                Assert.Equal(1.0851m, price.Spot_Buy_Prc);
-                Assert.Equal(9.2m + (27.5m - 9.2m) * share, price.Buy_Swppt_Num.Value, 6);
-                Assert.Equal(9.8m + (28.6m - 9.8m) * share, price.Sell_Swppt_Num.Value, 6);
+                ExtOfrPrice price = Prices().GetNewPrice(new PriceParas { Type = "02", Instrument = "FXG1", Symbol = "EUR/USD", Date = oneMonth });
+                Assert.Equal(oneMonth, price.Exdat);
+                Assert.Equal(new[] { 9.2m, 9.8m }, new[] { price.Buy_Swppt_Num.Value, price.Sell_Swppt_Num.Value });
+                // the user's forward-points modifier
+                Assert.Equal(-1.5m, price.Buy_Spreed);
             }
         }
 
