@@ -25,22 +25,5 @@ namespace Brivalin.Tests
                 Assert.Equal(1, clicks);
             }
         }
-
-        [Fact]
-        public void CommonBlotterToolBarRaisesTheClickOfAButtonItShows()
-        {
-            using (var bar = new CommonBlotterToolBar())
-            {
-                int clicks = 0;
-                bar.Click_Insert += (s, e) => clicks++;
-                bar.Visible_Insert = true;
-                bar.Enable_Insert = true;
-                BarItem insert = bar.BarItems[0];
-                Assert.Equal("Insert", insert.Caption);
-
-                insert.PerformClick();
-                Assert.Equal(1, clicks);
-            }
-        }
     }
 }

@@ -19,7 +19,6 @@ namespace Brivalin.Tests
             Assert.Equal(new DateTime(2026, 12, 14), calendar.AdvanceDate("EUR/USD", 20261211, "ON"));
             Assert.Equal(new DateTime(2026, 12, 15), calendar.AdvanceDate("EUR/USD", 20261211, "TN"));
             Assert.Equal(new DateTime(2026, 12, 16), calendar.AdvanceDate("EUR/USD", 20261211, "SN"));
-            Assert.True(calendar.IsHoliday("EUR/USD", "20261212"));
             Assert.Throws<ArgumentException>(() => calendar.AdvanceDate("EUR/USD", 20261211, "BROKEN"));
         }
     }

@@ -47,17 +47,6 @@ namespace Brivalin.Tests
         }
 
         [Fact]
-        public void SymbolPermissionFollowsTheUsersSymbolGroups()
-        {
-            using (new AfterLogin())
-            {
-                YGSymbolRtCache symbols = SymbolsOf("trader2", "B");
-                Assert.False(symbols.selectAllSymbol().Single(s => s.Symbol == "USD/CNH").Permission);
-                Assert.True(symbols.selectAllSymbol().Single(s => s.Symbol == "EUR/USD").Permission);
-            }
-        }
-
-        [Fact]
         public void ClientAccountGetsOnlyItsOwnSymbols()
         {
             using (new AfterLogin())

@@ -42,7 +42,19 @@ namespace Brivalin.Plugin
             : base(splitPanel)
         {
             SetThisPluginTitle("Default");
-            TitleMenu = new ContextMenuStrip { Items = { { "Rename", null, RenameMenuItem_Click }, { "Delete", null, DeleteMenuItem_Click }, { "Colour", null, Mi_Click } } };
+            ToolStripMenuItem renameMenuItem = new ToolStripMenuItem();
+            renameMenuItem.Text = "Rename";
+            renameMenuItem.Click += new EventHandler(RenameMenuItem_Click);
+            ToolStripMenuItem deleteMenuItem = new ToolStripMenuItem();
+            deleteMenuItem.Text = "Delete";
+            deleteMenuItem.Click += new EventHandler(DeleteMenuItem_Click);
+            ToolStripMenuItem mi = new ToolStripMenuItem();
+            mi.Text = "Colour";
+            mi.Click += new EventHandler(Mi_Click);
+            TitleMenu = new ContextMenuStrip();
+            TitleMenu.Items.Add(renameMenuItem);
+            TitleMenu.Items.Add(deleteMenuItem);
+            TitleMenu.Items.Add(mi);
             Resize += BasePlugin_Resize;
             _BasePanel.Paint += BasePanel_Paint;
             _BasePanel.Resize += BasePanel_Resize;

@@ -10,17 +10,12 @@ namespace Brivalin.Common.Core
 {
     /// <summary>
     /// The object registry: objects wired by id from the object config file that ships with the app, read from
-    /// the file given to Load(path), or at first use from control/Objects.xml in the app folder.
+    /// the file given to Load(path), or at first use from control/Objects.xml in the app folder. Each
+    /// <c>object</c> element (id, type "Namespace.Type, Assembly", singleton defaulting to true) holds
+    /// <c>property</c> elements (a value converted to the property's type, a ref to another object's id, or a
+    /// list of refs and values) and <c>listener</c> elements (a method of this object handling an event of the
+    /// ref'd one). The root element's name and namespaces are ignored.
     /// </summary>
-    // Format (root element any name, namespaces ignored):
-    //   <objects>
-    //     <object id="A" type="Namespace.Type, Assembly" singleton="true">   (singleton defaults to true)
-    //       <property name="P" value="text"/>                 converted to the property's type
-    //       <property name="Q" ref="B"/>                      the object with id B
-    //       <property name="L"><list><ref object="B"/><value>text</value></list></property>
-    //       <listener event="E" method="M" ref="B"/>          method M of this object handles event E of B
-    //     </object>
-    //   </objects>
     public static class SpringHelper
     {
         public static readonly string DefaultConfig = Path.Combine("control", "Objects.xml");

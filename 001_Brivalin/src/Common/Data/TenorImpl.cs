@@ -8,8 +8,8 @@ namespace Brivalin.Common.Data
 {
     /// <summary>
     /// Tenors over the terms of the location that the term cache (IYGTerm) holds after login: the name is the term's
-    /// short name, the code its term code and the sequence its maturity order. The server serves no tenor-definition
-    /// or maturity-class tables, so those lookups find nothing.
+    /// short name, the code its term code and the sequence its maturity order. Tenor definitions (DdlnDefTbl) and
+    /// maturity classes are not held: their lookups give null or an empty list.
     /// </summary>
     public class TenorImpl : ITenor
     {

@@ -1,7 +1,7 @@
 namespace Brivalin.Frame.UI.ViewModel
 {
     /// <summary>
-    /// Data context of the float window's toolbar (OpiToolBar); its view binds nothing yet.
+    /// Data context of the float window's toolbar (OpiToolBar).
     /// </summary>
     public class ToolBarViewModel : ViewModelBase
     {

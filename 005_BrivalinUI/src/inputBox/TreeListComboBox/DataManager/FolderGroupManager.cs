@@ -7,11 +7,13 @@ using DevExpress.XtraTreeList.Columns;
 using Galvefen.DAL.Interface.RN;
 using Galvefen.Foundation.Condition;
 
-// Builds the folder tree of CheckTreeList from the server's folders (wired by id "FolderGroupManager"):
-// top node "Folder" holds every folder; top node "Folder Group" holds each group (a folder's ParentShortName)
-// with its folders under it, which CheckTreeList hides so that checking a group checks its folders.
 namespace Brivalin.UI.inputBox.TreeListComboBox.DataManager
 {
+    /// <summary>
+    /// Builds the folder tree of CheckTreeList from the server's folders (wired by id "FolderGroupManager"):
+    /// top node "Folder" holds every folder; top node "Folder Group" holds each group (a folder's ParentShortName)
+    /// with its folders under it, which CheckTreeList hides so that checking a group checks its folders.
+    /// </summary>
     public class FolderGroupManager
     {
         public const string FolderRoot = "Folder";
