@@ -39,7 +39,7 @@ namespace TradingServer
             for (int days = 0; days < 2;)
             {
                 date = date.AddDays(1);
-                days += date.DayOfWeek == DayOfWeek.Saturday || date.DayOfWeek == DayOfWeek.Sunday ? 0 : 1;
+                days += IsWeekend(date) ? 0 : 1;
             }
             return date;
         }
@@ -63,22 +63,27 @@ namespace TradingServer
             }
         }
 
+        private static bool IsWeekend(DateTime date)
+        {
+            return date.DayOfWeek == DayOfWeek.Saturday || date.DayOfWeek == DayOfWeek.Sunday;
+        }
+
+        // The date, or the first weekday from it stepping a day at a time (1 forward, -1 back).
+        private static DateTime Weekday(DateTime date, int step)
+        {
+            while (IsWeekend(date))
+            {
+                date = date.AddDays(step);
+            }
+            return date;
+        }
+
         // A Saturday or Sunday moves to the next weekday; with sameMonth, to the weekday before when the next one is in
         // another month.
         private static DateTime Roll(DateTime date, bool sameMonth)
         {
-            int step = 1;
-            DateTime rolled = date;
-            while (rolled.DayOfWeek == DayOfWeek.Saturday || rolled.DayOfWeek == DayOfWeek.Sunday)
-            {
-                rolled = rolled.AddDays(step);
-                if (sameMonth && rolled.Month != date.Month)
-                {
-                    step = -1;
-                    rolled = date;
-                }
-            }
-            return rolled;
+            DateTime next = Weekday(date, 1);
+            return sameMonth && next.Month != date.Month ? Weekday(date, -1) : next;
         }
 
         // Bid and ask points for a value date: linear between the tenors either side (from 0 at spot), flat beyond the last.
