@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
 using Brivalin.Common.MsgCenter;
+using Brivalin.Common.UI.ManualBatch.Utils;
 using Brivalin.Plugin.Imp;
 using Brivalin.Quariro.Utils.Alert.MsgTip2;
 using Brivalin.Quariro.Utils.Alert.MsgTip2.MsgContent;
-using com.adaptiveMQ2.message;
 using Galvefen.Message;
 using Message = com.adaptiveMQ2.message.Message;
 
@@ -67,14 +67,11 @@ namespace Brivalin.Quariro.Utils.Alert
         // Messages without a feed message (AlertHandler's first, empty one) give null.
         internal static Sysmessage ToSysmessage(Message msg)
         {
-            MessageRecord record = msg == null ? null : msg.MessageBody as MessageRecord;
-            string text = record == null ? null : record.getString((short)3);
-            if (string.IsNullOrEmpty(text))
+            GALVEFENFeedMessage feed = MQMessageUtils.ReadFeed(msg);
+            if (feed == null)
             {
                 return null;
             }
-            GALVEFENFeedMessage feed = new GALVEFENFeedMessage();
-            feed.FromAniString(text);
             int id;
             int.TryParse(feed.GetField("SYSMSGID").GetFieldValue(), out id);
             return new Sysmessage

@@ -12,7 +12,10 @@ namespace Brivalin.Common.UI.ManualBatch.Utils
     {
         public string ServerName { get; set; }
 
-        public CMTM GetMessage(Message msg)
+        /// <summary>
+        /// The feed message (ANI form) in field 3 of the message's record; null when there is none.
+        /// </summary>
+        public static GALVEFENFeedMessage ReadFeed(Message msg)
         {
             MessageRecord record = msg == null ? null : msg.MessageBody as MessageRecord;
             string text = record == null ? null : record.getString((short)3);
@@ -22,6 +25,16 @@ namespace Brivalin.Common.UI.ManualBatch.Utils
             }
             GALVEFENFeedMessage feed = new GALVEFENFeedMessage();
             feed.FromAniString(text);
+            return feed;
+        }
+
+        public CMTM GetMessage(Message msg)
+        {
+            GALVEFENFeedMessage feed = ReadFeed(msg);
+            if (feed == null)
+            {
+                return null;
+            }
             string code = feed.GetField("CODE").GetFieldValue();
             string server = feed.GetField("SERVICENAME").GetFieldValue();
             if (code == null || (!string.IsNullOrEmpty(ServerName) && server != null && server != ServerName))
