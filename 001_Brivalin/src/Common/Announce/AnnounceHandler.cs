@@ -124,6 +124,7 @@ namespace Brivalin.Common.Announce
         {
             // Unsubscribes the same topics Load subscribed to, then clears them so a later Load
             // starts from empty.
+            IAdminSvrDALServer.OnDALData -= onAdminOrder;
             IAdminSvrDALServer.UnSubScribe(_topics.ToArray());
             _topics.Clear();
         }
