@@ -65,8 +65,7 @@ namespace Brivalin.Common.Announce
 
         private List<Adbchoicesvalues> roleList;
         /// <summary>
-        /// Filled by Load and never cleared by Clear, so calling Load twice adds every role entry a
-        /// second time.
+        /// Rebuilt by Load each time it is called; Clear leaves it in place.
         /// </summary>
         private BidirectionalMapping<string, string> roleMap = new BidirectionalMapping<string, string>();
 
@@ -75,11 +74,15 @@ namespace Brivalin.Common.Announce
         public event SimpleInt SizeChanged;
 
         /// <summary>
-        /// Dictionary.Add throws on a duplicate AnnouncementId, so the same push must not arrive
-        /// twice; it also throws before the list insert, which keeps dic and list in step.
+        /// A push whose AnnouncementId is already in dic is ignored, so neither store gets it
+        /// twice, which keeps dic and list in step.
         /// </summary>
         public void GetAnnouncement(YmAnnouncement accountNo)
         {
+            if (dic.ContainsKey(accountNo.AnnouncementId))
+            {
+                return;
+            }
             dic.Add(accountNo.AnnouncementId, accountNo);
             this.list.Insert(0, accountNo);
             sizeChanged();
@@ -150,6 +153,7 @@ namespace Brivalin.Common.Announce
            
 
             roleList = iAdbChoices.GetAdbchoicesvalues("YM_MEM_INS_TYPE");
+            roleMap = new BidirectionalMapping<string, string>();
             if (roleList != null)
             {
                 foreach (Adbchoicesvalues item in roleList)
