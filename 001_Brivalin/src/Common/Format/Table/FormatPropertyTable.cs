@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Xml;
 using System.ComponentModel;
+using System.Globalization;
 using System;
 
 namespace Brivalin.Common.Format.Table
@@ -438,9 +439,14 @@ namespace Brivalin.Common.Format.Table
 				XmlNode gdiVerticalFontNode = nodChild.SelectSingleNode("GdiVerticalFont");
 
 				string strFamilyName = familyNameNode.InnerText;
-				// Size is written and read with the current culture. Text such as "9,75" only
-				// parses back under a culture whose decimal separator is the comma.
-				float fEnSize = float.Parse(enSizeNode.InnerText);
+				// Size is written with the current culture. Text that parses with the invariant
+				// culture is read that way; other text is read with the current culture, without
+				// group separators, so a foreign decimal separator fails to the fallback font.
+				float fEnSize;
+				if (!float.TryParse(enSizeNode.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out fEnSize))
+				{
+					fEnSize = float.Parse(enSizeNode.InnerText, NumberStyles.Float, CultureInfo.CurrentCulture);
+				}
 				byte bytGdiCharSet = byte.Parse(gdiCharSetNode.InnerText);
 				bool bGdiVerticalFont = bool.Parse(gdiVerticalFontNode.InnerText);
 
