@@ -38,6 +38,8 @@ namespace Brivalin.Common.Price.ExtPrice
             }
             // The first price seen for a RIC is stored as it is. Every later price updates that
             // same stored object field by field.
+            lock (dicPriceCache.SyncRoot)
+            {
             if (dicPriceCache.ContainsKey(ric))
             {
                 ExtOfrPrice oldPrice = dicPriceCache[ric] as ExtOfrPrice;
@@ -172,45 +174,45 @@ namespace Brivalin.Common.Price.ExtPrice
                     {
                         if (oldPrice.Spot_Buy_Prc.HasValue && oldPrice.HGST_BUY_PRC.Value < oldPrice.Spot_Buy_Prc.Value)
                         {
-                            oldPrice.HGST_BUY_PRC = price.Spot_Buy_Prc;
+                            oldPrice.HGST_BUY_PRC = oldPrice.Spot_Buy_Prc;
                         }
                     }
                     else
                     {
-                        oldPrice.HGST_BUY_PRC = price.Spot_Buy_Prc;
+                        oldPrice.HGST_BUY_PRC = oldPrice.Spot_Buy_Prc;
                     }
                     if (oldPrice.HGST_SELL_PRC.HasValue)
                     {
                         if (oldPrice.Spot_Sell_Prc.HasValue && oldPrice.HGST_SELL_PRC.Value < oldPrice.Spot_Sell_Prc.Value)
                         {
-                            oldPrice.HGST_SELL_PRC = price.Spot_Sell_Prc;
+                            oldPrice.HGST_SELL_PRC = oldPrice.Spot_Sell_Prc;
                         }
                     }
                     else
                     {
-                        oldPrice.HGST_SELL_PRC = price.Spot_Sell_Prc;
+                        oldPrice.HGST_SELL_PRC = oldPrice.Spot_Sell_Prc;
                     }
                     if (oldPrice.LWST_BUY_PRC.HasValue)
                     {
                         if (oldPrice.Spot_Buy_Prc.HasValue && oldPrice.LWST_BUY_PRC.Value > oldPrice.Spot_Buy_Prc.Value)
                         {
-                            oldPrice.LWST_BUY_PRC = price.Spot_Buy_Prc;
+                            oldPrice.LWST_BUY_PRC = oldPrice.Spot_Buy_Prc;
                         }
                     }
                     else
                     {
-                        oldPrice.LWST_BUY_PRC = price.Spot_Buy_Prc;
+                        oldPrice.LWST_BUY_PRC = oldPrice.Spot_Buy_Prc;
                     }
                     if (oldPrice.LWST_SELL_PRC.HasValue)
                     {
                         if (oldPrice.Spot_Sell_Prc.HasValue && oldPrice.LWST_SELL_PRC.Value > oldPrice.Spot_Sell_Prc.Value)
                         {
-                            oldPrice.LWST_SELL_PRC = price.Spot_Sell_Prc;
+                            oldPrice.LWST_SELL_PRC = oldPrice.Spot_Sell_Prc;
                         }
                     }
                     else
                     {
-                        oldPrice.LWST_SELL_PRC = price.Spot_Sell_Prc;
+                        oldPrice.LWST_SELL_PRC = oldPrice.Spot_Sell_Prc;
                     }
 
                 }
@@ -236,45 +238,45 @@ namespace Brivalin.Common.Price.ExtPrice
                     {
                         if (oldPrice.Buy_Swppt_Num.HasValue && oldPrice.HGST_BUY_PRC.Value < oldPrice.Buy_Swppt_Num.Value)
                         {
-                            oldPrice.HGST_BUY_PRC = price.Buy_Swppt_Num;
+                            oldPrice.HGST_BUY_PRC = oldPrice.Buy_Swppt_Num;
                         }
                     }
                     else
                     {
-                        oldPrice.HGST_BUY_PRC = price.Buy_Swppt_Num;
+                        oldPrice.HGST_BUY_PRC = oldPrice.Buy_Swppt_Num;
                     }
                     if (oldPrice.HGST_SELL_PRC.HasValue)
                     {
                         if (oldPrice.Sell_Swppt_Num.HasValue && oldPrice.HGST_SELL_PRC.Value < oldPrice.Sell_Swppt_Num.Value)
                         {
-                            oldPrice.HGST_SELL_PRC = price.Sell_Swppt_Num;
+                            oldPrice.HGST_SELL_PRC = oldPrice.Sell_Swppt_Num;
                         }
                     }
                     else
                     {
-                        oldPrice.HGST_SELL_PRC = price.Sell_Swppt_Num;
+                        oldPrice.HGST_SELL_PRC = oldPrice.Sell_Swppt_Num;
                     }
                     if (oldPrice.LWST_BUY_PRC.HasValue)
                     {
                         if (oldPrice.Buy_Swppt_Num.HasValue && oldPrice.LWST_BUY_PRC.Value > oldPrice.Buy_Swppt_Num.Value)
                         {
-                            oldPrice.LWST_BUY_PRC = price.Buy_Swppt_Num;
+                            oldPrice.LWST_BUY_PRC = oldPrice.Buy_Swppt_Num;
                         }
                     }
                     else
                     {
-                        oldPrice.LWST_BUY_PRC = price.Buy_Swppt_Num;
+                        oldPrice.LWST_BUY_PRC = oldPrice.Buy_Swppt_Num;
                     }
                     if (oldPrice.LWST_SELL_PRC.HasValue)
                     {
                         if (oldPrice.Sell_Swppt_Num.HasValue && oldPrice.LWST_SELL_PRC.Value > oldPrice.Sell_Swppt_Num.Value)
                         {
-                            oldPrice.LWST_SELL_PRC = price.Sell_Swppt_Num;
+                            oldPrice.LWST_SELL_PRC = oldPrice.Sell_Swppt_Num;
                         }
                     }
                     else
                     {
-                        oldPrice.LWST_SELL_PRC = price.Sell_Swppt_Num;
+                        oldPrice.LWST_SELL_PRC = oldPrice.Sell_Swppt_Num;
                     }
                 }
                 // Callers receive the shared cached instance rather than a copy, so any change
@@ -285,8 +287,8 @@ namespace Brivalin.Common.Price.ExtPrice
             {
                 try
                 {
-                    // Hashtable.Add throws on a duplicate key. That can happen when two threads
-                    // add the same new RIC at the same time. The exception is logged and the
+                    // Hashtable.Add throws on a duplicate key. That is not expected here, since
+                    // adds run under the table lock. The exception is logged and the
                     // incoming price is returned without being stored.
                     dicPriceCache.Add(ric, price);
                 }
@@ -294,6 +296,7 @@ namespace Brivalin.Common.Price.ExtPrice
                 {
                     LogHelper.Error(ex);
                 }
+            }
             }
             return price;
         }
@@ -316,7 +319,10 @@ namespace Brivalin.Common.Price.ExtPrice
                 ExtOfrPrice newPrice = dicPriceCache[ric] as ExtOfrPrice;
                 // Returns a clone, so readers cannot change the cached entry and do not see later
                 // merges into it.
-                price = ObjectCopier.Clone(newPrice);
+                lock (dicPriceCache.SyncRoot)
+                {
+                    price = ObjectCopier.Clone(newPrice);
+                }
             }
             return price;
         }
