@@ -76,7 +76,7 @@ namespace Brivalin.Common.Price.ExtPrice
         /// </summary>
         private Dictionary<string, PriceParas> dicRicDate = new Dictionary<string, PriceParas>();
 
-        private bool stop = false;
+        private volatile bool stop = false;
 
         private Queue[] queues = null;
 
@@ -137,39 +137,42 @@ namespace Brivalin.Common.Price.ExtPrice
                     if (string.IsNullOrEmpty(paraM.Tenor) && !string.IsNullOrEmpty(paraM.Date))
                     {
                         var key = PriceHelper.GetKey(paraM.Type, paraM.Instrument, paraM.Symbol, paraM.Date);
-                        if (!dicExtDateSub.ContainsKey(key))
+                        lock (dicExtDatePair2Rics)
                         {
-                            dicExtDateSub.Add(key, new List<ISubScribeExtPrice>());
-                        }
-                        dicExtDateSub[key].Add(subScribePrice);
-                        if (!dicRicDate.ContainsKey(key))
-                        {
-                            dicRicDate.Add(key, paraM);
-                        }
-                        else
-                        {
-                            dicRicDate[key] = paraM;
-                        }
-
-                        var pairKey = GetPairKey(paraM.Symbol, paraM.Instrument);
-                        // Option tenor rics for a pair are subscribed at the feed only the first
-                        // time the pair appears.
-                        if (!dicExtDatePair2Rics.ContainsKey(pairKey))
-                        {
-                            dicExtDatePair2Rics.Add(pairKey, new List<string>());
-                            var uExtRics = GetExtDateRic(paraM.Symbol, paraM.Instrument);
-                            foreach (var uExtRic in uExtRics)
+                            if (!dicExtDateSub.ContainsKey(key))
                             {
-                                // Skips rics already subscribed through a tenor subscription, so
-                                // the feed is not asked twice.
-                                if (!rics.Contains(uExtRic) && !dicSubScribe.ContainsKey(uExtRic))
-                                {
-                                    rics.Add(uExtRic);
-                                }
+                                dicExtDateSub.Add(key, new List<ISubScribeExtPrice>());
+                            }
+                            dicExtDateSub[key].Add(subScribePrice);
+                            if (!dicRicDate.ContainsKey(key))
+                            {
+                                dicRicDate.Add(key, paraM);
+                            }
+                            else
+                            {
+                                dicRicDate[key] = paraM;
                             }
 
+                            var pairKey = GetPairKey(paraM.Symbol, paraM.Instrument);
+                            // Option tenor rics for a pair are subscribed at the feed only the first
+                            // time the pair appears.
+                            if (!dicExtDatePair2Rics.ContainsKey(pairKey))
+                            {
+                                dicExtDatePair2Rics.Add(pairKey, new List<string>());
+                                var uExtRics = GetExtDateRic(paraM.Symbol, paraM.Instrument);
+                                foreach (var uExtRic in uExtRics)
+                                {
+                                    // Skips rics already subscribed through a tenor subscription, so
+                                    // the feed is not asked twice.
+                                    if (!rics.Contains(uExtRic) && !dicSubScribe.ContainsKey(uExtRic))
+                                    {
+                                        rics.Add(uExtRic);
+                                    }
+                                }
+
+                            }
+                            if (!dicExtDatePair2Rics[pairKey].Contains(key)) dicExtDatePair2Rics[pairKey].Add(key);
                         }
-                        if (!dicExtDatePair2Rics[pairKey].Contains(key)) dicExtDatePair2Rics[pairKey].Add(key);
                     }
                     else
                     {
@@ -251,9 +254,12 @@ namespace Brivalin.Common.Price.ExtPrice
                     if (string.IsNullOrEmpty(paraM.Tenor) && !string.IsNullOrEmpty(paraM.Date))
                     {
                         var key = PriceHelper.GetKey(paraM.Type, paraM.Instrument, paraM.Symbol, paraM.Date);
-                        if (dicExtDateSub.ContainsKey(key))
+                        lock (dicExtDatePair2Rics)
                         {
-                            dicExtDateSub[key].Remove(subScribePrice);
+                            if (dicExtDateSub.ContainsKey(key))
+                            {
+                                dicExtDateSub[key].Remove(subScribePrice);
+                            }
                         }
                     }
                     else
@@ -455,7 +461,14 @@ namespace Brivalin.Common.Price.ExtPrice
                 // next pass.
                 if (queues[no].Count.Equals(0))
                 {
-                    ares[no].WaitOne();
+                    try
+                    {
+                        ares[no].WaitOne();
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                        break;
+                    }
                 }
                 dealPrice(no);
             }
@@ -477,13 +490,17 @@ namespace Brivalin.Common.Price.ExtPrice
                         LogHelper.Debug($"Ric:{ric},threadId:{Thread.CurrentThread.GetHashCode()},PriceQueueCount:{queues[t].Count}");
                         // Listener exceptions are swallowed, so one failing listener skips the
                         // rest for that price.
-                        if (dicSubScribe.ContainsKey(ric))
+                        List<ISubScribeExtPrice> csexs = null;
+                        lock (dicSubScribe)
+                        {
+                            if (dicSubScribe.TryGetValue(ric, out var subs)) csexs = subs?.ToList();
+                        }
+                        if (csexs != null)
                         {
                             try
                             {
-                                if (dicSubScribe.TryGetValue(ric, out var csexs))
                                 {
-                                    if (csexs != null && csexs.Count > 0)
+                                    if (csexs.Count > 0)
                                     {
                                         foreach (var csex in csexs)
                                         {
@@ -498,9 +515,14 @@ namespace Brivalin.Common.Price.ExtPrice
                         }
                         //根据外汇期权数据源得出的期权期限ric分发给外汇期权期限每个组合订阅者
                         var pairkey = GetPairKey(p.Ccypair_Engshtnm, p.Ofr_Grpg_Id);
+                        bool hasDateSub;
+                        lock (dicExtDatePair2Rics)
+                        {
+                            hasDateSub = dicExtDatePair2Rics.ContainsKey(pairkey);
+                        }
                         // Any option tenor price for a pair that has date subscribers triggers a
                         // recompute of all its dates.
-                        if ("02".Equals(p.Exrt_Txn_Tpcd) && dicExtDatePair2Rics.ContainsKey(pairkey))
+                        if ("02".Equals(p.Exrt_Txn_Tpcd) && hasDateSub)
                         {
                             DealExtDatePrice(pairkey, p);
                         }
@@ -530,26 +552,34 @@ namespace Brivalin.Common.Price.ExtPrice
                 }
                 // Ordered by yyyyMMdd string, which matches date order, as GetPrice1 requires.
                 lst = lst.OrderBy(o => o.Exdat).ToList();
-                var rics = dicExtDatePair2Rics[pairkey];
+                List<string> rics;
+                lock (dicExtDatePair2Rics)
+                {
+                    rics = dicExtDatePair2Rics[pairkey].ToList();
+                }
                 foreach (var ric in rics)
                 {
-                    if (!dicExtDateSub.ContainsKey(ric) || dicExtDateSub[ric].Count == 0) continue;
                     ExtOfrPrice price = null;
-                    // With a single tenor no interpolation is possible; it is used only when its
-                    // date matches exactly.
-                    if (lst.Count > 1)
+                    List<ISubScribeExtPrice> csexs = null;
+                    lock (dicExtDatePair2Rics)
                     {
-                        price = InterpolationPrice(ric, p, lst);
-                    }
-                    else if (lst.Count == 1 && dicRicDate.ContainsKey(ric) && dicRicDate[ric].Date.Equals(lst[0].Exdat))
-                    {
-                        price = lst[0];
+                        if (!dicExtDateSub.ContainsKey(ric) || dicExtDateSub[ric].Count == 0) continue;
+                        // With a single tenor no interpolation is possible; it is used only when its
+                        // date matches exactly.
+                        if (lst.Count > 1)
+                        {
+                            price = InterpolationPrice(ric, p, lst);
+                        }
+                        else if (lst.Count == 1 && dicRicDate.ContainsKey(ric) && dicRicDate[ric].Date.Equals(lst[0].Exdat))
+                        {
+                            price = lst[0];
+                        }
+                        csexs = dicExtDateSub[ric].ToList();
                     }
                     if (price != null)
                     {
                         try
                         {
-                            if (dicExtDateSub.TryGetValue(ric, out var csexs))
                             {
                                 if (csexs != null && csexs.Count > 0)
                                 {
