@@ -265,7 +265,19 @@ namespace Brivalin.Common.Price.Handler.Pricing
 
                 if (rics.Count > 0)
                 {
-                    this.IPricingDALServer.SubScribePricing(rics.ToArray());
+                    try
+                    {
+                        this.IPricingDALServer.SubScribePricing(rics.ToArray());
+                    }
+                    catch
+                    {
+                        lock (dicSubScribe)
+                        {
+                            foreach (var r in rics)
+                                dicSubScribe.Remove(r);
+                        }
+                        throw;
+                    }
                 }
 
             }
@@ -381,16 +393,20 @@ namespace Brivalin.Common.Price.Handler.Pricing
                         // The key must be built the same way as in SubScribePrices, with
                         // RicStartsWith as the prefix, or subscribers will never match incoming
                         // quotes.
-                        if (dicSubScribe.ContainsKey(ric))
+                        ISubScribePrice[] arrays = null;
+                        lock (dicSubScribe)
+                        {
+                            if (dicSubScribe.ContainsKey(ric))
+                                arrays = dicSubScribe[ric].ToArray();
+                        }
+                        if (arrays != null)
                         {
                             try
                             {
-                                var list = dicSubScribe[ric];
-                                if (list.Count > 0)
+                                if (arrays.Length > 0)
                                 {
                                     // Works on a snapshot of the subscriber list, so a subscriber
                                     // added or removed during delivery does not break the foreach.
-                                    ISubScribePrice[] arrays = list.ToArray();
                                     foreach (var item in arrays)
                                     {
                                         // A subscriber that throws is caught below and stops
