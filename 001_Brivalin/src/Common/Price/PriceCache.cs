@@ -17,7 +17,7 @@ namespace Brivalin.Common.Price
     {
         /// <summary>
         /// Synchronized wrapper so Set, Get and the countdown thread can touch the table
-        /// concurrently; the stored OfrRate objects themselves are still mutated without a lock.
+        /// concurrently; each stored OfrRate is locked while it is merged, copied or counted down.
         /// </summary>
         private Hashtable dicPriceCache = Hashtable.Synchronized(new Hashtable());
         private AutoResetEvent are1 = null;//手工计时信号量
@@ -62,6 +62,8 @@ namespace Brivalin.Common.Price
             {
                 // 如果系统中已经缓存了对应的Key，也就是Symbol+Svr=Ric，则不处理新价,临时只更新，本地价
                 Galvefen.Model.Pricing.OfrRate priceCache = dicPriceCache[ric] as Galvefen.Model.Pricing.OfrRate;
+                lock (priceCache)
+                {
                 // Text fields are only overwritten when the update carries a non-empty value, so
                 // partial updates keep earlier data.
                 if (!string.IsNullOrEmpty(price.OfrId))
@@ -277,6 +279,7 @@ namespace Brivalin.Common.Price
                     priceCache.LVL_TEMP_PNTDIF_NUM = null;//手工去掉平行报价
                     priceCache.VRTL_TEMP_PNTDIF_NUM = null;//手工去掉垂直报价
                 }
+                }
                 price = priceCache;
                 // The merged object is now what gets returned and registered for countdown below.
                 price.IsTimeCache = false;
@@ -306,6 +309,7 @@ namespace Brivalin.Common.Price
             // A manual quote joins the countdown only once; if its time has already run out (flag
             // false) it is not queued.
             if (price.Ofr_Mode_Cd == "01")
+            lock (ricManualRateTimeOutAdd)
             {
                 if (!ricManualRateTimeOutAdd.Contains(price.Inr_Data_Idf) && !ricManualRateTimeOut.Contains(price.Inr_Data_Idf))
                 {
@@ -353,7 +357,8 @@ namespace Brivalin.Common.Price
             {
                 Galvefen.Model.Pricing.OfrRate price = dicPriceCache[ric] as Galvefen.Model.Pricing.OfrRate;
                 // Returns a deep copy so callers cannot change the cached quote.
-                priceCache = ObjectCopier.Clone<Galvefen.Model.Pricing.OfrRate>(price);
+                lock (price)
+                    priceCache = ObjectCopier.Clone<Galvefen.Model.Pricing.OfrRate>(price);
             }
             return priceCache;
         }
@@ -379,15 +384,20 @@ namespace Brivalin.Common.Price
             try
             {
                 List<string> remove = new List<string>();
-                ricManualRateTimeOut.AddRange(ricManualRateTimeOutAdd);
-                ricManualRateTimeOutAdd.Clear();
+                lock (ricManualRateTimeOutAdd)
+                {
+                    ricManualRateTimeOut.AddRange(ricManualRateTimeOutAdd);
+                    ricManualRateTimeOutAdd.Clear();
+                }
                 for (int i = 0; i < ricManualRateTimeOut.Count; i++)
                 {
-                    // The ricManualRateTimeOutAdd swap above is not locked against Set adding to
+                    // The ricManualRateTimeOutAdd swap above is locked against Set adding to
                     // it at the same moment.
                     if (stop) break;
                     string ric = ricManualRateTimeOut[i];
                     if (remove.Contains(ric)) continue;
+                    try
+                    {
                     if (dicPriceCache.ContainsKey(ric))
                     {
                         var rate = dicPriceCache[ric] as Galvefen.Model.Pricing.OfrRate;
@@ -396,6 +406,8 @@ namespace Brivalin.Common.Price
                             if (!string.IsNullOrEmpty(rate.Mnul_Ofr_Vld_Tm2))
                             {
                                 bool flag = false;
+                                lock (rate)
+                                {
                                 rate.Mnul_Ofr_Vld_Tm2 = manualRateTimeOut(rate, ref flag);
                                 // An expired quote is still published once more, with 000000,
                                 // before it is dropped.
@@ -406,6 +418,7 @@ namespace Brivalin.Common.Price
                                 }
                                 // 推送报价事件,闪烁
                                 LogHelper.Info(string.Format("PriceCache dealManualRateTimeOut,OnPrice:{0}", Galvefen.Foundation.Message.MsgHelper.Serializer(rate)));
+                                }
                                 IPrice.OnPrice(rate);
                             }
                         }
@@ -416,17 +429,28 @@ namespace Brivalin.Common.Price
                             remove.Add(ric);
                         }
                     }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogHelper.Error(ex);
+                    }
                 }
-                for (int i = 0; i < remove.Count; i++)
+                lock (ricManualRateTimeOutAdd)
                 {
-                    ricManualRateTimeOut.Remove(remove[i]);
+                    for (int i = 0; i < remove.Count; i++)
+                    {
+                        ricManualRateTimeOut.Remove(remove[i]);
+                    }
                 }
-                // This sleep sets the republish rate of roughly one second.
-                Thread.Sleep(1000);
             }
             catch(Exception e)
             {
                 LogHelper.Error(e);
+            }
+            finally
+            {
+                // This sleep sets the republish rate of roughly one second.
+                Thread.Sleep(1000);
             }
 
         }
@@ -446,7 +470,7 @@ namespace Brivalin.Common.Price
                 return oldTime;
             }
             // Values not six characters long are returned unchanged and flag is left untouched.
-            if (time.Length == 6)
+            if (time != null && time.Length == 6)
             {
                 //手工输入的时间秒数
                 int oldHour = int.Parse(time.Substring(0, 2));
