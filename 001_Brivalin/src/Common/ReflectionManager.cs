@@ -29,7 +29,9 @@ namespace Brivalin.Common {
                 // WaitHandle.WaitAll accepts at most 64 handles, so more than 64 plugins make this
                 // throw. On an STA thread, which is usual for a WinForms UI thread, it also throws
                 // when given several handles.
-                WaitHandle.WaitAll(waitHandle);
+                if (waitHandle.Length > 0) {
+                    WaitHandle.WaitAll(waitHandle);
+                }
             }
         }
 
