@@ -66,6 +66,7 @@ namespace Brivalin.Common.UI.ComControl
             if (listgroup != null && listgroup.Count > 0)
             {
                 gridControl1.Visible = true;
+                groupControl1.Visible = true;
             }
             else
             {
@@ -76,6 +77,7 @@ namespace Brivalin.Common.UI.ComControl
             if (listuser != null && listuser.Count > 0)
             {
                 gridControl2.Visible = true;
+                groupControl2.Visible = true;
             }
             else
             {
