@@ -355,6 +355,10 @@ namespace Brivalin.Common.UI.ManualBatch.MessageProcessor
                     {
                         res = true;
                     }
+                    else
+                    {
+                        res = false;
+                    }
 
                     if (!res)
                     {
