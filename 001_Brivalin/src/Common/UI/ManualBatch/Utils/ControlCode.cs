@@ -72,7 +72,7 @@ namespace Brivalin.Common.UI.ManualBatch.Utils
 
 
         public static readonly string LogMidEachRecordFail4 = "8110";
-        public static readonly string LogMidEachRecordFail5 = "8105";
+        public static readonly string LogMidEachRecordFail5 = "8111";
         private static string[] LogMidEachRecordSuccessMsg = { "成功", "Success" };
         private static string[] LogMidEachRecordFail1Msg = { "到期日期在当前日期之前", "Maturity Date Not After Current Date" };
         private static string[] LogMidEachRecordFail2Msg = { "获取不到到期日期汇率", "Get Maturity Rate Failure" };
