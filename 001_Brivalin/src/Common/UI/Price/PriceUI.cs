@@ -302,6 +302,7 @@ namespace Brivalin.Common.UI.Price
                             decimal? askRate = 0;
 
                             List<RateStatistic.RateMDEntrie> mdEntries = rateSPrice.NOMDENTRIES;
+                            labelBID.Text = "";
 
                             foreach (RateStatistic.RateMDEntrie entry in mdEntries)
                             {
@@ -318,7 +319,7 @@ namespace Brivalin.Common.UI.Price
 
 
                                     // The label is rewritten for each "T" entry, so it ends with
-                                    // the final pair. With no "T" entry the old text remains.
+                                    // the final pair. With no "T" entry the label stays empty.
                                     labelBID.Text = bidRate + "/" + askRate;
                                 }
                             }
