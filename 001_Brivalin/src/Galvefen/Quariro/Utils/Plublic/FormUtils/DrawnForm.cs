@@ -221,7 +221,7 @@ namespace Galvefen.Quariro.Utils.Plublic.FormUtils
                     case 0xa1://WM_NCLBUTTONDOWN
                         // LParam packs the screen coordinates as low/high words; the cast reads
                         // them as a Point in screen space.
-                        NCButtonClickEvent(this, new Point((int)m.LParam));//设置组团按钮的点击事件
+                        NCButtonClickEvent(this, new Point(unchecked((int)m.LParam.ToInt64())));//设置组团按钮的点击事件
                         break;
                     case 0x84://WM_NCHITTEST
                         //标题栏按钮区域按标题栏处理
@@ -571,6 +571,11 @@ namespace Galvefen.Quariro.Utils.Plublic.FormUtils
                 if (components != null)
                 {
                     components.Dispose();
+                }
+                if (this._Timer != null)
+                {
+                    this._Timer.Enabled = false;
+                    this._Timer.Dispose();
                 }
             }
             base.Dispose(disposing);
