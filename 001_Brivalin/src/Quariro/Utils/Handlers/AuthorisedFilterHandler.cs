@@ -152,8 +152,8 @@ namespace Brivalin.Quariro.Utils.Handlers
                         rule = DateTime.Now.ToString("yyyyMMdd");
                     }
                     // Only the first opt attribute is used because of the break below. An unknown
-                    // opt or a missing opt adds no test, which can leave a dangling " and " or an
-                    // empty test.
+                    // opt or a missing opt adds false(), so the block does not pass.
+                    int testStart = xslStyle.Length;
                     foreach (XmlAttribute xmlAttribute in childNode.Attributes)
                     {
                         if ("opt".Equals(xmlAttribute.Name))
@@ -208,12 +208,20 @@ namespace Brivalin.Quariro.Utils.Handlers
                             break;
                         }
                     }
+                    if (xslStyle.Length == testStart)
+                    {
+                        xslStyle = xslStyle + "false()";
+                    }
                     if (i < childNodeList.Count - 1)
                     {
                         xslStyle = xslStyle + " and ";
                     }
                 }
 
+                if (childNodeList.Count == 0)
+                {
+                    xslStyle += "true()";
+                }
                 xslStyle += "\">TONGGUO</xsl:if>";
             }
             xslStyle += "</xsl:template>";
