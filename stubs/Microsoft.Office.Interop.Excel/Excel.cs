@@ -25,6 +25,8 @@ namespace Microsoft.Office.Interop.Excel
         Range Cells { get; }
 
         bool Visible { get; set; }
+
+        void Quit();
     }
 
     public class ApplicationClass : Application
@@ -72,6 +74,17 @@ namespace Microsoft.Office.Interop.Excel
                 }
             }
         }
+
+        /// <summary>
+        /// Closes every open workbook without writing it.
+        /// </summary>
+        public void Quit()
+        {
+            foreach (Workbook book in workbooks.Books.ToArray())
+            {
+                book.Close(false, Type.Missing, Type.Missing);
+            }
+        }
     }
 
     public class Workbooks
@@ -97,11 +110,22 @@ namespace Microsoft.Office.Interop.Excel
     {
         internal readonly XLWorkbook XL = new XLWorkbook();
         internal string Path;
+        private readonly ApplicationClass application;
         private readonly Sheets sheets;
 
         internal Workbook(ApplicationClass application)
         {
+            this.application = application;
             sheets = new Sheets(application, XL);
+        }
+
+        /// <summary>
+        /// Closes the workbook; it is no longer written when the application is made visible.
+        /// </summary>
+        public void Close(object SaveChanges, object Filename, object RouteWorkbook)
+        {
+            application.Workbooks.Books.Remove(this);
+            XL.Dispose();
         }
 
         public Sheets Sheets

@@ -390,8 +390,9 @@ namespace Brivalin.Quariro.Utils.Public
                     {
                         object value = GetObjectPropertyValue(obg, column.FieldName);
                         // Keyed by FieldName to match InitDataTableColumn3. Hidden columns have no
-                        // DataColumn there, so this throws if any column in the view is hidden.
-                        row[column.FieldName] = value;
+                        // DataColumn there, so they are skipped here.
+                        if (dt.Columns.Contains(column.FieldName))
+                            row[column.FieldName] = value;
                     }
                 }
                 dt.Rows.Add(row);
@@ -552,11 +553,10 @@ namespace Brivalin.Quariro.Utils.Public
                 int columnNum = dataTable.Columns.Count;
                 int columnIndex = 0;
 
-                // An empty table aborts the whole export and returns false, and leaves the hidden
-                // Excel instance and the sheets already filled behind.
+                // An empty table gets no sheet; the other tables are still exported.
                 if (rowNum == 0)
                 {
-                    return false;
+                    continue;
                 }
 
                 if (index != 1)
@@ -603,6 +603,13 @@ namespace Brivalin.Quariro.Utils.Public
                 index++;
             }
 
+            if (index == 1)
+            {
+                workBook.Close(false, System.Type.Missing, System.Type.Missing);
+                excel.Quit();
+                return false;
+            }
+
             excel.Visible = true;
             return true;
         }
@@ -616,7 +623,7 @@ namespace Brivalin.Quariro.Utils.Public
         {
             // Exports one sheet per grid. With data, column types come from the first item's
             // runtime type; with no data, the caption-only overload is used, but the empty table
-            // then makes DataSetToExcel return false.
+            // then gets no sheet in DataSetToExcel.
             List<DataTable> list = new List<DataTable>();
             foreach (GridView gridView in map.Keys)
             {
