@@ -124,8 +124,10 @@ namespace Brivalin.Quariro.Utils.Public
                 {
                     MessageBox.Show(ex.Message);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
+                    return;
                 }
                 Cursor.Current = currentCursor;
                 OpenFile(path);
@@ -158,13 +160,12 @@ namespace Brivalin.Quariro.Utils.Public
         public static void ExportExcel(string fileName, Object obj)
         {
             // Exact type match only: subclasses of TreeList or GridView are neither exported nor
-            // reported. GetType by name also needs the DevExpress type to be reachable from this
-            // lookup.
-            if (obj.GetType() == System.Type.GetType("DevExpress.XtraTreeList.TreeList", false, true))
+            // reported. The types are compared against the referenced DevExpress types directly.
+            if (obj.GetType() == typeof(TreeList))
             {
                 ExportExcel(fileName, obj as TreeList);
             }
-            else if (obj.GetType() == System.Type.GetType("DevExpress.XtraGrid.Views.Grid.GridView", false, true))
+            else if (obj.GetType() == typeof(GridView))
             {
                 ExportExcel(fileName, obj as GridView);
             }
@@ -188,8 +189,10 @@ namespace Brivalin.Quariro.Utils.Public
                 {
                     MessageBox.Show(ex.Message);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
+                    return;
                 }
                 Cursor.Current = currentCursor;
                 OpenFile(path);
