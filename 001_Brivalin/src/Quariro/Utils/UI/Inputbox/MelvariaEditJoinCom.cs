@@ -298,15 +298,15 @@ namespace Brivalin.Quariro.Utils.UI.Inputbox
         /// </summary>
         private void InitDataSource()
         {
-            // With a short name present, the table is narrowed to the current selection and
-            // OnShowListTable is not raised, so no data is reloaded.
-            if (!string.IsNullOrEmpty(_ShortName.Text))
+            // With a short name and a selected row present, the table is narrowed to the current
+            // selection and OnShowListTable is not raised, so no data is reloaded.
+            if (!string.IsNullOrEmpty(_ShortName.Text) && this.ListTableEvent.SelectRow.Row != null)
             {
                 this.ListTableEvent.FilterSelectRow();
             }
             else
             {
-                // With no short name, the table is reset to one blank row before handlers are
+                // Otherwise, the table is reset to one blank row before handlers are
                 // asked to add the data rows.
                 this.ListTableEvent.DataTable.Clear();
                 this.ListTableEvent.AddNullRow();
