@@ -69,7 +69,7 @@ namespace Brivalin.Common.EventHub {
         {
             if (eventActions.ContainsKey(TypeName))
             {
-                foreach (var action in eventActions[TypeName])
+                foreach (var action in eventActions[TypeName].ToArray())
                 {
                     action?.Invoke(obj);
                 }
