@@ -140,14 +140,17 @@ namespace Brivalin.Frame.Alert.Interface
             set { m_isread = value; }
         }
         /// <summary>
-        /// Derived from the Msgcontent prefix, so it is not serialized separately.
+        /// Derived from the Msgcontent prefix; serialized separately because the prefix is not kept in Msgcontent.
         /// </summary>
-        [XmlIgnore]
         public MsgContentType MsgContentType
         {
             get
             {
                 return m_msgContentType;
+            }
+            set
+            {
+                m_msgContentType = value;
             }
         }
     }
