@@ -121,9 +121,10 @@ namespace Brivalin.Frame.Module
             Dictionary<string, object> dic = cache[t];
             if (!dic.ContainsKey(prop))
             {
-                // DeclaredOnly finds only properties declared on the exact runtime type, not
-                // inherited ones.
-                dic.Add(prop, t.GetProperty(prop, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public));
+                // Properties declared on the exact runtime type are tried first, then inherited
+                // ones.
+                dic.Add(prop, t.GetProperty(prop, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public)
+                    ?? t.GetProperty(prop, BindingFlags.Instance | BindingFlags.Public));
             }
 
             return dic[prop] as PropertyInfo;
