@@ -123,12 +123,11 @@ namespace Brivalin.Frame.Page
                 int x = columns.IndexOf(c.Location.X);//container的Column起始位置
                 int y = rows.IndexOf(c.Location.Y);//container的Row起始位置
 
-                // The span runs to the first grid line past the container's far edge. Example: X
-                // 0, width 300, lines 0,300,800: the first line larger than 300 is index 2, so
-                // xspan is 2 even though the container ends at line 1; spans depend on how edges
-                // line up with the lines.
-                int xspan = FindFirstLarger(c.Size.Width + c.Location.X, columns) - x;//container的Column跨度
-                int yspan = FindFirstLarger(c.Size.Height + c.Location.Y, rows) - y;//container的Row跨度
+                // The span runs to the first grid line at or past the container's far edge. Example:
+                // X 0, width 300, lines 0,300,800: the first line not smaller than 300 is index 1, so
+                // xspan is 1 and the container ends at line 1.
+                int xspan = FindFirstLarger(c.Size.Width + c.Location.X - 1, columns) - x;//container的Column跨度
+                int yspan = FindFirstLarger(c.Size.Height + c.Location.Y - 1, rows) - y;//container的Row跨度
 
                 Border pluginHost = new Border();
                 grid.Children.Add(pluginHost);
@@ -252,6 +251,7 @@ namespace Brivalin.Frame.Page
                                 item.Content = formHost;
                                 formHost.SetResourceReference(Control.BackgroundProperty, "scbBackground");
                                 formHost.Child = c_fplugin;
+                                plugins.Add(plugin);
                             }
                         }
 
