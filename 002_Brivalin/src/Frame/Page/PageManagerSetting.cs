@@ -55,6 +55,12 @@ namespace Brivalin.Frame.Page
 				go.Items.Add((ItemObject)item.Clone());
 			}
 
+			go.Groups = new List<GroupObject>();
+			foreach (GroupObject group in this.Groups)
+			{
+				go.Groups.Add((GroupObject)group.Clone());
+			}
+
 			return go;
 		}
 	}
@@ -370,9 +376,13 @@ namespace Brivalin.Frame.Page
         private static void StartPlugin(IPluginNew plugin)
         {
             Control ctrl = plugin as Control;
-            // A control without a handle, a disposed control, or a plugin that is not a Control is
-            // skipped and never started.
-            if (ctrl != null && ctrl.IsHandleCreated && !ctrl.IsDisposed)
+            // A disposed control, a plugin that is not a Control, or a non-UserControl without a
+            // handle is skipped. A UserControl without a handle is started from its Load event.
+            if (ctrl != null && !ctrl.IsHandleCreated && !ctrl.IsDisposed && ctrl is UserControl)
+            {
+                (ctrl as UserControl).Load += new EventHandler(uc_Load);
+            }
+            else if (ctrl != null && ctrl.IsHandleCreated && !ctrl.IsDisposed)
             {
                 // Start runs on the UI thread. From the pool thread it re-enters itself through
                 // Invoke, which blocks until that start has finished.
