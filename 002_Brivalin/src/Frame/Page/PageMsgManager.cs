@@ -103,18 +103,25 @@ namespace Brivalin.Frame.Page
             }
 
             bool result = false;
-            if (pageReceivers.ContainsKey(page))
+            List<IPageMsgReceiver> receivers = null;
+            lock (pageReceivers)
             {
-                Dictionary<string, List<IPageMsgReceiver>> topicReceivers = pageReceivers[page];
-                if (topicReceivers.ContainsKey(topic))
+                if (pageReceivers.ContainsKey(page))
                 {
-                    List<IPageMsgReceiver> receivers = topicReceivers[topic];
-                    for (int i = 0; i < receivers.Count; i++)
+                    Dictionary<string, List<IPageMsgReceiver>> topicReceivers = pageReceivers[page];
+                    if (topicReceivers.ContainsKey(topic))
                     {
-                        receivers[i].OnPageMsg(topic, data);
+                        receivers = new List<IPageMsgReceiver>(topicReceivers[topic]);
                     }
-                    result = true;
                 }
+            }
+            if (receivers != null)
+            {
+                for (int i = 0; i < receivers.Count; i++)
+                {
+                    receivers[i].OnPageMsg(topic, data);
+                }
+                result = true;
             }
             return result;
         }
