@@ -118,7 +118,7 @@ namespace Brivalin.Frame.UI
             else
             {
                 //创建新收藏
-                var folder = newGroup;
+                var folder = newGroup != null && !string.IsNullOrEmpty(newGroup.ViewName) && !dic.ContainsKey(newGroup.ViewName) ? newGroup : null;
                 // With no pending new folder, an unknown folder name creates and stores a folder
                 // here, so a typed name still works.
                 if (folder == null)
@@ -179,8 +179,7 @@ namespace Brivalin.Frame.UI
             // Settles any earlier pending folder first, so only one new folder is pending at a
             // time.
             RemoveEmptyNewGroup();
-            newGroup = new GroupObject();
-            favGroup.Groups.Add(newGroup);
+            folderNameRtUpdate = false;
             // The combo box must be editable so the new folder name can be typed; ApplyTemplate
             // makes its text box exist before focus and text are set.
             cbFolder.IsEditable = true;
@@ -188,6 +187,8 @@ namespace Brivalin.Frame.UI
             cbFolder.ApplyTemplate();
             cbFolder.Focus();
             cbFolder.Text = "";
+            newGroup = new GroupObject();
+            favGroup.Groups.Add(newGroup);
             folderNameRtUpdate = true;
         }
 
