@@ -147,6 +147,7 @@ namespace Brivalin.Frame.UI
                 Console.WriteLine("ModuleManager.Initialize: {0}", AppManager.CurApp.ModuleKey);
                 Console.WriteLine("PageManager.Initialize: {0}", AppManager.CurApp.WorkspaceKey);
                 Initialize(PageManager.Config, ModuleManager.Config);
+                InitNavSearch();
             }
         }
 
@@ -198,6 +199,7 @@ namespace Brivalin.Frame.UI
         public void Initialize(WorkspaceConfig wsConfig, ModuleConfig moduleConfig)
         {
             pageTree.Items.Clear();
+            allTreeItem.Clear();
             List<TreeViewItem> labelListItem = new List<TreeViewItem>();
             // Favourites are rebuilt synchronously here, unlike Reinit, so they are present before
             // the visibility checks below.
@@ -778,8 +780,19 @@ namespace Brivalin.Frame.UI
                     {
                         layout = io.Layout.InnerXml;
                     }
-                    BrivalinPage brivalinPage = XmlUtil.Deserialize<BrivalinPage>(layout);
-                    PageManager.RestorePage(true, brivalinPage);
+                    if (io.LayoutType == LayoutType.Workspace)
+                    {
+                        BrivalinWorkspace workspace = XmlUtil.Deserialize<BrivalinWorkspace>(io.Layout.InnerXml);
+                        foreach (BrivalinPage page in workspace.Pages)
+                        {
+                            PageManager.RestorePage(true, page);
+                        }
+                    }
+                    else
+                    {
+                        BrivalinPage brivalinPage = XmlUtil.Deserialize<BrivalinPage>(layout);
+                        PageManager.RestorePage(true, brivalinPage);
+                    }
                 }
             }
         }
