@@ -22,7 +22,7 @@ namespace Brivalin.Frame.UI.TreeNavUI
 
         public static readonly DependencyProperty IsChangeBackgroundProperty =
             DependencyProperty.Register(
-            "IsChangeBackground", typeof(Boolean), typeof(TreeNavLabel), new UIPropertyMetadata(null));
+            "IsChangeBackground", typeof(Boolean), typeof(TreeNavLabel), new UIPropertyMetadata(false));
 
         public Boolean IsChangeBackground
         {
