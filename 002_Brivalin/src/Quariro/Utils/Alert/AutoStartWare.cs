@@ -37,9 +37,13 @@ namespace Brivalin.Quariro.Utils.Alert
         {
             try
             {
-                // Close is called from the caller's thread, not the note thread. Any failure is
+                // Close is run on the note thread that owns the form. Any failure is
                 // only logged.
-                NoteForm.Instance.Close();
+                System.Windows.Forms.Form noteForm = NoteForm.Instance;
+                if (noteForm.InvokeRequired)
+                    noteForm.Invoke(new System.Windows.Forms.MethodInvoker(noteForm.Close));
+                else
+                    noteForm.Close();
             }
             catch (Exception ex)
             {
