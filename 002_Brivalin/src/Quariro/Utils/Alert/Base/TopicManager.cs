@@ -74,20 +74,20 @@ namespace Brivalin.Quariro.Utils.Alert.Base
 
         public void Remove(IAlertPlugin plugin)
         {
-            AlertPluginInfo alertInfo = null;
+            List<AlertPluginInfo> emptied = new List<AlertPluginInfo>();
             // The plugin is removed from every topic it belongs to.
             foreach (string key in infos.Keys)
             {
 
                 if (((AlertPluginInfo)infos[key]).RemoveIAlertPlugins(plugin))
                 {
-                    // Only the last topic that became empty is kept, so only that one is removed
+                    // Every topic that became empty is kept, so each one is removed
                     // and unsubscribed.
-                    alertInfo = ((AlertPluginInfo)infos[key]);
+                    emptied.Add((AlertPluginInfo)infos[key]);
                 }
             }
 
-            if (alertInfo != null)
+            foreach (AlertPluginInfo alertInfo in emptied)
             {
                 infos.Remove(alertInfo.Topic);
                 _IAlertHandler.UnSubscribe(alertInfo.Topic);
