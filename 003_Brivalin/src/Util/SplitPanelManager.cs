@@ -160,10 +160,13 @@ namespace Brivalin.Util
                     Console.WriteLine(xmlDoc.SelectSingleNode("/Screens/Panels/Panel[@Num='" + i.ToString() + "']/Plugins/Plugin[@Num='" + j.ToString() + "']/Color").InnerText);
                     // A plugin with no views has no Uid element, so this lookup returns null for
                     // it.
-                    Console.WriteLine(xmlDoc.SelectSingleNode("/Screens/Panels/Panel[@Num='" + i.ToString() + "']/Plugins/Plugin[@Num='" + j.ToString() + "']/Uid").InnerText);
-                    Console.WriteLine(xmlDoc.SelectSingleNode("/Screens/Panels/Panel[@Num='" + i.ToString() + "']/Plugins/Plugin[@Num='" + j.ToString() + "']/ClaseName").InnerText);
-                    Console.WriteLine(xmlDoc.SelectSingleNode("/Screens/Panels/Panel[@Num='" + i.ToString() + "']/Plugins/Plugin[@Num='" + j.ToString() + "']/Version").InnerText);
-                    Console.WriteLine(xmlDoc.SelectSingleNode("/Screens/Panels/Panel[@Num='" + i.ToString() + "']/Plugins/Plugin[@Num='" + j.ToString() + "']/Parameter").InnerText);
+                    if (xmlDoc.SelectSingleNode("/Screens/Panels/Panel[@Num='" + i.ToString() + "']/Plugins/Plugin[@Num='" + j.ToString() + "']/Uid") != null)
+                    {
+                        Console.WriteLine(xmlDoc.SelectSingleNode("/Screens/Panels/Panel[@Num='" + i.ToString() + "']/Plugins/Plugin[@Num='" + j.ToString() + "']/Uid").InnerText);
+                        Console.WriteLine(xmlDoc.SelectSingleNode("/Screens/Panels/Panel[@Num='" + i.ToString() + "']/Plugins/Plugin[@Num='" + j.ToString() + "']/ClaseName").InnerText);
+                        Console.WriteLine(xmlDoc.SelectSingleNode("/Screens/Panels/Panel[@Num='" + i.ToString() + "']/Plugins/Plugin[@Num='" + j.ToString() + "']/Version").InnerText);
+                        Console.WriteLine(xmlDoc.SelectSingleNode("/Screens/Panels/Panel[@Num='" + i.ToString() + "']/Plugins/Plugin[@Num='" + j.ToString() + "']/Parameter").InnerText);
+                    }
                 }
 
             }
