@@ -145,10 +145,8 @@ namespace Brivalin.RN.Common.MrtData
                                 if (subScribePrice != null)
                                     ((List<ISubScribeMrtData>)dicSubScribeMrtData[symbol]).Remove(subScribePrice);
                             }
-                            // This read is outside the ContainsKey check, so a symbol that was
-                            // never subscribed gives a null list and the exception is logged by
-                            // the catch below.
-                            if (!(((List<ISubScribeMrtData>)dicSubScribeMrtData[symbol]).Count > 0))
+                            // A symbol that was never subscribed has no list and is skipped here.
+                            if (dicSubScribeMrtData.ContainsKey(symbol) && !(((List<ISubScribeMrtData>)dicSubScribeMrtData[symbol]).Count > 0))
                             {
                                 symbols.Add(symbol);
                             }
