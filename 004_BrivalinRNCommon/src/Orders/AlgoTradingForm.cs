@@ -671,9 +671,14 @@ namespace Brivalin.RN.Common.Orders
             try
             {
                 // An order object that was assigned in advance is reused, so any fields not
-                // overwritten here keep their preset values.
+                // overwritten here keep their preset values. The optional strategy fields are
+                // cleared so that values from an earlier placement are not sent again.
                 if (order == null)
                     order = new Galvefen.Model.RN.MO.Message.NewOrderSingle();
+                order.StopLossPrice = null;
+                order.TakeProfitPrice = null;
+                order.Tolerance = null;
+                order.AON = null;
 
                 order.TradeDate = DateTime.Now.ToString("yyyyMMdd");
 
@@ -796,6 +801,13 @@ namespace Brivalin.RN.Common.Orders
                                 order.StopLossPrice = textStopLoss2.Text;
                             break;
                         }
+                    case "Join"://price-7
+                        {
+                            textPlace2_Leave(null, null);
+                            if (!checkCommon() || textPlace2.Text.Length == 0 || decimal.Parse(textPlace2.Text) == 0) return;
+                            order.Price = textPlace2.Text;
+                            break;
+                        }
                     default:
                         {
                             break;
@@ -837,9 +849,8 @@ namespace Brivalin.RN.Common.Orders
                     {
                         // 拒绝
                         content = "下单拒绝！";
-                        // executionReport.Text is dereferenced without a null check. A null text
-                        // throws, and the catch below only logs it.
-                        if (executionReport.Text.Length > 0)
+                        // A missing text adds nothing to the message.
+                        if (!string.IsNullOrEmpty(executionReport.Text))
                         {
                             content = content + string.Format(" ({0})", executionReport.Text);
                         }
@@ -848,7 +859,7 @@ namespace Brivalin.RN.Common.Orders
                     {
                         // 取消
                         content = "下单取消！";
-                        if (executionReport.Text.Length > 0)
+                        if (!string.IsNullOrEmpty(executionReport.Text))
                         {
                             content = content + string.Format(" ({0})", executionReport.Text);
                         }
