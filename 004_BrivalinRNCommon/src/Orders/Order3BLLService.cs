@@ -399,9 +399,8 @@ namespace Brivalin.RN.Common.Orders
             List<RonaTargetdestVenue> result = new List<RonaTargetdestVenue>();
             foreach (var item in list)
             {
-                // This is a substring test on dest, not an equality test. Passing dest "ABC" keeps
-                // rows whose short name is "AB" or "BC". dest must not be null.
-                if (dest.Contains(item.TargetdestShortName))
+                // Matching on TargetdestShortName is exact, as in takeAlgoByDest.
+                if (item.TargetdestShortName == dest)
                     result.Add(item);
             }
 
