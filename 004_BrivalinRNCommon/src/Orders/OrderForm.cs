@@ -272,6 +272,7 @@ namespace Brivalin.RN.Common.Orders
                         if (t.Switchvalue.Equals("Sell")) kvParams["Sell"] = t.Internalvalue;
                     }
                 }
+                catch (Exception ex) { LogHelper.Error(ex.ToString()); }
                 finally { this.setUIStatus(true); }
             });
         }
@@ -335,18 +336,18 @@ namespace Brivalin.RN.Common.Orders
                 {
                     kvParams["Venues"] = venues;
                     string[] venueTyps = venues.Split(',');
-                    // Every selection appends one "N/A" row per venue to GVDataSource. Choosing an
-                    // account again without changing platform (which resets the list) adds
-                    // duplicate venue rows.
+                    // Every selection builds a fresh list of one "N/A" row per venue and swaps it
+                    // in on the UI thread, replacing the previous rows.
+                    List<QuoteToGV> rows = new List<QuoteToGV>();
                     foreach (string v in venueTyps)
                     {
                         QuoteToGV temp = new QuoteToGV();
                         temp.Ask = "N/A";
                         temp.Bid = "N/A";
                         temp.Venue = v;
-                        GVDataSource.Add(temp);
+                        rows.Add(temp);
                     }
-                    this.refreshGridView(GVDataSource);
+                    this.Invoke(new Action(() => { GVDataSource = rows; this.refreshGridView(rows); }));
                 }
             });
         }
@@ -581,9 +582,8 @@ namespace Brivalin.RN.Common.Orders
                 else if (executionReport.OrdStatus == OrdStatus.CANCELED)
                 {
                     msg = "下单取消！";
-                    // Text is assumed to be non-null here; a null Text throws and the report is
-                    // only logged.
-                    if (executionReport.Text.Length != 0)
+                    // Text is appended only when it is present.
+                    if (!string.IsNullOrEmpty(executionReport.Text))
                     {
                         msg += string.Format(" ({0})", executionReport.Text);
                     }
@@ -936,9 +936,10 @@ namespace Brivalin.RN.Common.Orders
             if (rowFocust < 0 || isOrderSuccess) return;
             string key = rdoSell.Checked ? "Ask" : "Bid";
             // Column "Ask" is read for a sell and "Bid" for a buy, matching by the column's
-            // FieldName, the opposite of realtimeQuoteToText. The validity check uses the IsVaild
-            // flag set by the last refresh, not the clicked row's own flag.
+            // FieldName, the opposite of realtimeQuoteToText. The validity check uses the clicked
+            // row's own flag.
             string price = cv.GetRowCellValue(rowFocust, key).ToString();
+            IsVaild = GVDataSource[gridView1.GetDataSourceRowIndex(rowFocust)].IsVaild;
             //先判定当前行数据是否有效，然后再进行左边价格部分设置
             if (!(price == "N/A") && IsVaild) txtDealtPrice.Value = decimal.Parse(price); else txtDealtPrice.Value = 0;
             //
@@ -1291,6 +1292,7 @@ namespace Brivalin.RN.Common.Orders
         private void clearAllValue()
         {
             GVDataSource = new List<QuoteToGV>();
+            refreshGridView(GVDataSource);
             labDealingCCY.Text = "";
             cmbAccount.Properties.Items.Clear();
             cmbAccount.Text = "";
