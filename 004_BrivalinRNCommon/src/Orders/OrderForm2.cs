@@ -211,6 +211,10 @@ namespace Brivalin.RN.Common.Orders
                         if (item.Switchvalue.Equals("Sell")) kvParams["Sell"] = item.Internalvalue;
                     }
                 }
+                catch (Exception ex)
+                {
+                    LogHelper.Error(ex.ToString());
+                }
                 finally
                 {
                     setUIStatus(true);
@@ -310,6 +314,7 @@ namespace Brivalin.RN.Common.Orders
                     kvParams["Venues"] = venues;
                     string[] venuesArray = venues.Split(',');
 
+                    GVDataSource = new List<QuoteToGV>();
                     foreach (var item in venuesArray)
                     {
                         QuoteToGV q = new QuoteToGV();
@@ -317,8 +322,8 @@ namespace Brivalin.RN.Common.Orders
                         q.Bid = "N/A";
                         q.Venue = item;
 
-                        // Rows are appended to the current list, which clearAllValue replaces on
-                        // each destination change.
+                        // Rows are added to a fresh list for this account; clearAllValue also
+                        // replaces the list on each destination change.
                         GVDataSource.Add(q);
                     }
                     //加载完Venues后，下拉框添加来源，并且刷新
@@ -653,6 +658,8 @@ namespace Brivalin.RN.Common.Orders
                         break;
                     }
                 }
+                if (quoteToGV == null)
+                    continue;
 
                 // A venue missing from the opposite list keeps its last shown opposite price, or
                 // "N/A" if none has arrived yet.
@@ -1430,7 +1437,7 @@ namespace Brivalin.RN.Common.Orders
         {
             int rowHandle = e.RowHandle;
             int rowIndex = gridView1.GetDataSourceRowIndex(rowHandle);
-            if (rowIndex >= 0)
+            if (rowIndex >= 0 && rowIndex < GVDataSource.Count)
             {
                 QuoteToGV q2r = GVDataSource[rowIndex];
                 if (!q2r.IsVaild)
