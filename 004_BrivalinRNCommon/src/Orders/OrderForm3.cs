@@ -389,7 +389,7 @@ namespace Brivalin.RN.Common.Orders
                 // symbol.
                 foreach (string accout in custSymbol.Keys)
                     if (custSymbol[accout].Contains(NewOrderSingle.Symbol))
-                    { SelectCobm(new List<object>() { cmbAccount, accout }); break; }
+                    { SelectCobm(new List<object>() { cmbAccount, listCustomer.Where(c => c.Shortname == accout).Select(c => c.Description).FirstOrDefault() ?? accout }); break; }
                 SelectCobm(new List<object>() { cmbSymbol, NewOrderSingle.Symbol });
                 foreach (var fold in listFold)
                     if (NewOrderSingle.Folder == fold.Internalvalue)
@@ -631,6 +631,8 @@ namespace Brivalin.RN.Common.Orders
                         break;
                     }
                 }
+                if (v == null)
+                    continue;
 
                 if (this.rdoBuy.Checked)
                 {
@@ -657,7 +659,7 @@ namespace Brivalin.RN.Common.Orders
                 v.Time = pv.Time;
                 v.IsVaild = pv.IsVaild;
                 v.Describe = pv.Text;
-                // Row handle 0 is used when the venue is not found in the grid.
+                // Prices for venues not found in the grid are skipped above.
                 RefreshGridView(rowindex);
             }
         }
@@ -800,6 +802,13 @@ namespace Brivalin.RN.Common.Orders
             catch (Exception ex)
             {
                 LogHelper.Error(ex.ToString());
+                if (!IsOrderProcessingOK)
+                {
+                    IsOrderProcessingOK = true;
+                    setFormEnabled();
+                    setControlValue(new List<Object>() { btnPlaceOrder, "Enabled", true });
+                    RefreshOrdStatusMsg(ex.Message);
+                }
             }
         }
 
