@@ -533,9 +533,8 @@ namespace Brivalin.RN.Common.Orders
                 if (executionReport.OrdStatus == MessageDictionary.FieldsEnum.OrdStatus.REJECTED)
                 {
                     Text = "下单拒绝！";
-                    // Reads Text.Length without a null check; a null Text throws here and the
-                    // exception is logged by the catch below.
-                    if (executionReport.Text.Length != 0)
+                    // A null or empty Text adds nothing to the message.
+                    if (!string.IsNullOrEmpty(executionReport.Text))
                     {
                         Text += string.Format(" ({0})", executionReport.Text);
                     }
@@ -543,7 +542,7 @@ namespace Brivalin.RN.Common.Orders
                 else if (executionReport.OrdStatus == MessageDictionary.FieldsEnum.OrdStatus.CANCELED)
                 {
                     Text = "下单取消！";
-                    if (executionReport.Text.Length != 0)
+                    if (!string.IsNullOrEmpty(executionReport.Text))
                     {
                         Text += string.Format(" ({0})", executionReport.Text);
                     }
@@ -672,7 +671,7 @@ namespace Brivalin.RN.Common.Orders
                 int focusedhandle = 0;
                 Quote quote = null;
                 // Finds the grid row for this venue. A price for a venue that is not in the grid
-                // leaves quote null, and the field writes below then throw.
+                // leaves quote null and is skipped.
                 for (int i = 0; i < listGridVeiwDataSource.Count; i++)
                 {
                     if (listGridVeiwDataSource[i].Venue == venue)
@@ -682,6 +681,7 @@ namespace Brivalin.RN.Common.Orders
                         break;
                     }
                 }
+                if (quote == null) continue;
 
                 // On Buy the loop walks the Asks but writes each price into the Bid column, and
                 // the matching Bid from the same message goes into Ask, so the columns hold the
@@ -1438,9 +1438,8 @@ namespace Brivalin.RN.Common.Orders
                             // Commas are removed before parsing, but the order and RFQ quantities
                             // strip spaces instead, so the two paths accept different separators.
                             int tempValue = int.Parse(this.txtVolume.Text.Trim().Replace(",", ""));
-                            // The upper bound is the largest OrderVolLimit among the destinations,
-                            // not the smallest, even though the variable is named as a minimum.
-                            int VolLimitMin = listOrderVolLimit.Max();
+                            // The upper bound is the smallest OrderVolLimit among the destinations.
+                            int VolLimitMin = listOrderVolLimit.Min();
                             int min = listLotSize.ToArray()[0];
                             // Folds the lot sizes into their least common multiple, so the
                             // accepted volume is a whole multiple of every destination's lot size.
