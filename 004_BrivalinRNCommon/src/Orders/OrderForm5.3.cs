@@ -82,6 +82,14 @@ namespace Brivalin.RN.Common.Orders
             btnSwitch4.labelControl1.TextChanged += btnSwitch4_TextChanged;
             //绑定velune
             var customer = cmbAccount.Text;
+            foreach (var cust in listCustomer)
+            {
+                if (customer == cust.Description)
+                {
+                    customer = cust.Shortname;
+                    break;
+                }
+            }
             // The handler is detached while the destination list is rebuilt and CheckAll runs, so
             // those changes do not fire cmbDest_EditValueChanged.
             cmbDest.EditValueChanged -= cmbDest_EditValueChanged;
@@ -599,9 +607,9 @@ namespace Brivalin.RN.Common.Orders
                         // SPOT tenor, FORWARD for any other Spot/OutRight tenor, and SWAP
                         // otherwise.
                         string tt2 = "SWAP";
-                        if ("Spot/OutRight" == tval && cmbTenor.Text == "SPOT")
+                        if ("Spot/OutRight" == tval && tenor == "SPOT")
                             tt2 = "SPOT";
-                        else if ("Spot/OutRight" == tval && cmbTenor.Text != "SPOT")
+                        else if ("Spot/OutRight" == tval && tenor != "SPOT")
                             tt2 = "FORWARD";
                         md.SecurityDesc = tt2;
                         md.FutSettDate = parseDate2yyyyMMdd(settleDate);
