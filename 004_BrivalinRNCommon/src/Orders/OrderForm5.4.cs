@@ -562,7 +562,14 @@ namespace Brivalin.RN.Common.Orders
             {
                 // yyyyMMdd strings compared as numbers keep calendar order; the far date must be
                 // strictly later than the near date.
-                if (decimal.Parse(parseDate2yyyyMMdd(d1)) >= decimal.Parse(parseDate2yyyyMMdd(d2)))
+                var p1 = parseDate2yyyyMMdd(d1);
+                var p2 = parseDate2yyyyMMdd(d2);
+                if (p2.Length == 0)
+                {
+                    this.errSettledate2.SetError(this.cmbSettledate2, "远端交割日期格式化失败");
+                    sign = false;
+                }
+                else if (p1.Length > 0 && decimal.Parse(p1) >= decimal.Parse(p2))
                 {
                     this.errSettledate2.SetError(this.cmbSettledate2, "远端期限不能小于近端期限");
                     sign = false;
