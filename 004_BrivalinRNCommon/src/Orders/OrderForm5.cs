@@ -596,9 +596,8 @@ namespace Brivalin.RN.Common.Orders
                     int selectCcount = 1;
                     for (int i = 0; i < listCustomer.Count; i++)
                     {
-                        // ExternalName must not be null here, or Equals throws and aborts the
-                        // load.
-                        if (listCustomer[i].ExternalName.Equals(defaultAccount))
+                        // A customer whose ExternalName is null is skipped here.
+                        if (listCustomer[i].ExternalName != null && listCustomer[i].ExternalName.Equals(defaultAccount))
                         {
                             selectCcount = i;
                         }
