@@ -879,6 +879,14 @@ namespace Brivalin.UI.CRateControl
                 this.cbeVolumn2.Location = new Point((int)limitiF3.X, (int)limitiF3.Y);
                 this.Controls.Add(this.cbeVolumn2);
             }
+            else
+            {
+                limitiF1 = new RectangleF();
+                limitiF5 = new RectangleF();
+                this.Controls.Remove(seBid);
+                this.Controls.Remove(seAsk);
+                this.Controls.Remove(this.cbeVolumn2);
+            }
             #endregion
             #region 最新
             if (IsShowLastest)
