@@ -38,6 +38,7 @@ namespace Brivalin.UI.ExControl
 
         private object dataSource2;
         private DataTable dataTable = null;
+        private readonly object dataTableLock = new object();
 
         public Boolean ForeColorChange { get; set; }
         public Boolean BackColorChange { get; set; }
@@ -282,7 +283,7 @@ namespace Brivalin.UI.ExControl
                 if (!base.IsDisposed && base.IsHandleCreated)
                 {
 
-                    lock (dataTable)
+                    lock (dataTableLock)
                     {
                         List<ChangeRow> cr = new List<ChangeRow>();
                         DataTable copyNewDT = dataTable.Copy();
