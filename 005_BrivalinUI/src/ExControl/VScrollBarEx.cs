@@ -16,6 +16,13 @@ namespace Brivalin.UI.ExControl
             ThemeAndMainColor_ThemeChanged(null, null);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                ThemeAndMainColor.ThemeChanged -= ThemeAndMainColor_ThemeChanged;
+            base.Dispose(disposing);
+        }
+
 
         private void ThemeAndMainColor_ThemeChanged(object sender, StyleEventArgs e)
         {
