@@ -131,13 +131,23 @@ namespace Brivalin.UI.PTabControl
             return vo;
         }
 
+        private int lookupSeq = 0;
+        private readonly object lookupLock = new object();
         private void m_ShortName_TextChanged(object sender,EventArgs e)
         {
             // The lookup runs off the UI thread, so GetPTabVo overrides must not touch controls.
             // reload and enable marshal themselves back.
+            string shortName = this.ejcTab.ShortName;
+            int seq;
+            lock (lookupLock) { seq = ++lookupSeq; }
             ThreadPoolHelper.QueueUserWorkItem(new System.Threading.WaitCallback(o =>
             {
-                currentTabVo = GetPTabVo(this.ejcTab.ShortName);
+                PTabVo vo = GetPTabVo(shortName);
+                lock (lookupLock)
+                {
+                    if (seq != lookupSeq) return;
+                    currentTabVo = vo;
+                }
                 SelectValueChanged();
                 enable();
             }));
@@ -445,11 +455,21 @@ namespace Brivalin.UI.PTabControl
             return vo;
         }
 
+        private int lookupSeq = 0;
+        private readonly object lookupLock = new object();
         private void m_ShortName_TextChanged(object sender, EventArgs e)
         {
+            string shortName = this.ejcTab.ShortName;
+            int seq;
+            lock (lookupLock) { seq = ++lookupSeq; }
             ThreadPoolHelper.QueueUserWorkItem(new System.Threading.WaitCallback(o =>
             {
-                currentTabVo = GetPTabVo(this.ejcTab.ShortName);
+                PTabVo vo = GetPTabVo(shortName);
+                lock (lookupLock)
+                {
+                    if (seq != lookupSeq) return;
+                    currentTabVo = vo;
+                }
                 SelectValueChanged();
                 enable();
             }));
