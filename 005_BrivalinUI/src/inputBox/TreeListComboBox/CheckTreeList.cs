@@ -423,7 +423,7 @@ namespace Brivalin.UI.inputBox.TreeListComboBox
         {
             // Space toggles the focused node and reports the new value. The tree is not rebuilt
             // from the string here.
-            if (e.KeyData == Keys.Space)
+            if (e.KeyData == Keys.Space && this.FocusedNode != null)
             {
                 SetCheckedNode(this.FocusedNode);
                 var newEditValue = GetTreeListValue();
