@@ -547,7 +547,7 @@ namespace Brivalin.RN.Common.Orders
                 else if (executionReport.OrdStatus == MessageDictionary.FieldsEnum.OrdStatus.CANCELED)
                 {
                     s1 = "下单取消！";
-                    if (executionReport.Text.Length != 0)
+                    if (!string.IsNullOrEmpty(executionReport.Text))
                     {
                         s1 += string.Format(" ({0})", executionReport.Text);
                     }

@@ -490,7 +490,7 @@ namespace Brivalin.RN.Common.Orders
                     if (executionReport.OrdStatus == MessageDictionary.FieldsEnum.OrdStatus.REJECTED)
                     {
                         sMsg = "下单拒绝！";
-                        if (executionReport.Text.Length != 0)
+                        if (!string.IsNullOrEmpty(executionReport.Text))
                         {
                             sMsg += string.Format(" ({0})", executionReport.Text);
                         }
@@ -498,7 +498,7 @@ namespace Brivalin.RN.Common.Orders
                     else if (executionReport.OrdStatus == MessageDictionary.FieldsEnum.OrdStatus.CANCELED)
                     {
                         sMsg = "下单取消！";
-                        if (executionReport.Text.Length != 0)
+                        if (!string.IsNullOrEmpty(executionReport.Text))
                         {
                             sMsg += string.Format(" ({0})", executionReport.Text);
                         }
