@@ -1331,9 +1331,9 @@ namespace Brivalin.RN.Common.Orders
                         // sizes 1000 and 2500 have a greatest common divisor of 500, which gives a
                         // least common multiple of 1000 * 2500 / 500 = 5000.
                         Nullable<Int32> orderQty = Int32.Parse(txtVolume.Text.Replace(" ", "").Trim());
-                        // The upper bound is the largest OrderVolLimit among the listed
+                        // The upper bound is the smallest OrderVolLimit among the listed
                         // destinations.
-                        Nullable<Int32> maxOrderQty = lMaxOrderVol.Max();
+                        Nullable<Int32> maxOrderQty = lMaxOrderVol.Min();
                         Nullable<Int32>[] a = lLotsizeOrderVol.Select(x => (Nullable<Int32>)x).ToArray();
                         Nullable<Int32> minOrderQty = a[0];
                         // Each pass folds one more lot size into minOrderQty using lcm(a, b) = a *
