@@ -683,9 +683,8 @@ namespace Brivalin.RN.Common.Orders
                 //
                 for (int j = 0; j < GVDataSource.Count; j++)
                 {
-                    // Assumes every incoming venue already has a row, created when the account was
-                    // chosen. A price for an unknown venue leaves tv null, and the assignment
-                    // below then throws.
+                    // Every incoming venue is looked up among the rows created when the account
+                    // was chosen; a price for an unknown venue leaves tv null and is skipped.
                     if (GVDataSource[j].Venue.Equals(venue))
                     {
                         tv = GVDataSource[j];
@@ -695,6 +694,7 @@ namespace Brivalin.RN.Common.Orders
                         break;
                     }
                 }
+                if (tv == null) continue;
                 // 设置对应买价或者卖价价格
                 if (rdoBuy.Checked)
                 {
