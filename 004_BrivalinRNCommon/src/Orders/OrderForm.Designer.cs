@@ -19,6 +19,7 @@ namespace Brivalin.RN.Common.Orders
             {
                 components.Dispose();
             }
+            Brivalin.Frame.Utils.ThemeAndMainColor.ThemeChanged -= ThemeAndMainColor_ThemeChanged;
             base.Dispose(disposing);
         }
 

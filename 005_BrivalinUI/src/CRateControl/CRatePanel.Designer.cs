@@ -17,6 +17,8 @@ namespace Brivalin.UI.CRateControl
             {
                 components.Dispose();
             }
+            Frame.Utils.ThemeAndMainColor.ThemeChanged -= ThemeAndMainColor_ThemeChanged;
+            Frame.Utils.ThemeAndMainColor.MainColorChanged -= ThemeAndMainColor_MainColorChanged;
             base.Dispose(disposing);
         }
 

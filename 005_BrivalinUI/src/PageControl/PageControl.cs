@@ -235,6 +235,7 @@ namespace Brivalin.UI.PageControl
             {
                 components.Dispose();
             }
+            ThemeAndMainColor.ThemeChanged -= ThemeAndMainColor_ThemeChanged;
             base.Dispose(disposing);
         }
 
