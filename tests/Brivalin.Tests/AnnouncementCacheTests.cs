@@ -28,6 +28,10 @@ namespace Brivalin.Tests
                 Assert.True(cache.UpdateisRead(cache.GetAll().Single(a => a.AnnouncementId == 1001m)));
                 Assert.Equal(0, cache.GetSize());
                 Assert.Single(cache.SelectYmMarkAsReadAnns(1001m));
+
+                // a push of an announcement the cache already holds adds nothing
+                cache.GetAnnouncement(cache.GetAll().Single(a => a.AnnouncementId == 1002m));
+                Assert.Equal(2, cache.GetAll().Count);
             }
         }
 
@@ -41,11 +45,17 @@ namespace Brivalin.Tests
                 List<YmAnnouncement> received = new List<YmAnnouncement>();
                 handler.AdminData += a => { lock (received) received.Add(a); };
                 int unread = cache.GetSize();
+                // unloaded and loaded again, as at a new login, the handler takes each push once
+                handler.UnLoad();
+                handler.Load();
 
                 AdminSvrDALServer.Announce("YM.A.SH", new YmAnnouncement { AnnouncementId = 2001m, TerminalType = "9", ExpiryDate = "20991231" });
                 Assert.NotNull(RNHandlerServerTests.Wait.For(() => { lock (received) return received.FirstOrDefault(); }));
                 Assert.Equal(2001m, received[0].AnnouncementId);
                 Assert.NotNull(RNHandlerServerTests.Wait.For(() => cache.GetSize() == unread + 1 ? "added" : null));
+                AdminSvrDALServer.Announce("YM.A.SH", new YmAnnouncement { AnnouncementId = 2002m, TerminalType = "9", ExpiryDate = "20991231" });
+                Assert.NotNull(RNHandlerServerTests.Wait.For(() => { lock (received) return received.Find(a => a.AnnouncementId == 2002m); }));
+                lock (received) Assert.Equal(new[] { 2001m, 2002m }, received.Select(a => a.AnnouncementId).ToArray());
             }
         }
     }

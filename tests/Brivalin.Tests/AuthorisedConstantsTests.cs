@@ -36,5 +36,17 @@ namespace Brivalin.Tests
             Assert.Same(rights, AuthorisedConstants.Instance());
             AuthorisedConstants.UnInstance();
         }
+
+        // An action's precondition is applied to the record: a criterion the record meets passes, one
+        // it misses does not, nor one whose operator is unknown.
+        [Fact]
+        public void PreconditionPassesOnlyTheRecordsThatMeetIt()
+        {
+            AuthorisedFilterHandler filter = AuthorisedFilterHandler.Instance();
+            const string record = "<DEAL><DEALTYPE>FX</DEALTYPE></DEAL>";
+            Assert.True(filter.IsAuthorised(record, "<FILTER><CRITERIA><DEAL_TYPE opt='EqualTo'>FX</DEAL_TYPE></CRITERIA></FILTER>", "/DEAL"));
+            Assert.False(filter.IsAuthorised(record, "<FILTER><CRITERIA><DEAL_TYPE opt='EqualTo'>MM</DEAL_TYPE></CRITERIA></FILTER>", "/DEAL"));
+            Assert.False(filter.IsAuthorised(record, "<FILTER><CRITERIA><DEAL_TYPE opt='Like'>FX</DEAL_TYPE></CRITERIA></FILTER>", "/DEAL"));
+        }
     }
 }

@@ -23,5 +23,21 @@ namespace Brivalin.Tests
             Assert.Equal(new[] { true }, locked);
             Assert.Empty(blinked);
         }
+
+        [Fact]
+        public void ASubscriberThatLeavesWhileCalledDoesNotStopTheOthers()
+        {
+            var got = new List<string>();
+            System.Action<bool> once = null;
+            once = b => { got.Add("once"); EventHub.GetEvent<BlinkLocked>().UnSubscribe(once); };
+            System.Action<bool> always = b => got.Add("always");
+            EventHub.GetEvent<BlinkLocked>().Subscribe(once);
+            EventHub.GetEvent<BlinkLocked>().Subscribe(always);
+
+            EventHub.GetEvent<BlinkLocked>().Publish(true);
+            EventHub.GetEvent<BlinkLocked>().UnSubscribe(always);
+
+            Assert.Equal(new[] { "once", "always" }, got);
+        }
     }
 }

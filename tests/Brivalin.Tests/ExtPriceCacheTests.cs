@@ -34,5 +34,19 @@ namespace Brivalin.Tests
             Assert.Null(cache.Get("P.G1.USDJPY"));
             Assert.Null(cache.Get(""));
         }
+
+        // An update of one side counts the other side's merged price in that side's high and low.
+        [Fact]
+        public void HighAndLowTakeTheMergedPriceOfASideTheUpdateLeavesOut()
+        {
+            var cache = new ExtPriceCache();
+            cache.Set(Spot(7.10m, 7.12m));
+            cache.Set(new ExtOfrPrice { Inr_Data_Idf = "P.G1.EURUSD", Spot_Sell_Prc = 7.15m });
+
+            ExtOfrPrice price = cache.Get("P.G1.EURUSD");
+            Assert.Equal(7.10m, price.HGST_BUY_PRC);
+            Assert.Equal(7.10m, price.LWST_BUY_PRC);
+            Assert.Equal(7.15m, price.HGST_SELL_PRC);
+        }
     }
 }

@@ -37,6 +37,12 @@ namespace Brivalin.Tests
             rate.NOMDEntries.Clear();
             Assert.Equal(2, cache.Get("01", "FXG1", "EUR/USD", "S").NOMDEntries.Count);
             Assert.Null(cache.Get("02", "FXG1", "EUR/USD", "M1"));
+
+            // a manual quote that comes without a validity time is merged like any other
+            OfrRate manual = Quote("S", 1.0853m);
+            manual.Ofr_Mode_Cd = "01";
+            cache.Set(manual);
+            Assert.Equal(1.0853m, cache.Get("01", "FXG1", "EUR/USD", "S").NOMDEntries.Find(e => e.BySlDrc_Cd == "S").Ofr_Prc);
         }
     }
 }
