@@ -16,7 +16,7 @@ using Message = com.adaptiveMQ2.message.Message;
 
 namespace Brivalin.Tests
 {
-    // S7: alert topics routed to their plugins, notice content as TXT/XML/HTML (session params: LocalEnv collection).
+    // Alert topics routed to their plugins, notice content as TXT/XML/HTML (session params: LocalEnv collection).
     [Collection("LocalEnv")]
     public class AlertHandlerTests
     {

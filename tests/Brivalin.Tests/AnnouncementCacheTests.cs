@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C6: the announcements as control/Objects.xml wires them after login (choice lists, cache, handler), over the
+    // The announcements as control/Objects.xml wires them after login (choice lists, cache, handler), over the
     // trading server stand-in's announcement and admin services.
     [Collection("LocalEnv")]
     public class AnnouncementCacheTests

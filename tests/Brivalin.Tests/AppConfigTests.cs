@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // S1/S3: the config files that ship with BrivalinLite.exe load through the project's own classes: the local
+    // The config files that ship with BrivalinLite.exe load through the project's own classes: the local
     // environment, every object of the object config (a wrong class or property name throws) and every module.
     [Collection("LocalEnv")]
     public class AppConfigTests

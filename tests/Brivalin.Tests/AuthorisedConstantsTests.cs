@@ -8,7 +8,7 @@ namespace Brivalin.Tests
     [Collection("LocalEnv")]
     public class AuthorisedConstantsTests
     {
-        // C7: the user's ACCESS records of the login reply become module/action rights with their
+        // The user's ACCESS records of the login reply become module/action rights with their
         // precondition and state (CDATA markers and "null" dropped).
         [Fact]
         public void AccessRecordsOfTheLoginReplyGiveActionRights()

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // P1: BasePlugin in a SplitPanel; P3: SplitPanelManager.SaveScreen.
+    // BasePlugin in a SplitPanel; SplitPanelManager.SaveScreen.
     [Collection("WinForms")]
     public class BasePluginTests
     {

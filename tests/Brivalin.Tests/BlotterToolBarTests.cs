@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C17: the blotter toolbars, created from their resources, show the buttons a caller turns on and raise their clicks.
+    // The blotter toolbars, created from their resources, show the buttons a caller turns on and raise their clicks.
     [Collection("WinForms")]
     public class BlotterToolBarTests
     {

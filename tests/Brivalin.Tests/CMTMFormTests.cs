@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C16: CMTMForm reading its batch control row from the trading server stand-in, writing it first when there is none.
+    // CMTMForm reading its batch control row from the trading server stand-in, writing it first when there is none.
     [Collection("LocalEnv")]
     public class CMTMFormTests
     {

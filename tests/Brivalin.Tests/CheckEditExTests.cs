@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C19: CheckEditEx, the check box of the order tickets (Enter moves on; radio-style groups).
+    // CheckEditEx, the check box of the order tickets (Enter moves on; radio-style groups).
     public class CheckEditExTests
     {
         private static void Raise(Control c, string method, object args)

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // S9: the captured console, cut into zipped pages of 300 lines.
+    // The captured console, cut into zipped pages of 300 lines.
     public class CustomConsoleTests
     {
         [Fact]

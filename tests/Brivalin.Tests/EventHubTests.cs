@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // S8: in-process events between modules.
+    // In-process events between modules.
     public class EventHubTests
     {
         [Fact]

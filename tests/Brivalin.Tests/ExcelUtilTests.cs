@@ -9,7 +9,7 @@ namespace Brivalin.Tests
 {
     public class ExcelUtilTests
     {
-        // C14: a table goes to a new workbook: a sheet named after it, the column names as the header
+        // A table goes to a new workbook: a sheet named after it, the column names as the header
         // row and a row per data row; an empty table gives no workbook.
         [Fact]
         public void TableIsWrittenToANewWorkbook()

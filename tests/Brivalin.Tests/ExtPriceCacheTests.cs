@@ -11,7 +11,7 @@ namespace Brivalin.Tests
             return new ExtOfrPrice { Inr_Data_Idf = "P.G1.EURUSD", Ccypair_Engshtnm = "EUR/USD", Exrt_Txn_Tpcd = "01", Spot_Buy_Prc = buy, Spot_Sell_Prc = sell };
         }
 
-        // C4: quotes of one RIC merge into the cached one, which keeps the day's high and low; readers
+        // Quotes of one RIC merge into the cached one, which keeps the day's high and low; readers
         // get a copy, so changing it leaves the cache as it was.
         [Fact]
         public void QuotesMergeAndTrackHighAndLow()

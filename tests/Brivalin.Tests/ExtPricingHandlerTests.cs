@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C4: ExtPricingHandler after login as control/Objects.xml wires it (tenors, price modifiers) over the trading server
+    // ExtPricingHandler after login as control/Objects.xml wires it (tenors, price modifiers) over the trading server
     // stand-in's external prices.
     [Collection("LocalEnv")]
     public class ExtPricingHandlerTests

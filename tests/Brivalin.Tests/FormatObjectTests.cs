@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C8: grid format and layout (FormatObject column snapshots, GridUtis) over the grid stand-in.
+    // Grid format and layout (FormatObject column snapshots, GridUtis) over the grid stand-in.
     public class FormatObjectTests
     {
         public class Deal

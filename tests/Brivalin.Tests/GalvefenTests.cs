@@ -14,7 +14,7 @@ namespace Brivalin.Tests
     // First-commit classes that the Galvefen stand-ins brought into the build.
     public class GalvefenTests
     {
-        // C7: module action rights loaded from the server's YmAtsuserMdulActions rows.
+        // Module action rights loaded from the server's YmAtsuserMdulActions rows.
         [Fact]
         public void ModuleActionPermissionAuthorisesOnlyListedPairs()
         {
@@ -34,7 +34,7 @@ namespace Brivalin.Tests
             Assert.False(permission.IsActionAuthorised("Folder", "Capture.Deal"));
         }
 
-        // R9: execution reports find their order by ClOrdID, by the strategy order id (RefOrderID)
+        // Execution reports find their order by ClOrdID, by the strategy order id (RefOrderID)
         // or by the limit order id (OrderID) of its NewOrderSingle.
         [Fact]
         public void OrderManagerFindsOrdersByTheirNewOrderSingleIds()
@@ -54,7 +54,7 @@ namespace Brivalin.Tests
             Assert.Same(second, Assert.Single(manager.GetAll()));
         }
 
-        // S9: console output and failed reflective creation both go to the framework log.
+        // Console output and failed reflective creation both go to the framework log.
         [Fact]
         public void BrivalinConsoleAndReflectionUtilsWriteToTheLog()
         {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C19: the folding group boxes: the corner button folds a box to its title bar and unfolds it to its height;
+    // The folding group boxes: the corner button folds a box to its title bar and unfolds it to its height;
     // GroupControlEx also shrinks and grows its form by as much.
     [Collection("WinForms")]
     public class GroupControlExTests

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // P2: LinkManager connects a source and a destination and passes data.
+    // LinkManager connects a source and a destination and passes data.
     public class LinkManagerTests
     {
         [Fact]

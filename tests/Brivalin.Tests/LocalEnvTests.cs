@@ -22,7 +22,7 @@ namespace Brivalin.Tests
   <AutoUpdate><Host>update.local</Host><Port>81</Port></AutoUpdate>
 </LocalEnv>";
 
-        // C1: the session store filled from the <LocalEnv> XML of Brivalin.exe.config.
+        // The session store filled from the <LocalEnv> XML of Brivalin.exe.config.
         [Fact]
         public void LocalEnvLoadsUserSystemEnvironmentAndServers()
         {
@@ -36,7 +36,7 @@ namespace Brivalin.Tests
             Assert.Equal("8080", LocalEnv.GetServerInfo("WEB").Port);
         }
 
-        // C13: message texts by code in the client's language; the batch codes ControlCode has no
+        // Message texts by code in the client's language; the batch codes ControlCode has no
         // text for come from the same table.
         [Fact]
         public void MessageTextsFollowTheLanguageSetting()

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // S2 login dialog and S6 logout without exit (session environment and object config: LocalEnv collection).
+    // The login dialog and logout without exit (session environment and object config: LocalEnv collection).
     [Collection("LocalEnv")]
     public class LoginHandlerTests
     {

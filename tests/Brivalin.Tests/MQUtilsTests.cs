@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C16 / S7: subscriptions through MQUtils and MQManager on the broker; delivery is in order on the
+    // Subscriptions through MQUtils and MQManager on the broker; delivery is in order on the
     // broker's thread, so a later message arriving shows that an earlier one was not delivered.
     public class MQUtilsTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // S9: a module's texts switched from its resource sets ("field.Property" keys of the zh-CHS set,
+    // A module's texts switched from its resource sets ("field.Property" keys of the zh-CHS set,
     // values of the target language), nested controls included.
     [Collection("WinForms")]
     public class ModuleLanguageSetterTests

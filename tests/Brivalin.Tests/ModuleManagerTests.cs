@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // S3: module catalogue from the AppModules XML, modules created through PluginManager/ClassUtil (object
+    // Module catalogue from the AppModules XML, modules created through PluginManager/ClassUtil (object
     // config: LocalEnv collection).
     [Collection("LocalEnv")]
     public class ModuleManagerTests

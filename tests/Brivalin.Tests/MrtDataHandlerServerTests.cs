@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // MrtDataHandler (R10): RFQ quotes and streaming prices from the trading server stand-in, through RNHandler.
+    // MrtDataHandler: RFQ quotes and streaming prices from the trading server stand-in, through RNHandler.
     public class MrtDataHandlerServerTests
     {
         private class Rfq : IRFQ

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // OrderBLLService / Order3BLLService (R11, and the rows R7 shows) over the trading server stand-in, injected by property.
+    // OrderBLLService / Order3BLLService (and the rows the order detail shows) over the trading server stand-in, injected by property.
     public class OrderBLLServiceServerTests
     {
         private static OrderBLLService Service()

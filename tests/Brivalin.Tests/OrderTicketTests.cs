@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // R1–R7: a ticket made as ModuleManager makes it from the shipped config fills its lists (value dates through the
+    // A ticket made as ModuleManager makes it from the shipped config fills its lists (value dates through the
     // calendar), sends its order through the order handler to the trading server, shows the report that comes back and
     // opens the order's detail.
     [Collection("LocalEnv")]
@@ -61,7 +61,7 @@ namespace Brivalin.Tests
                 Pump(() => report.Text.Length > 0);
                 Assert.Equal("下单成功！", report.Text);
 
-                // R7: its Detail button opens the order detail with the order's venue order and execution.
+                // Its Detail button opens the order detail with the order's venue order and execution.
                 ((SimpleButton)ticket.Controls.Find("btnDetail", true)[0]).PerformClick();
                 Form detail = ticket.OwnedForms.Single();
                 foreach (string grid in new[] { "gridControl1", "gridControl2" })

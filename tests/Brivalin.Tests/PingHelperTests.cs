@@ -9,7 +9,7 @@ namespace Brivalin.Tests
     [Collection("LocalEnv")]
     public class PingHelperTests
     {
-        // C12: the diagnostics report (pings of the WEB server, system and client facts; the system part
+        // The diagnostics report (pings of the WEB server, system and client facts; the system part
         // needs Windows) is uploaded to the bucket named in the "info" setting, under the day and the user.
         [Fact]
         public void DiagnosticsReportIsUploadedForTheUser()

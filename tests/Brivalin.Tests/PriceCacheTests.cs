@@ -16,7 +16,7 @@ namespace Brivalin.Tests
             return rate;
         }
 
-        // C3: internal quotes are cached by RIC and found by type, offer group, pair and tenor through
+        // Internal quotes are cached by RIC and found by type, offer group, pair and tenor through
         // the RIC table of the server; each side of a later quote replaces that side only, and readers
         // get copies.
         [Fact]

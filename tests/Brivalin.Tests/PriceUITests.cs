@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C5: the price box after login, taking its services from control/Objects.xml: no pair gives no price; the reference
+    // The price box after login, taking its services from control/Objects.xml: no pair gives no price; the reference
     // price of a tenor, as OrderForm5 asks for it and as Refresh asks again, is the RMDS source's bid/ask (the price of a
     // value date: ExtPricingHandlerTests).
     [Collection("LocalEnv")]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C3: PricingHandler after login as control/Objects.xml wires it (PriceCache, PricingRic, the price modifiers
+    // PricingHandler after login as control/Objects.xml wires it (PriceCache, PricingRic, the price modifiers
     // through the instrument of the offer group) over the trading server stand-in's price service.
     [Collection("LocalEnv")]
     public class PricingHandlerTests

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // RNHandler (R8, R9) wired to the trading server stand-in as the program wires it.
+    // RNHandler wired to the trading server stand-in as the program wires it.
     public class RNHandlerServerTests
     {
         internal class TestOrder : IOrder

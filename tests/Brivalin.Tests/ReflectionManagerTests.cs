@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C2: the base-data caches that ReflectionManager loads at login, as control/Objects.xml wires them.
+    // The base-data caches that ReflectionManager loads at login, as control/Objects.xml wires them.
     [Collection("LocalEnv")]
     public class ReflectionManagerTests
     {

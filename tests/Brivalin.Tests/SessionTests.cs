@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // S1/C2/C6/C7/C10: the session that the sign-in opens with the shipped config, as the start uses it.
+    // The session that the sign-in opens with the shipped config, as the start uses it.
     [Collection("LocalEnv")]
     public class SessionTests
     {

@@ -57,7 +57,7 @@ namespace Brivalin.Tests
             }
         }
 
-        // C2: LoginHandler starts the ReflectionManager of the object config; its plugins load the
+        // LoginHandler starts the ReflectionManager of the object config; its plugins load the
         // base-data caches through the DAL servers wired into them.
         [Fact]
         public void ReflectionManagerFromTheObjectConfigLoadsTheWiredCaches()

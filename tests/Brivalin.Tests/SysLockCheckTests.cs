@@ -7,7 +7,7 @@ namespace Brivalin.Tests
 {
     public class SysLockCheckTests
     {
-        // C10: locking shows the lock form; a wrong password keeps it locked, the login password
+        // Locking shows the lock form; a wrong password keeps it locked, the login password
         // unlocks (Locked and UnLocked raised once each), and Exit raises SysetmExit.
         [Fact]
         public void LockUnlocksOnlyWithTheLoginPassword()

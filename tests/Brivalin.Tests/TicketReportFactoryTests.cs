@@ -8,7 +8,7 @@ namespace Brivalin.Tests
 {
     public class TicketReportFactoryTests
     {
-        // C15: the ticket reports come from the report plug-ins that ship in the Plugin folder beside the
+        // The ticket reports come from the report plug-ins that ship in the Plugin folder beside the
         // program (the path is written with backslashes, as the factory builds it); a deal type a report
         // type has no report for gives null, as does an unknown report type.
         [Fact]

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // C21: the used-by dialog of UIHelper.UsedByFromShow lists the groups an item is used by under its resources'
+    // The used-by dialog of UIHelper.UsedByFromShow lists the groups an item is used by under its resources'
     // captions, and hides the users' box when no user uses it.
     [Collection("WinForms")]
     public class UsedByFormTests

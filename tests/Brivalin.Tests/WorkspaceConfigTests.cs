@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // S4/S5: the navigation tree (AppWorkspaces XML) and the user's settings with zipped startup pages, as the
+    // The navigation tree (AppWorkspaces XML) and the user's settings with zipped startup pages, as the
     // shell reads and saves them (BrivalinPage itself has a WPF WindowState and does not load here).
     public class WorkspaceConfigTests
     {

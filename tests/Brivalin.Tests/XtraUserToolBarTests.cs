@@ -6,7 +6,7 @@ namespace Brivalin.Tests
 {
     public class XtraUserToolBarTests
     {
-        // C17: the user toolbar shows and enables its buttons by the positions of a 0/1 string; its
+        // The user toolbar shows and enables its buttons by the positions of a 0/1 string; its
         // captions come from its resources.
         [Fact]
         public void UserToolBarButtonsFollowTheItemStrings()
