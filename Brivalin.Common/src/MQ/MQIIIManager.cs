@@ -1,7 +1,7 @@
 namespace Brivalin.MQIII
 {
     /// <summary>
-    /// Holds the client's message-queue service for the shell; 002 LoginHandler stops it at logout.
+    /// Holds the client's message-queue service for the shell; Brivalin.Frame's LoginHandler stops it at logout.
     /// </summary>
     public class MQIIIManager
     {

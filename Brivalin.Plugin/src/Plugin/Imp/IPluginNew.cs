@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace Brivalin.Plugin.Imp
 {
     /// <summary>
-    /// The module contract (as 002's UserControlWPFElementHost implements it); the pop-out window and its handlers,
+    /// The module contract (as Brivalin.Frame's UserControlWPFElementHost implements it); the pop-out window and its handlers,
     /// and the WPF view model parameter hook, follow below.
     /// </summary>
     public interface IPluginNew

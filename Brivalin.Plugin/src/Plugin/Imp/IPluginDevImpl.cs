@@ -5,7 +5,7 @@ using DevExpress.XtraEditors;
 namespace Brivalin.Plugin.Imp
 {
     /// <summary>
-    /// The base UserControl of the project's modules (PTabControl, PageControl, ConfigDev, 001 UsedByControl),
+    /// The base UserControl of the project's modules (PTabControl, PageControl, ConfigDev, Brivalin.Common's UsedByControl),
     /// an IPluginNew with the File/Edit/View/Tab menu that ShowMenu pops up.
     /// </summary>
     public class IPluginDevImpl : XtraUserControl, IPluginNew

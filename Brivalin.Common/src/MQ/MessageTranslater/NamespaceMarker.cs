@@ -1,7 +1,7 @@
 namespace Brivalin.MQ.MessageTranslater
 {
     /// <summary>
-    /// 002 AlertHandler imports this namespace without using a type of it; a namespace reaches another
+    /// Brivalin.Frame's AlertHandler imports this namespace without using a type of it; a namespace reaches another
     /// assembly only through a type in it.
     /// </summary>
     internal static class NamespaceMarker
