@@ -77,14 +77,14 @@ namespace Brivalin.Common.Announce
         /// A push whose AnnouncementId is already in dic is ignored, so neither store gets it
         /// twice, which keeps dic and list in step.
         /// </summary>
-        public void GetAnnouncement(YmAnnouncement accountNo)
+        public void GetAnnouncement(YmAnnouncement announcement)
         {
-            if (dic.ContainsKey(accountNo.AnnouncementId))
+            if (dic.ContainsKey(announcement.AnnouncementId))
             {
                 return;
             }
-            dic.Add(accountNo.AnnouncementId, accountNo);
-            this.list.Insert(0, accountNo);
+            dic.Add(announcement.AnnouncementId, announcement);
+            this.list.Insert(0, announcement);
             sizeChanged();
         }
 

@@ -17,7 +17,7 @@ namespace Brivalin.Common.Announce
         /// Despite its name, this adds the given announcement to the cache, and the parameter holds
         /// an announcement, not an account number.
         /// </summary>
-        void GetAnnouncement(YmAnnouncement accountNo);
+        void GetAnnouncement(YmAnnouncement announcement);
 
         List<YmAnnouncement> GetAll();
 
