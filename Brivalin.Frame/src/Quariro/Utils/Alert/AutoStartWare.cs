@@ -39,7 +39,7 @@ namespace Brivalin.Quariro.Utils.Alert
             {
                 // Close is run on the note thread that owns the form. Any failure is
                 // only logged.
-                System.Windows.Forms.Form noteForm = NoteForm.Instance;
+                NoteForm noteForm = NoteForm.Instance;
                 if (noteForm.InvokeRequired)
                     noteForm.Invoke(new System.Windows.Forms.MethodInvoker(noteForm.Close));
                 else
