@@ -499,13 +499,11 @@ namespace Brivalin.Common.Price.ExtPrice
                         {
                             try
                             {
+                                if (csexs.Count > 0)
                                 {
-                                    if (csexs.Count > 0)
+                                    foreach (var csex in csexs)
                                     {
-                                        foreach (var csex in csexs)
-                                        {
-                                            csex.OnPrice(p);
-                                        }
+                                        csex.OnPrice(p);
                                     }
                                 }
                             }
@@ -580,13 +578,11 @@ namespace Brivalin.Common.Price.ExtPrice
                     {
                         try
                         {
+                            if (csexs != null && csexs.Count > 0)
                             {
-                                if (csexs != null && csexs.Count > 0)
+                                foreach (var csex in csexs)
                                 {
-                                    foreach (var csex in csexs)
-                                    {
-                                        csex.OnPrice(price);
-                                    }
+                                    csex.OnPrice(price);
                                 }
                             }
                         }
