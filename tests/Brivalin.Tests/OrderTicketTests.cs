@@ -7,6 +7,7 @@ using Brivalin.Common.Core;
 using Brivalin.Frame.Module;
 using Brivalin.RN.Common.Handler;
 using Brivalin.RN.Common.Orders;
+using Brivalin.RN.Common.Orders.UI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
@@ -50,6 +51,24 @@ namespace Brivalin.Tests
                     Assert.True(combo(name).Properties.Items.Count > 0, name);
                 }
                 Assert.Equal("RFQ-HUB", ticket.Controls.Find("cmbDest", true)[0].Text);
+
+                // An RFQ fills the dealt price from the chosen quote; once the RFQ is withdrawn, the side switch
+                // rereads it for the new side.
+                ((TextEdit)ticket.Controls.Find("txtVolume", true)[0]).Text = "10";
+                combo("cmbTenor").EditValue = "SPOT";
+                SimpleButton rfq = (SimpleButton)ticket.Controls.Find("btnRFQ", true)[0];
+                SpinEdit dealt = (SpinEdit)ticket.Controls.Find("txtDealtPrice", true)[0];
+                BtnSwitch sideSwitch = (BtnSwitch)ticket.Controls.Find("btnSwitch1", true)[0];
+                rfq.PerformClick();
+                Pump(() => dealt.Value != 0);
+                rfq.PerformClick();
+                Pump(() => sideSwitch.Enabled);
+                decimal buyPrice = dealt.Value;
+                sideSwitch.changeLabel();
+                Assert.NotEqual(0m, buyPrice);
+                Assert.NotEqual(buyPrice, dealt.Value);
+                sideSwitch.changeLabel();
+                Assert.Equal(buyPrice, dealt.Value);
 
                 ticket.NewOrderSingle = new NewOrderSingle
                 {

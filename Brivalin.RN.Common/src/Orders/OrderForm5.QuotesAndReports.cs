@@ -220,8 +220,8 @@ namespace Brivalin.RN.Common.Orders
 
         private void btnSwitch1_TextChanged(object sender, EventArgs e)
         {
-            RealtimeQuoteToText();
             side = btnSwitch1.labelControl1.Text;
+            RealtimeQuoteToText();
             ChangeGridViewVisible();
             // The partner toggle's handler is detached while it flips, otherwise its TextChanged
             // would flip this toggle back and the two handlers would call each other endlessly.
@@ -232,8 +232,8 @@ namespace Brivalin.RN.Common.Orders
 
         private void btnSwitch3_TextChanged(object sender, EventArgs e)
         {
-            RealtimeQuoteToText();
             side = btnSwitch3.labelControl1.Text;
+            RealtimeQuoteToText();
             ChangeGridViewVisible();
             btnSwitch1.labelControl1.TextChanged -= btnSwitch1_TextChanged;
             btnSwitch1.changeLabel();
