@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Brivalin.Tests
 {
-    // U3 grid column chooser: hidden/shown lists, ordering, save; the calculated-column dialog's checks.
+    // U3 grid column chooser: hidden/shown lists, ordering, delete, save; the calculated-column dialog's checks.
     [Collection("WinForms")]
     public class ConfigDevTests
     {
@@ -43,6 +43,9 @@ namespace Brivalin.Tests
                 Field<SimpleButton>(dev, "firstButton").PerformClick();
                 hidden.SelectedIndex = 0;
                 Field<SimpleButton>(dev, "singleRightButton").PerformClick();
+                // Delete removes calculated columns only: a plain column stays shown and saved.
+                shown.SelectedIndex = 1;
+                Field<SimpleButton>(dev, "deleteButton").PerformClick();
                 Field<SimpleButton>(dev, "saveButton").PerformClick();
 
                 Assert.Equal(new[] { "Time", "Bid", "Ask" }, shown.Items.Cast<string>());

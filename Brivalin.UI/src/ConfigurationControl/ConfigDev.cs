@@ -401,13 +401,12 @@ namespace Brivalin.UI.ConfigurationControl
                 DisplayFieldName display = isDefaultColumn(item);
 
                 // Only calculated columns, those with a non-empty Expression, are removed from the
-                // shown list.
+                // shown list and from the configuration.
                 if (display != null && display.Expression != null && display.Expression.Length > 0)
                 {
                     showListBoxControl.Items.Remove(item);
+                    listConfig.Remove(display);
                 }
-
-                listConfig.Remove(display);
             }
         }
 
