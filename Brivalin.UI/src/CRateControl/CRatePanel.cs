@@ -174,12 +174,12 @@ namespace Brivalin.UI.CRateControl
 
         private void CRate1_Volume2AddEvent(string volume)
         {
-            OnVolume1Add(volume);
+            OnVolume2Add(volume);
         }
 
         private void CRate1_Volume1AddEvent(string volume)
         {
-            OnVolume2Add(volume);
+            OnVolume1Add(volume);
         }
 
         protected virtual void OnVolume1Add(string volume)
@@ -635,9 +635,10 @@ namespace Brivalin.UI.CRateControl
                 //获取行
                 var rowIndex = this.gvLimitOrders.GetDataSourceRowIndex(this.gvLimitOrders.FocusedRowHandle);
 
-                if (rowIndex >= 0 && rowIndex < this.CRateEntity.Postions.Count)
+                var postions = this.gcLoP.DataSource as List<CPostion>;
+                if (postions != null && rowIndex >= 0 && rowIndex < postions.Count)
                 {
-                    var cPostion = this.CRateEntity.Postions[rowIndex];
+                    var cPostion = postions[rowIndex];
                     var orderSingle = new NewOrderSingle();
                     if (cPostion.Side1 == FieldsEnum.Side.BUY)
                     {
@@ -947,6 +948,7 @@ namespace Brivalin.UI.CRateControl
                             decimal.TryParse(e.Amount, out decimal sum);
                             return sum;
                         });
+                        bCO.OrderIds.Clear();
                         foreach (var item in limitOrders)
                         {
                             bCO.OrderIds.Add(item.OrderID);
@@ -979,6 +981,7 @@ namespace Brivalin.UI.CRateControl
                             decimal.TryParse(e.Amount, out decimal sum);
                             return sum;
                         });
+                        bCO.OrderIds.Clear();
                         foreach (var item in limitOrders)
                         {
                             bCO.OrderIds.Add(item.OrderID);
