@@ -324,7 +324,9 @@ namespace Brivalin.Frame.UI
             // same path serves the login callback and every opening of the login submenu.
             this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, (Action)delegate
             {
+				loginMenu.Visibility = Visibility.Visible;
 				optionMenuItem.Visibility = Visibility.Visible;
+				userInfo.Text = LocalEnv.UserInfo.UserName;
 				roleInfo.Header = LocalEnv.UserInfo.RoleName;
 				// The clock is local time plus a server offset in ticks. For example, an offset of
 				// 600,000,000 ticks shifts the shown time by one minute. The format uses en-US so
@@ -335,7 +337,7 @@ namespace Brivalin.Frame.UI
 
 		public void Clear()
         {
-			// The whole login menu is hidden here, and Initialize never makes it visible again.
+			// The whole login menu is hidden here; Initialize shows it again at the next login.
 			loginMenu.Visibility = Visibility.Collapsed;
 			optionMenuItem.Visibility = Visibility.Collapsed;
 			userInfo.Text = "";
